@@ -1,0 +1,21 @@
+#region Using Directives
+using System.Data.Common;
+using System.Xml.Serialization;
+using System.Data.SqlTypes;
+
+
+using Zennelix.Entities;
+using Zennelix.Data;
+using Zennelix.Data.Bases;
+
+#endregion
+namespace Zennelix.Data.Bases
+{	
+	///<summary>
+	/// This class is the base class for any <see cref="ChargeHistoryProviderBaseCore"/> implementation.
+	/// It exposes methods to manipulate the items in the ChargeHistory table.
+	///	</summary>
+	public abstract class ChargeHistoryProviderBase : ChargeHistoryProviderBaseCore
+	{	
+	}
+}

@@ -1,0 +1,47 @@
+#region Using Directives
+using System;
+using Zennelix.Entities;
+using Zennelix.Data;
+
+#endregion
+
+namespace Zennelix.Data.Bases
+{
+	#region ServiceParameterBuilder
+	
+	/// <summary>
+	/// Defines a builder of parameters class for a sql filter builder.
+	/// </summary>
+	[CLSCompliant(true)]
+	public class ServiceParameterBuilder : ParameterizedSqlFilterBuilder<ServiceColumn>
+	{		
+		#region Constructors
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="T:ServiceParameterBuilder"/> class.
+		/// </summary>
+		public ServiceParameterBuilder() : base()
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="T:ServiceParameterBuilder"/> class.
+		/// </summary>
+		/// <param name="ignoreCase">Perform case-insensitive filtering ?</param>
+		public ServiceParameterBuilder(bool ignoreCase) : base(ignoreCase)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="T:ServiceParameterBuilder"/> class.
+		/// </summary>
+		/// <param name="ignoreCase">Perform case-insensitive filtering ?</param>
+		/// <param name="useAnd">False to use OR when building the filter, otherwise True to use AND.</param>
+		public ServiceParameterBuilder(bool ignoreCase, bool useAnd) : base(ignoreCase, useAnd)
+		{
+		}
+
+		#endregion Constructors
+	} // end class
+	#endregion
+}
