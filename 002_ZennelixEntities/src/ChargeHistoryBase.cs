@@ -1122,10 +1122,10 @@ namespace Zennelix.Entities
 			{
 				// Built once from the PKID at first access and then cached; a later PKID change
 				// does not alter the tracking key. For example, PKID 0f8fad5b-... gives
-				// "ChargeHistory0f8fad5b-...".
+				// "ChargeHistory|0f8fad5b-...".
 				if (this.entityTrackingKey == null)
 				{
-					entityTrackingKey = new System.Text.StringBuilder("ChargeHistory")
+					entityTrackingKey = new System.Text.StringBuilder("ChargeHistory|")
 				.Append( this.PKID.ToString()).ToString(); 
 				}
 				return entityTrackingKey;

@@ -1158,11 +1158,11 @@ namespace Zennelix.Entities
 		{
 			get
 			{
-				// The key is built once and cached. For example, ServiceID 42 gives "Service42".
+				// The key is built once and cached. For example, ServiceID 42 gives "Service|42".
 				// If the ID changes later, the cached key does not change.
 				if(entityTrackingKey == null)
 				{
-					entityTrackingKey = @"Service" + this.ServiceID.ToString();
+					entityTrackingKey = @"Service|" + this.ServiceID.ToString();
 				}
 				return entityTrackingKey;
 			}

@@ -914,10 +914,10 @@ namespace Zennelix.Entities
 			get 
 			{
             			 
-				// Built lazily from PKID, e.g. "IUser" followed by the Guid text. A later PKID
+				// Built lazily from PKID, e.g. "IUser|" followed by the Guid text. A later PKID
 				// change does not rebuild it. A null assignment is ignored.
 				if(this.entityTrackingKey == null)   
-					this.entityTrackingKey = "IUser"+this.PKID.ToString();
+					this.entityTrackingKey = "IUser|"+this.PKID.ToString();
 									
 				return this.entityTrackingKey;
 			}

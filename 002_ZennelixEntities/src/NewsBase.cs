@@ -1035,9 +1035,9 @@ namespace Zennelix.Entities
 				if (entityTrackingKey == null)
 				{
 					// Built once from the NewsID current at first read and cached; a later NewsID
-					// change does not change the key. For example, a NewsID Guid g gives "News"
+					// change does not change the key. For example, a NewsID Guid g gives "News|"
 					// followed by g's text.
-					entityTrackingKey = "News" + NewsID.ToString();
+					entityTrackingKey = "News|" + NewsID.ToString();
 				}
 				return entityTrackingKey;
 			}

@@ -163,9 +163,9 @@ namespace Zennelix.Entities
 			// A change to an entity that is tracked and not newly added drops it from the tracker
 			// unless changed entities are tracked; this runs even when entity events are
 			// suppressed.
-			if (IsEntityTracked && this.EntityState != EntityState.Added && !Zennelix.Entities.Tracking.EntityManager.TrackChangedEntities)
+			if (IsEntityTracked && this.EntityState != EntityState.Added && !EntityManager.TrackChangedEntities)
 			{
-				Zennelix.Entities.Tracking.EntityManager.StopTracking(EntityTrackingKey);
+				EntityManager.StopTracking(EntityTrackingKey);
 			}
 			if(!SuppressEntityEvents)
 			{
@@ -922,9 +922,9 @@ namespace Zennelix.Entities
 				if (entityTrackingKey == null)
 				{
 					// Built once from TypeId and kept, so a later TypeId change does not alter it.
-					// TypeId 42 gives "NewsType42"; an unsaved entity with TypeId 0 gives
-					// "NewsType0".
-					entityTrackingKey = "NewsType" + TypeId.ToString();					
+					// TypeId 42 gives "NewsType|42"; an unsaved entity with TypeId 0 gives
+					// "NewsType|0".
+					entityTrackingKey = "NewsType|" + TypeId.ToString();					
 				}
 				return entityTrackingKey;
 			}

@@ -1165,10 +1165,10 @@ namespace Zennelix.Entities
 		{
 			get
 			{
-				// Built and cached from the PaymentID at first read, e.g. "PaymentHistory"
+				// Built and cached from the PaymentID at first read, e.g. "PaymentHistory|"
 				// followed by the GUID text.
 				if (this.entityTrackingKey == null)
-					this.entityTrackingKey = "PaymentHistory" + this.PaymentID.ToString();
+					this.entityTrackingKey = "PaymentHistory|" + this.PaymentID.ToString();
 					
 				return this.entityTrackingKey;
 			}

@@ -993,9 +993,9 @@ namespace Zennelix.Entities
 			get
 			{
 				// Built once and then cached. For example, CategoryID 42 gives
-				// "ServiceCategory42", and later CategoryID changes do not rebuild it.
+				// "ServiceCategory|42", and later CategoryID changes do not rebuild it.
 				if (this.entityTrackingKey == null)
-					this.entityTrackingKey = "ServiceCategory" + CategoryID.ToString();
+					this.entityTrackingKey = "ServiceCategory|" + CategoryID.ToString();
 
 				return this.entityTrackingKey;			
 			}

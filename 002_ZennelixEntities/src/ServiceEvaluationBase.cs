@@ -867,10 +867,10 @@ namespace Zennelix.Entities
 			get
 			{
 				// Built once from the PKID and then cached, so changing PKID later does not change
-				// the tracking key. For a PKID of all zeros, the key is "ServiceEvaluation"
+				// the tracking key. For a PKID of all zeros, the key is "ServiceEvaluation|"
 				// followed by the 36-character Guid text.
 				if (entityTrackingKey == null)
-					entityTrackingKey = "ServiceEvaluation" + this.PKID.ToString();
+					entityTrackingKey = "ServiceEvaluation|" + this.PKID.ToString();
 				return entityTrackingKey;
 			}
 			set

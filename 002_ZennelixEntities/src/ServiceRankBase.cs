@@ -929,9 +929,9 @@ namespace Zennelix.Entities
 				if ( this.entityTrackingKey == null)
 				{
 					// The key is cached on first read and not rebuilt when ServiceRankID changes.
-					// For example, ID 42 gives "ServiceRank42", but a read taken while the ID is
-					// still 0 stays "ServiceRank0".
-					this.entityTrackingKey = "ServiceRank" + this.ServiceRankID;
+					// For example, ID 42 gives "ServiceRank|42", but a read taken while the ID is
+					// still 0 stays "ServiceRank|0".
+					this.entityTrackingKey = "ServiceRank|" + this.ServiceRankID;
 				}
 				return this.entityTrackingKey;
 			}

@@ -996,10 +996,10 @@ namespace Zennelix.Entities
 			get
 			{
 				// The key is built once and cached, so a later change to the ID does not alter it;
-				// an ID of 7 gives "ServiceRankCategory7".
+				// an ID of 7 gives "ServiceRankCategory|7".
 				if(entityTrackingKey == null)
 				{
-					entityTrackingKey = "ServiceRankCategory" + this.ServiceRankCategoryID.ToString();
+					entityTrackingKey = "ServiceRankCategory|" + this.ServiceRankCategoryID.ToString();
 				}
 				return entityTrackingKey;
 			}

@@ -863,9 +863,9 @@ namespace Zennelix.Entities
 				if (entityTrackingKey == null)
 				{
 					// The key is built once from the AdminID at first access. For example, AdminID
-					// 42 gives "SystemAdmin42". Changing AdminID later does not change an already
+					// 42 gives "SystemAdmin|42". Changing AdminID later does not change an already
 					// built key.
-					entityTrackingKey = "SystemAdmin";
+					entityTrackingKey = "SystemAdmin|";
 					entityTrackingKey += this.AdminID.ToString();
 				}
 				return entityTrackingKey; 
@@ -1185,6 +1185,7 @@ namespace Zennelix.Entities {
 	}
 	#endregion
 }
+#if DUPLICATE
 #region ServiceRank
 namespace Zennelix.Entities 
 {
@@ -1202,3 +1203,4 @@ namespace Zennelix.Entities
 	#endregion
 }
 #endregion
+#endif

@@ -1189,7 +1189,7 @@ namespace Zennelix.Entities
 				{
 					// The key is built once from the PKID at first read and cached; changing PKID
 					// afterwards does not change the tracking key.
-					entityTrackingKey = @"SystemSettings" + this.PKID;
+					entityTrackingKey = @"SystemSettings|" + this.PKID;
 				}
 				return entityTrackingKey; 
 			}

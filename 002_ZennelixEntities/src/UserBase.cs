@@ -1743,12 +1743,12 @@ namespace Zennelix.Entities
 		{
 			get
 			{
-				// The tracking key is built once, from the table name followed by UserID, and then
-				// cached. For example, UserID 42 gives "User42". Because it is cached, a later
+				// The tracking key is built once, from the table name, a bar and UserID, and then
+				// cached. For example, UserID 42 gives "User|42". Because it is cached, a later
 				// UserID change does not alter the key; OnColumnChanging stops tracking under that
 				// case instead.
 				if(this.entityTrackingKey == null)
-					this.entityTrackingKey = "User"
+					this.entityTrackingKey = "User|"
 						 + this.UserID.ToString();
 				return this.entityTrackingKey;
 			}

@@ -965,8 +965,8 @@ namespace Zennelix.Entities
 				if (this.entityTrackingKey == null)
 				{
 					// Computed once and cached from UserTypeID at first read. If the ID changes
-					// afterwards the key does not follow. For example, ID 7 gives "UserType7".
-					this.entityTrackingKey = "UserType" + this.UserTypeID.ToString();
+					// afterwards the key does not follow. For example, ID 7 gives "UserType|7".
+					this.entityTrackingKey = "UserType|" + this.UserTypeID.ToString();
 				}
 				
 				return this.entityTrackingKey;

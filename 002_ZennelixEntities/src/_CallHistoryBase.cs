@@ -311,7 +311,7 @@ namespace Zennelix.Entities
 			{	
 				// Added entities are exempt because they were never loaded through the tracker in
 				// a clean state.
-				this.EntityManager.StopTracking(this.EntityTrackingKey);
+				EntityManager.StopTracking(this.EntityTrackingKey);
 			}
 				
 			// With events suppressed, neither column handlers nor the parent collection are told
@@ -1343,8 +1343,8 @@ namespace Zennelix.Entities
 				if (this.entityTrackingKey == null)
 				{
 					// Built once from PKID on first read and cached, so an entity read before its
-					// id is assigned keeps the key made from 0, for example "CallHistory0".
-					this.entityTrackingKey = "CallHistory" + PKID.ToString();
+					// id is assigned keeps the key made from 0, for example "CallHistory|0".
+					this.entityTrackingKey = "CallHistory|" + PKID.ToString();
 				}
 				
 				return this.entityTrackingKey; 
@@ -1428,6 +1428,7 @@ namespace Zennelix.Entities
 		#endregion
 	} // End class
 	
+#if DUPLICATE
 	#region CallHistoryEventArgs class
 
 	/// <summary>
@@ -1472,5 +1473,6 @@ namespace Zennelix.Entities
 	}
 
 	#endregion
+#endif
 
 } // end namespace
