@@ -1,7 +1,7 @@
 #region Using Directives
 #endregion
 
-namespace Zennelix.Data.Bases
+namespace Zennelix.Data
 {	
 	/// <summary>
 	/// Specifies how to process entity data.

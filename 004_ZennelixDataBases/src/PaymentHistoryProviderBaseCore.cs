@@ -421,6 +421,7 @@ namespace Zennelix.Data.Bases
 		#endregion
 	}
 	
+#if DUPLICATE
 	/// <summary>
 	/// This class is the base class for any <see cref="PaymentHistoryProviderBase"/> implementation.
 	/// Use to expose overridable properties and methods to enable developers to send parameters to
@@ -429,6 +430,7 @@ namespace Zennelix.Data.Bases
 	public abstract class PaymentHistoryProviderBase : PaymentHistoryProviderBaseCore
 	{
 	}
+#endif
 }
 
 #region PaymentHistoryFilterBuilder

@@ -441,6 +441,7 @@ namespace Zennelix.Data.Bases
 		
 	}
 	
+#if DUPLICATE
 	#region SystemSettingsProviderBase
 	
 	///<summary>
@@ -454,6 +455,7 @@ namespace Zennelix.Data.Bases
 
 	}	
 	#endregion
+#endif
 
 	#region SystemSettingsFilterBuilder
 

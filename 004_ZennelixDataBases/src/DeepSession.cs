@@ -1,0 +1,11 @@
+using System;
+
+namespace Zennelix.Data
+{
+	/// <summary>
+	/// The state of one DeepLoad or DeepSave walk over an object graph.
+	/// </summary>
+	public class DeepSession
+	{
+	}
+}

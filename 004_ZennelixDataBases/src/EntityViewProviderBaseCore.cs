@@ -1,0 +1,16 @@
+#region Using Directives
+using System;
+using Zennelix.Entities;
+#endregion
+
+namespace Zennelix.Data.Bases
+{
+	/// <summary>
+	/// Base class of the view providers.
+	/// </summary>
+	/// <typeparam name="Entity">The view entity type.</typeparam>
+	[Serializable]
+	public abstract class EntityViewProviderBaseCore<Entity> where Entity : new()
+	{
+	}
+}
