@@ -12,7 +12,6 @@ using Microsoft.Practices.EnterpriseLibrary.Common.Data;
 using Zennelix;
 using Zennelix.Data;
 using Zennelix.Data.Bases;
-using KeyNotFoundException = Zennelix.Data.KeyNotFoundException;
 using Zennelix.Entities;
 #endregion
 

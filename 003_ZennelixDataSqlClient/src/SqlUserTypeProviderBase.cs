@@ -11,7 +11,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 
 using Zennelix.Data;
-using Zennelix.Data.SqlClient.Internal;
 using Zennelix.Data.Bases;
 using Zennelix.Entities;
 
@@ -293,7 +292,7 @@ namespace Zennelix.Data.SqlClient
 			{
 				for(int i = 0; i < parameters.Count; i++)
 				{
-					Zennelix.Data.SqlClient.SqlFilterParameter filter = parameters[i];
+					SqlFilterParameter filter = parameters[i];
 					database.AddInParameter(commandWrapper, filter.Name, filter.DbType, filter.GetValue());
 				}
 			}

@@ -11,7 +11,7 @@ namespace Zennelix.Business
     public class CallSystem
     {
         public const string RequestID = "00001";
-        public const string InterfaceUrl = "http://203.0.113.20:8080";
+        public static readonly string InterfaceUrl = System.Configuration.ConfigurationManager.AppSettings["InterfaceUrl"];
 
         public static XmlDocument Send(string url)
         {
@@ -111,13 +111,14 @@ namespace Zennelix.Business
         public static ResultData Charge(int userId)
         {
             User model = DataRepository.UserProvider.GetByUserID(userId);
-            if (!string.IsNullOrEmpty(model.ServiceNumber))
+            if (string.IsNullOrEmpty(model.ServiceNumber))
             {
                 ResultData rd = CreateUser(userId);
                 if (!rd.IsSuccess)
                 {
                     return rd;
                 }
+                model = DataRepository.UserProvider.GetByUserID(userId);
             }
             string url = InterfaceUrl + "/interface/recharge?requestID={0}&account={1}&balance={2}&password={3}&type={4}";
             url = string.Format(url, RequestID, model.ServiceNumber, model.Balance.ToString("N2"), model.Password, "0");
@@ -148,13 +149,14 @@ namespace Zennelix.Business
         public static ResultData QueryBalance(int userId)
         {
             User model = DataRepository.UserProvider.GetByUserID(userId);
-            if (!string.IsNullOrEmpty(model.ServiceNumber))
+            if (string.IsNullOrEmpty(model.ServiceNumber))
             {
                 ResultData rd = CreateUser(userId);
                 if (!rd.IsSuccess)
                 {
                     return rd;
                 }
+                model = DataRepository.UserProvider.GetByUserID(userId);
             }
             string url = InterfaceUrl + "/interface/querybalance?requestID={0}&account={1}&password={2}&type={3}";
             url = string.Format(url, RequestID, model.ServiceNumber, model.Password, "0");

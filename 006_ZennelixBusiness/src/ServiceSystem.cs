@@ -393,7 +393,7 @@ namespace Zennelix.Business
             }
             else if (DataRepository.CallHistoryProvider.Insert(history))
             {
-                return CallSystem.Call(userId, serviceId, CallType.Web, DateTime.Now.ToString("yyyyMMddHHmmss") + history.PKID, phoneNumber);
+                return CallSystem.Call(userId, serviceId, CallType.Web, DateTime.Now.ToString("yyyyMMddHHmmss") + StringUtils.FillNumber(history.PKID, 10), phoneNumber);
             }
             return new ResultData(false, "呼叫失败，发生了系统错误!");
         }

@@ -253,7 +253,7 @@ namespace Zennelix.Business
             if (DataRepository.ChargeHistoryProvider.Insert(history))
             {
                 string script = @"
-                    var url = 'https://pay3.chinabank.com.cn/PayGate';
+                    var url = '{5}';
                     var data = 'v_mid={0}&v_oid={1}&v_amount={2}&v_moneytype=CNY&v_url={3}&v_md5info={4}';            
                     System.PostData(url,data,'post','_self');
                 ";
@@ -261,7 +261,7 @@ namespace Zennelix.Business
                 string v_oid = string.Format("{0}-{1}-{2}", DateTime.Now.ToString("yyyyMMdd"), "YOUR_MERCHANT_ID", history.PKID.ToString("N"));
                 string v_moneytype = "CNY";
                 string v_url = UrlUtils.ConvertUrl("~/Pages/ChargeResult.ashx?" + returnUrl);
-                script = string.Format(script, "YOUR_MERCHANT_ID", v_oid, v_amount, v_url, FormsAuthentication.HashPasswordForStoringInConfigFile(string.Format("{0}{1}{2}{3}{4}{5}", v_amount, v_moneytype, v_oid, "YOUR_MERCHANT_ID", v_url, "YOUR_MD5_KEY"), "MD5").ToString());
+                script = string.Format(script, "YOUR_MERCHANT_ID", v_oid, v_amount, v_url, FormsAuthentication.HashPasswordForStoringInConfigFile(string.Format("{0}{1}{2}{3}{4}{5}", v_amount, v_moneytype, v_oid, "YOUR_MERCHANT_ID", v_url, "YOUR_MD5_KEY"), "MD5").ToString(), System.Configuration.ConfigurationManager.AppSettings["PayGateUrl"]);
                 Page page = (Page)HttpContext.Current.CurrentHandler;
                 page.ClientScript.RegisterStartupScript(page.GetType(), "__ChargeScript__", "System.Event.PageLoad(function(){" + script + "});", true);
                 ResultData result = new ResultData();

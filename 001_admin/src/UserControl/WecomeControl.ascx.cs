@@ -8,8 +8,11 @@ using System.Web.UI.HtmlControls;
 using System.Web.Pages;
 using Zennelix.Entities;
 
-public partial class UserControl_WecomeControl : System.Web.UI.UserControl
+public class UserControl_WecomeControl : System.Web.UI.UserControl
 {
+    protected Label lbUserName;
+    protected Label lbBalance;
+
     protected void Page_Load(object sender, EventArgs e)
     {
 

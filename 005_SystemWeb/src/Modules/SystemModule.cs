@@ -38,8 +38,7 @@ namespace System.Web.Modules
                 {
 
 
-                    System.Common.Security securityClient = new System.Common.Security();
-                    response.Redirect(String.Format("~/signin.aspx?ReturnUrl={0}", securityClient.EncryptQueryString (request.AppRelativeCurrentExecutionFilePath)));
+                    response.Redirect(String.Format("~/signin.aspx?ReturnUrl={0}", HttpUtility.UrlEncode(request.AppRelativeCurrentExecutionFilePath)));
 
                 }
             }

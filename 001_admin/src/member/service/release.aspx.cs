@@ -113,7 +113,7 @@ public class member_service_release : System.Web.Pages.PageBase
         if (!IsPostBack)
         {
             ResultData rd = new ResultData();
-            bool result = UserSystem.CheckUserData(LoginUser.UserID, ref rd);
+            bool result = UserSystem.CheckUserData(LoginUser.UserID, out rd);
 
             if (!result)
             {

@@ -47,7 +47,7 @@ public partial class member_service_wyjj : PageBase
         }
 
         int count = 0;  // 计算竞价人数
-        Entities.ServiceRankCategory categoryinfo = Business.ServiceSystem.GetServiceRanCategoryByCategoryID(ServiceRankCategoryID, ref maxPrice,ref count);
+        Entities.ServiceRankCategory categoryinfo = Business.ServiceSystem.GetServiceRanCategoryByCategoryID(ServiceRankCategoryID, out maxPrice,out count);
         if (categoryinfo == null)
         {
             Response.Write("非法访问");

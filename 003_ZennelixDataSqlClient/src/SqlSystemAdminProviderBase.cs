@@ -1,0 +1,674 @@
+#region Using Directives
+
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
+
+using Zennelix.Data;
+using Zennelix.Data.Bases;
+using Zennelix.Entities;
+#endregion
+
+namespace Zennelix.Data.SqlClient
+{
+	/// <summary>
+	/// This class is the datasource for the SystemAdmin database. 
+	/// </summary>
+	public class SqlSystemAdminProviderBase : SystemAdminProviderBase
+	{
+		#region Private members
+
+		/// <summary>
+		/// Holds the connection string.
+		/// </summary>
+		private string _connectionString;
+
+		/// <summary>
+		/// Holds if this class use stored procedures or dynamic SQl in the methods.
+		/// </summary>
+		private bool _useStoredProcedure;	
+		
+		/// <summary>
+		/// Holds the provider's invariant name
+		/// </summary>
+		private string _providerInvariantName;
+
+		#endregion
+		
+		#region Constructors
+
+		/// <summary>
+		/// Initializes a new instance of the SqlSystemAdminProviderBase class.
+		/// </summary>
+		public SqlSystemAdminProviderBase()
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the SqlSystemAdminProviderBase class.
+		/// <param name="connectionString">The connection string.</param>
+		/// <param name="useStoredProcedure">Flag that whether to use a stored procedure.</param>
+		/// <param name="providerInvariantName">The provider invariant name.</param>
+		/// </summary>
+		public SqlSystemAdminProviderBase(string connectionString, bool useStoredProcedure, string providerInvariantName)
+		{
+			_connectionString = connectionString;
+			_useStoredProcedure = useStoredProcedure;
+			_providerInvariantName = providerInvariantName;
+		}
+		
+		#endregion
+		
+		#region Properties
+		
+		/// <summary>
+		/// Gets or sets the connection string.
+		/// </summary>
+		/// <value>The connection string.</value>
+		public string ConnectionString
+		{
+			get { return _connectionString; }
+			set { _connectionString = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets a value that indicates whether to use a stored procedure.
+		/// </summary>
+		/// <value><c>true</c> if this class use stored procedures in the methods; otherwise, <c>false</c>.</value>
+		public bool UseStoredProcedure
+		{
+			get { return _useStoredProcedure; }
+			set { _useStoredProcedure = value; }
+		}
+		
+		/// <summary>
+		/// Gets or sets the provider invariant name which the EntityBase class
+		/// should use for communicating with the underlying database.
+		/// </summary>
+		/// <value>The name of the provider invariant.</value>
+		public string ProviderInvariantName
+		{
+			get { return _providerInvariantName; }
+			set { _providerInvariantName = value; }
+		}
+
+		#endregion
+
+		#region Delete Methods
+		
+		/// <summary>
+		/// Deletes a row from the DataSource.
+		/// </summary>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <param name="adminID">. Primary Key.</param>
+		/// <returns>Returns true if operation suceeded.</returns>
+		/// <remarks>
+		/// Deletes based on primary key(s).
+		/// </remarks>
+		public override bool Delete(TransactionManager transactionManager, System.Int32 adminID)
+		{
+			Database database = new SqlDatabase(_connectionString);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.SystemAdmin_Delete", _useStoredProcedure);
+			database.AddInParameter(commandWrapper, "@AdminID", DbType.Int32, adminID);
+			
+			OnDataRequesting(new CommandEventArgs(commandWrapper, "Delete"));
+
+
+			int results = 0;
+			if (transactionManager != null)
+			{
+				results = Utility.ExecuteNonQuery(transactionManager, commandWrapper);
+			}
+			else
+			{
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
+			}
+			
+			// If we are using EntityTracking, we need to tell
+			// the tracking service that this entity instance has
+			// been deleted from the database.
+			
+			if (DataRepository.Provider.EnableEntityTracking)
+			{
+				// Mark the entity as deleted in the EntityManager if 
+				// the EntityManager is being Tracked.
+				Type entityType = typeof(SystemAdmin);
+				string entityTrackingKey = EntityLocator.ConstructKeyFromPkItems( entityType, adminID);
+				
+				EntityManager.StopTracking(entityTrackingKey);
+			}
+		
+			OnDataRequested(new CommandEventArgs(commandWrapper, "Delete"));
+			
+			if ( results == 0 )
+				return false;
+				
+			commandWrapper = null;
+			return Convert.ToBoolean(results);
+		}
+		
+		#endregion
+
+		#region Find Methods
+
+		/// <summary>
+		/// Gets Rows from the datasource based on a WHERE clause.
+		/// </summary>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <param name="whereClause">A SqlFilterParameterCollection  with the parameters for the WHERE clause of the SQL statement to execute. If null, all records will be returned </param>
+		/// <param name="start">Row number at which to start reading.</param>
+		/// <param name="pageLength">Number of rows to return. If pageLength equals 0, all records are returned.</param>
+		/// <param name="count">Number of rows in the DataSource that satisfy the where clause.</param>
+		/// <returns>Returns a typed collection of SystemAdmin objects.</returns>
+		public override TList<SystemAdmin> Find(TransactionManager transactionManager, string whereClause, int start, int pageLength, out int count)
+		{
+			count = -1;
+			// A semicolon anywhere in the clause returns an empty list without touching the database.
+			if (whereClause.IndexOf(";") > -1) return new TList<SystemAdmin>();
+
+			Database database = new SqlDatabase(_connectionString);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.SystemAdmin_Find", _useStoredProcedure);
+			
+			// Boolean indicating whether the supplied WHERE clause uses "OR" clause
+			bool searchUsingOR = false;
+			if (whereClause.IndexOf(" OR ") > 0) {
+				searchUsingOR = true;
+			}
+			
+			database.AddInParameter(commandWrapper, "@SearchUsingOR", System.Data.DbType.Boolean, searchUsingOR);
+			database.AddInParameter(commandWrapper, "@AdminID", DbType.Int32, System.DBNull.Value);
+			database.AddInParameter(commandWrapper, "@UserName", DbType.AnsiString, System.DBNull.Value);
+			database.AddInParameter(commandWrapper, "@Password", DbType.AnsiString, System.DBNull.Value);
+			database.AddInParameter(commandWrapper, "@Enabled", DbType.Boolean, System.DBNull.Value);
+			database.AddInParameter(commandWrapper, "@CreateDateTime", DbType.DateTime, System.DBNull.Value);
+			// The split only sees upper-case " AND " and " OR ", and the whole clause, values
+			// included, is lower-cased before the column names are matched.
+			whereClause = whereClause.Replace(" AND ", "|").Replace(" OR ", "|");
+			string[] parameters = whereClause.ToLower().Split('|');
+			
+			foreach (string parameter in parameters)
+			{
+				if (parameter.Trim().StartsWith("adminid ")  || parameter.Trim().StartsWith("adminid="))
+				{
+					database.SetParameterValue(commandWrapper, "@AdminID", parameter.Replace("adminid", "").Trim().TrimStart('=').Trim().Trim('\''));
+				}
+				else if (parameter.Trim().StartsWith("username ")  || parameter.Trim().StartsWith("username="))
+				{
+					database.SetParameterValue(commandWrapper, "@UserName", parameter.Replace("username", "").Trim().TrimStart('=').Trim().Trim('\''));
+				}
+				else if (parameter.Trim().StartsWith("password ")  || parameter.Trim().StartsWith("password="))
+				{
+					database.SetParameterValue(commandWrapper, "@Password", parameter.Replace("password", "").Trim().TrimStart('=').Trim().Trim('\''));
+				}
+				else if (parameter.Trim().StartsWith("enabled ")  || parameter.Trim().StartsWith("enabled="))
+				{
+					database.SetParameterValue(commandWrapper, "@Enabled", parameter.Replace("enabled", "").Trim().TrimStart('=').Trim().Trim('\''));
+				}
+				else if (parameter.Trim().StartsWith("createdatetime ")  || parameter.Trim().StartsWith("createdatetime="))
+				{
+					database.SetParameterValue(commandWrapper, "@CreateDateTime", parameter.Replace("createdatetime", "").Trim().TrimStart('=').Trim().Trim('\''));
+				}
+				else
+				{
+					throw new ArgumentException("Unable to use this part of the where clause in this version of Find: " + parameter);
+				}
+			}
+			
+			// retrieve data
+			IDataReader reader = null;
+			TList<SystemAdmin> tmp = new TList<SystemAdmin>();
+			try
+			{
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", tmp));
+
+				if (transactionManager != null) {
+					reader = Utility.ExecuteReader(transactionManager, commandWrapper);
+				}
+				else {
+					reader = Utility.ExecuteReader(database, commandWrapper);
+				}
+
+				Fill(reader, tmp, start, pageLength);
+
+				// get row count
+				if (reader.NextResult() && reader.Read()) {
+					count = reader.GetInt32(0);
+				}
+		
+				OnDataRequested(new CommandEventArgs(commandWrapper, "Find", tmp));					
+
+			}
+			finally
+			{
+				if (reader != null)
+					reader.Close();
+				commandWrapper = null;
+			}
+			
+			return tmp;
+		}
+		
+		/// <summary>
+		/// Gets rows from the datasource that match the filter parameters, in the given order and page.
+		/// </summary>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <param name="parameters">A SqlFilterParameterCollection  with the parameters for the WHERE clause.</param>
+		/// <param name="orderBy">The ORDER BY clause.</param>
+		/// <param name="start">Row number at which to start reading.</param>
+		/// <param name="pageLength">Number of rows to return.</param>
+		/// <param name="count">Number of rows in the DataSource that satisfy the where clause.</param>
+		/// <returns>Returns a typed collection of SystemAdmin objects.</returns>
+		public override TList<SystemAdmin> Find(TransactionManager transactionManager, SqlFilterParameterCollection parameters, string orderBy, int start, int pageLength, out int count)
+		{
+			Database database = new SqlDatabase(_connectionString);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.SystemAdmin_Find_Dynamic", typeof(SystemAdminColumn), parameters, orderBy, start, pageLength);
+			if (parameters != null)
+			{
+				for (int i = 0; i < parameters.Count; i++)
+				{
+					SqlFilterParameter p = parameters[i];
+					database.AddInParameter(commandWrapper, p.Name, p.DbType, p.GetValue());
+				}
+			}
+			
+			// retrieve data
+			IDataReader reader = null;
+			TList<SystemAdmin> tmp = new TList<SystemAdmin>();
+			try
+			{
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "Find", tmp));
+
+				if (transactionManager != null) {
+					reader = Utility.ExecuteReader(transactionManager, commandWrapper);
+				}
+				else {
+					reader = Utility.ExecuteReader(database, commandWrapper);
+				}
+
+				// The command already holds the page, so every row it returns is kept.
+				Fill(reader, tmp, 0, int.MaxValue);
+
+				// get row count
+				count = tmp.Count;
+				if (reader.NextResult() && reader.Read()) {
+					count = reader.GetInt32(0);
+				}
+
+				OnDataRequested(new CommandEventArgs(commandWrapper, "Find", tmp));					
+
+			}
+			finally
+			{
+				if (reader != null)
+					reader.Close();
+				commandWrapper = null;
+			}
+			
+			return tmp;
+		}
+
+		#endregion
+		
+		#region Get By Methods
+
+		/// <summary>
+		/// Returns all rows from the SystemAdmin table that match the criteria 'AdminID = @AdminID'.
+		/// </summary>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <param name="adminID"></param>
+		/// <param name="start">Row number at which to start reading.</param>
+		/// <param name="pageLength">Number of rows to return. If pageLength equals 0, all records are returned.</param>
+		/// <param name="count">Number of rows in the DataSource that satisfy the where clause.</param>
+		public override SystemAdmin GetByAdminID(TransactionManager transactionManager, System.Int32 adminID, int start, int pageLength, out int count)
+		{
+		
+			Database database = new SqlDatabase(_connectionString);
+			DbCommand commandWrapper;
+			commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.SystemAdmin_GetByAdminID", _useStoredProcedure);
+			database.AddInParameter(commandWrapper, "@AdminID", DbType.Int32, adminID);
+			
+			// retrieve data
+			IDataReader reader = null;
+			TList<SystemAdmin> tmp = new TList<SystemAdmin>();
+			try
+			{
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetByAdminID", tmp));
+
+				if (transactionManager != null) {
+					reader = Utility.ExecuteReader(transactionManager, commandWrapper);
+				}
+				else {
+					reader = Utility.ExecuteReader(database, commandWrapper);
+				}
+
+				Fill(reader, tmp, start, pageLength);
+
+				// get row count
+				count = -1;
+				if (reader.NextResult() && reader.Read()) {
+					count = reader.GetInt32(0);
+				}
+
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByAdminID", tmp));					
+
+			}
+			finally
+			{
+				if (reader != null)
+					reader.Close();
+				commandWrapper = null;
+			}
+			
+			// A primary key matches at most one row; more than one is an error.
+			if (tmp.Count == 1)
+				return tmp[0];
+			else if (tmp.Count == 0)
+				return null;
+			else
+				throw new DataException("Cannot find the unique instance of the class.");
+		}
+
+		#endregion
+		
+		#region GetAll Methods
+
+		/// <summary>
+		/// Gets All rows from the SystemAdmin table.
+		/// </summary>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <returns>Returns a typed collection of SystemAdmin objects.</returns>
+		public override TList<SystemAdmin> GetAll(TransactionManager transactionManager, int start, int pageLength, out int count)
+		{
+			Database database = new SqlDatabase(_connectionString);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.SystemAdmin_Get_List", _useStoredProcedure);
+			
+			// retrieve and fill data
+			IDataReader reader = null;
+			TList<SystemAdmin> tmp = new TList<SystemAdmin>();
+			try
+			{
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetAll", tmp));
+
+				if (transactionManager != null) {
+					reader = Utility.ExecuteReader(transactionManager, commandWrapper);
+				}
+				else {
+					reader = Utility.ExecuteReader(database, commandWrapper);
+				}
+
+				Fill(reader, tmp, start, pageLength);
+
+				// get row count
+				count = -1;
+				if (reader.NextResult() && reader.Read()) {
+					count = reader.GetInt32(0);
+				}
+		
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetAll", tmp));					
+
+			}
+			finally
+			{
+				if (reader != null)
+					reader.Close();
+				commandWrapper = null;
+			}
+			
+			return tmp;
+		}
+		
+		#endregion
+		
+		#region GetPaged Methods
+		
+		/// <summary>
+		/// Gets a page of rows from the SystemAdmin table.
+		/// </summary>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <param name="whereClause">The WHERE clause, sans the WHERE keyword.</param>
+		/// <param name="orderBy">The ORDER BY clause, sans the ORDER BY keywords.</param>
+		/// <param name="start">Row number at which to start reading.</param>
+		/// <param name="pageLength">Number of rows to return. If pageLength equals 0, all records are returned.</param>
+		/// <param name="count">Number of rows in the DataSource that satisfy the where clause.</param>
+		/// <returns>Returns a typed collection of SystemAdmin objects.</returns>
+		public override TList<SystemAdmin> GetPaged(TransactionManager transactionManager, string whereClause, string orderBy, int start, int pageLength, out int count)
+		{
+			Database database = new SqlDatabase(_connectionString);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.SystemAdmin_GetPaged", _useStoredProcedure);
+			
+			database.AddInParameter(commandWrapper, "@WhereClause", DbType.String, whereClause);
+			database.AddInParameter(commandWrapper, "@OrderBy", DbType.String, orderBy);
+			database.AddInParameter(commandWrapper, "@PageIndex", DbType.Int32, start);
+			database.AddInParameter(commandWrapper, "@PageSize", DbType.Int32, pageLength);
+			
+			// retrieve data
+			IDataReader reader = null;
+			TList<SystemAdmin> tmp = new TList<SystemAdmin>();
+			try
+			{
+				OnDataRequesting(new CommandEventArgs(commandWrapper, "GetPaged", tmp));
+				
+				if (transactionManager != null)
+					reader = Utility.ExecuteReader(transactionManager, commandWrapper);
+				else
+					reader = Utility.ExecuteReader(database, commandWrapper);
+
+				// The command does the paging and ordering, so every row it returns is kept.
+				Fill(reader, tmp, 0, int.MaxValue);
+
+				// get row count
+				count = tmp.Count;
+				if (reader.NextResult() && reader.Read()) {
+					count = reader.GetInt32(0);
+				}
+
+				OnDataRequested(new CommandEventArgs(commandWrapper, "GetPaged", tmp));					
+			}
+			catch (System.Exception)
+			{
+				throw;
+			}
+			finally
+			{
+				if (reader != null)
+					reader.Close();
+				commandWrapper = null;
+			}
+			
+			return tmp;
+		}
+
+		#endregion		
+		
+		#region BulkInsert
+
+		/// <summary>
+		/// Inserts a collection of SystemAdmin objects as efficiently as possible.
+		/// </summary>
+		/// <remarks>This method uses the .NET 2.0 SqlBulkCopy class so will only work with Microsoft SQL Server 2000 or later databases.</remarks>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <param name="entities">The collection of SystemAdmin objects to insert.</param>
+		public override void BulkInsert(TransactionManager transactionManager, TList<SystemAdmin> entities)
+		{
+			SqlBulkCopy bulkCopy = null;
+
+			if(transactionManager != null && transactionManager.IsOpen)
+			{
+				// do bulk copy inside transaction.
+				SqlConnection connection = transactionManager.TransactionObject.Connection as SqlConnection;
+				SqlTransaction transaction = transactionManager.TransactionObject as SqlTransaction;
+			    bulkCopy = new SqlBulkCopy(connection, SqlBulkCopyOptions.CheckConstraints, transaction);
+			}
+			else
+			{
+				// do bulk copy without transaction
+				bulkCopy = new SqlBulkCopy(_connectionString, SqlBulkCopyOptions.CheckConstraints);
+			}
+
+			bulkCopy.BulkCopyTimeout = 360;
+			bulkCopy.DestinationTableName = "SystemAdmin";
+			
+			#region DataReader
+			// Create DataTable with a structure compatible with the destination SQL Server database.
+			// This datatable will be used by the SqlBulkCopy class to insert the data into SQL Server.
+			DataTable dt = new DataTable();
+			
+			DataColumn AdminID = dt.Columns.Add("AdminID",typeof(System.Int32));
+			AdminID.AllowDBNull = false;
+			
+			DataColumn UserName = dt.Columns.Add("UserName",typeof(System.String));
+			UserName.AllowDBNull = false;
+			
+			DataColumn Password = dt.Columns.Add("Password",typeof(System.String));
+			Password.AllowDBNull = false;
+			
+			DataColumn Enabled = dt.Columns.Add("Enabled",typeof(System.Boolean));
+			Enabled.AllowDBNull = false;
+			
+			DataColumn CreateDateTime = dt.Columns.Add("CreateDateTime",typeof(System.DateTime));
+			CreateDateTime.AllowDBNull = false;
+			
+			bulkCopy.ColumnMappings.Add("AdminID","AdminID");
+			bulkCopy.ColumnMappings.Add("UserName","UserName");
+			bulkCopy.ColumnMappings.Add("Password","Password");
+			bulkCopy.ColumnMappings.Add("Enabled","Enabled");
+			bulkCopy.ColumnMappings.Add("CreateDateTime","CreateDateTime");
+			
+			foreach (SystemAdmin entity in entities)
+			{
+				if (entity.EntityState != EntityState.Added)
+				{
+					continue;
+				}
+			
+				DataRow row = dt.NewRow();
+			
+				row["AdminID"] = entity.AdminID;
+				row["UserName"] = entity.UserName;
+				row["Password"] = entity.Password;
+				row["Enabled"] = entity.Enabled;
+				row["CreateDateTime"] = entity.CreateDateTime;
+				
+				dt.Rows.Add(row);
+			}
+			
+			bulkCopy.WriteToServer(dt);
+			
+			#endregion
+
+			foreach (SystemAdmin entity in entities)
+			{
+				if (entity.EntityState != EntityState.Added)
+				{
+					continue;
+				}
+			
+				// accept changes
+				entity.AcceptChanges();
+			}
+		}
+		
+		#endregion
+
+		#region Insert Methods
+		
+		/// <summary>
+		/// Inserts a SystemAdmin record.
+		/// </summary>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <param name="entity">SystemAdmin entity</param>
+		/// <remarks>
+		///	Insert ignores and complex properties and unsupported members (such as arrays) during insert.
+		/// </remarks>
+		public override bool Insert(TransactionManager transactionManager, SystemAdmin entity)
+		{
+			Database database = new SqlDatabase(_connectionString);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.SystemAdmin_Insert", _useStoredProcedure);
+			// @AdminID is an output parameter, four bytes for an int, filled by the command
+			// with the identity value the database assigned.
+			database.AddOutParameter(commandWrapper, "@AdminID", DbType.Int32, 4);
+			database.AddInParameter(commandWrapper, "@UserName", DbType.AnsiString, entity.UserName);
+			database.AddInParameter(commandWrapper, "@Password", DbType.AnsiString, entity.Password);
+			database.AddInParameter(commandWrapper, "@Enabled", DbType.Boolean, entity.Enabled);
+			database.AddInParameter(commandWrapper, "@CreateDateTime", DbType.DateTime, entity.CreateDateTime);
+			int results = 0;
+
+			OnDataRequesting(new CommandEventArgs(commandWrapper, "Insert", entity));
+
+
+			if (transactionManager != null)
+			{
+				results = Utility.ExecuteNonQuery(transactionManager, commandWrapper);
+			}
+			else
+			{
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
+			}
+			
+			// The new key can only be read once the command has run; callers use it right
+			// after Insert returns.
+			entity.AdminID = (System.Int32)database.GetParameterValue(commandWrapper, "@AdminID");
+			// Commit changes so that Original Values == Current values
+			entity.AcceptChanges();
+			
+			OnDataRequested(new CommandEventArgs(commandWrapper, "Insert", entity));
+			
+			return Convert.ToBoolean(results);
+		}
+		
+		#endregion
+		
+		#region Update Methods
+
+		/// <summary>
+		/// Updates a SystemAdmin record.
+		/// </summary>
+		/// <param name="transactionManager">A <see cref="TransactionManager"/> object.</param>
+		/// <param name="entity">SystemAdmin entity</param>
+		public override bool Update(TransactionManager transactionManager, SystemAdmin entity)
+		{
+			Database database = new SqlDatabase(_connectionString);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.SystemAdmin_Update", _useStoredProcedure);
+			
+			database.AddInParameter(commandWrapper, "@AdminID", DbType.Int32, entity.AdminID);
+			database.AddInParameter(commandWrapper, "@UserName", DbType.AnsiString, entity.UserName);
+			database.AddInParameter(commandWrapper, "@Password", DbType.AnsiString, entity.Password);
+			database.AddInParameter(commandWrapper, "@Enabled", DbType.Boolean, entity.Enabled);
+			database.AddInParameter(commandWrapper, "@CreateDateTime", DbType.DateTime, entity.CreateDateTime);
+			int results = 0;
+
+			OnDataRequesting(new CommandEventArgs(commandWrapper, "Update", entity));
+
+
+			if (transactionManager != null)
+			{
+				results = Utility.ExecuteNonQuery(transactionManager, commandWrapper);
+			}
+			else
+			{
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
+			}
+			// If we are using EntityTracking, we need to tell
+			// the tracking service that this entity instance has
+			// changed and needs to be updated in memory as well
+			if (DataRepository.Provider.EnableEntityTracking)
+			{
+				EntityManager.StopTracking(entity.EntityTrackingKey);
+			}
+			// Commit changes so that Original Values == Current values
+			entity.AcceptChanges();
+			
+			
+			OnDataRequested(new CommandEventArgs(commandWrapper, "Update", entity));
+			
+			
+			return Convert.ToBoolean(results);
+		}
+		
+		#endregion
+	}
+}

@@ -1,0 +1,144 @@
+using System;
+using System.Collections;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace System.Controls
+{
+    /// <summary>
+    /// 页码改变事件委托
+    /// </summary>
+    public delegate void PageChangedEventHandler(object src, PageChangedEventArgs e);
+
+    /// <summary>
+    /// 页码改变事件参数
+    /// </summary>
+    public class PageChangedEventArgs : EventArgs
+    {
+        private int m_NewPageIndex;
+
+        public PageChangedEventArgs(int newPageIndex)
+        {
+            m_NewPageIndex = newPageIndex;
+        }
+
+        /// <summary>
+        /// 新的页码(从0开始)
+        /// </summary>
+        public int NewPageIndex
+        {
+            get
+            {
+                return m_NewPageIndex;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 分页控件: 设置数据源(DataView 或 TList), 取回当前页的数据
+    /// </summary>
+    public class Pager : WebControl, IPostBackEventHandler
+    {
+        private object m_DataSource;
+
+        /// <summary>
+        /// 页码改变
+        /// </summary>
+        public event PageChangedEventHandler PageChanged;
+
+        /// <summary>
+        /// 每页记录数
+        /// </summary>
+        public int PageSize
+        {
+            get
+            {
+                object o = this.ViewState["PageSize"];
+                return o == null ? 10 : (int)o;
+            }
+            set
+            {
+                this.ViewState["PageSize"] = value;
+            }
+        }
+
+        /// <summary>
+        /// 当前页码(从0开始)
+        /// </summary>
+        public int CurrentPageIndex
+        {
+            get
+            {
+                object o = this.ViewState["CurrentPageIndex"];
+                return o == null ? 0 : (int)o;
+            }
+            set
+            {
+                this.ViewState["CurrentPageIndex"] = value;
+            }
+        }
+
+        /// <summary>
+        /// 总页数
+        /// </summary>
+        private int PageCount
+        {
+            get
+            {
+                object o = this.ViewState["PageCount"];
+                return o == null ? 0 : (int)o;
+            }
+        }
+
+        /// <summary>
+        /// 数据源: 设置全部数据, 取回当前页的数据
+        /// </summary>
+        public object DataSource
+        {
+            get
+            {
+                PagedDataSource pds = new PagedDataSource();
+                pds.DataSource = (IEnumerable)m_DataSource;
+                pds.AllowPaging = true;
+                pds.PageSize = this.PageSize;
+                if (this.CurrentPageIndex >= pds.PageCount)
+                    this.CurrentPageIndex = Math.Max(pds.PageCount - 1, 0);
+                pds.CurrentPageIndex = this.CurrentPageIndex;
+                this.ViewState["PageCount"] = pds.PageCount;
+                return pds;
+            }
+            set
+            {
+                m_DataSource = value;
+            }
+        }
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            this.Page.ClientScript.GetPostBackEventReference(this, String.Empty);
+            base.OnPreRender(e);
+        }
+
+        protected override void RenderContents(HtmlTextWriter writer)
+        {
+            for (int i = 0; i < this.PageCount; i++)
+            {
+                if (i == this.CurrentPageIndex)
+                    writer.Write("<span>{0}</span> ", i + 1);
+                else
+                    writer.Write("<a href=\"{0}\">{1}</a> ", this.Page.ClientScript.GetPostBackClientHyperlink(this, i.ToString()), i + 1);
+            }
+        }
+
+        #region IPostBackEventHandler 成员
+
+        public void RaisePostBackEvent(string eventArgument)
+        {
+            if (this.PageChanged != null)
+                this.PageChanged(this, new PageChangedEventArgs(int.Parse(eventArgument)));
+        }
+
+        #endregion
+    }
+}
