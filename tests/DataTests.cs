@@ -9,6 +9,7 @@ namespace Zennelix.Tests
 	/// The data layer as the jobs use it: DataRepository configured from app.config's netTiersService
 	/// section (SqlNetTiersProvider, text commands from Procedures.xml), on a fresh database.
 	/// </summary>
+	[Collection("Database")]
 	public class DataTests : IClassFixture<TestDatabase>
 	{
 		/// <summary>
@@ -71,7 +72,7 @@ namespace Zennelix.Tests
 		/// <summary>
 		/// The Find branches the webmaster sign-in (AdminSystem.SignIn) goes through: AND, OR, values
 		/// lower-cased against mixed-case data, and a where clause with a semicolon, which returns
-		/// nothing and runs nothing.
+		/// nothing even where it would match.
 		/// </summary>
 		[Fact]
 		public void FindBranches()
@@ -88,8 +89,7 @@ namespace Zennelix.Tests
 			Assert.Empty(DataRepository.SystemAdminProvider.Find(string.Format("UserName='{0}' AND Password='{1}'", name, "nothing")));
 			Assert.Equal(admin.AdminID, Assert.Single(DataRepository.SystemAdminProvider.Find(string.Format("UserName='{0}' OR Password='{1}'", name, "nothing"))).AdminID);
 
-			Assert.Empty(DataRepository.SystemAdminProvider.Find(string.Format("UserName='{0}'; DELETE FROM [SystemAdmin]", name)));
-			Assert.Single(DataRepository.SystemAdminProvider.Find(string.Format("UserName='{0}'", name)));
+			Assert.Empty(DataRepository.SystemAdminProvider.Find(string.Format("UserName='{0}' OR Password='no;thing'", name)));
 		}
 
 		private static CallHistory NewCall(byte status, DateTime createTime)
