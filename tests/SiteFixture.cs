@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -68,8 +69,29 @@ namespace Zennelix.Tests
 		/// </summary>
 		public HttpStatusCode Get(string path, out string body)
 		{
+			string location;
+			return Send(path, null, null, out body, out location);
+		}
+
+		/// <summary>
+		/// GETs (form null) or POSTs url-encoded form fields to a path relative to the site root, with the cookies
+		/// of one browser (null: none), which keep what the site sets. Redirects are not followed: location is the
+		/// Location header.
+		/// </summary>
+		public HttpStatusCode Send(string path, CookieContainer cookies, string form, out string body, out string location)
+		{
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + path);
 			request.Timeout = 300000;
+			request.AllowAutoRedirect = false;
+			request.CookieContainer = cookies;
+			if (form != null)
+			{
+				byte[] data = Encoding.UTF8.GetBytes(form);
+				request.Method = "POST";
+				request.ContentType = "application/x-www-form-urlencoded";
+				using (Stream stream = request.GetRequestStream())
+					stream.Write(data, 0, data.Length);
+			}
 			HttpWebResponse response;
 			try
 			{
@@ -81,6 +103,7 @@ namespace Zennelix.Tests
 				if (response == null)
 				{
 					body = e.Message;
+					location = null;
 					return 0;
 				}
 			}
@@ -88,8 +111,52 @@ namespace Zennelix.Tests
 			using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
 			{
 				body = reader.ReadToEnd();
+				location = response.Headers["Location"];
 				return response.StatusCode;
 			}
+		}
+
+		/// <summary>
+		/// Posts a page's form back as a browser does: GETs the page, then posts its hidden fields (__VIEWSTATE,
+		/// __EVENTVALIDATION, ...) and the given fields "ID=value", each input found by its control ID (an image
+		/// button posts its click point).
+		/// </summary>
+		public HttpStatusCode PostBack(string path, CookieContainer cookies, out string body, out string location, params string[] fields)
+		{
+			string page;
+			Send(path, cookies, null, out page, out location);
+			StringBuilder form = new StringBuilder();
+			foreach (Match input in Regex.Matches(page, "<input [^>]*>"))
+			{
+				if (Attribute(input.Value, "type") == "hidden")
+					Add(form, Attribute(input.Value, "name"), Attribute(input.Value, "value"));
+			}
+			foreach (string field in fields)
+			{
+				string id = field.Substring(0, field.IndexOf('='));
+				Match input = Regex.Match(page, "<input [^>]*name=\"([^\"]*\\$)?" + id + "\"[^>]*>");
+				if (!input.Success)
+					throw new InvalidOperationException(path + " has no input " + id + ":\n" + page);
+				string name = Attribute(input.Value, "name");
+				if (Attribute(input.Value, "type") == "image")
+				{
+					Add(form, name + ".x", "1");
+					Add(form, name + ".y", "1");
+				}
+				else
+					Add(form, name, field.Substring(id.Length + 1));
+			}
+			return Send(path, cookies, form.ToString(), out body, out location);
+		}
+
+		private static string Attribute(string element, string name)
+		{
+			return WebUtility.HtmlDecode(Regex.Match(element, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
+		}
+
+		private static void Add(StringBuilder form, string name, string value)
+		{
+			form.Append(form.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(value));
 		}
 
 		public void Dispose()

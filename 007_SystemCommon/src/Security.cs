@@ -26,19 +26,11 @@ namespace System.Common
             MD5 = 3
         }
 
-        /// <summary>
-        /// Hash mode selector (Sha1 = 4).
-        /// </summary>
-        public enum SecurityType
-        {
-            Sha1 = 4
-        }
-
         private static readonly byte[] Key = Encoding.ASCII.GetBytes("System.Common.Security.QueryKey!");
         private static readonly byte[] IV = Encoding.ASCII.GetBytes("System.Common.IV");
 
         /// <summary>
-        /// Hashes the text: mode 3 is MD5, mode 4 is SHA1; the result is the upper-case hex digest
+        /// Hashes the text: mode 3 is MD5; the result is the upper-case hex digest
         /// of the text's UTF-8 bytes.
         /// </summary>
         /// <param name="method">The mode.</param>
@@ -50,8 +42,6 @@ namespace System.Common
             {
                 case 3:
                     return FormsAuthentication.HashPasswordForStoringInConfigFile(text, "MD5");
-                case 4:
-                    return FormsAuthentication.HashPasswordForStoringInConfigFile(text, "SHA1");
             }
             throw new ArgumentOutOfRangeException("method");
         }
@@ -62,11 +52,6 @@ namespace System.Common
         }
 
         public static string Encrypt(EncryptFormat method, string text)
-        {
-            return Encrypt((int)method, text);
-        }
-
-        public static string Encrypt(SecurityType method, string text)
         {
             return Encrypt((int)method, text);
         }

@@ -31,7 +31,7 @@ public partial class webmaster_admin_list : PageBase
         }
         SystemAdmin admin = new SystemAdmin();
         admin.UserName = usr.Text;
-        admin.Password = Security.Encrypt(Security.SecurityType.Sha1, pwd.Text);
+        admin.Password = Security.Encrypt(Security.EncryptFormat.MD5, pwd.Text);
         admin.CreateDateTime = DateTime.Now;
 
         if (DataRepository.SystemAdminProvider.Insert(admin))
