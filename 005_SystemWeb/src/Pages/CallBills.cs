@@ -33,7 +33,7 @@ namespace System.Web.Pages
 
             try
             {
-                int pkid = int.Parse(requestID.Substring(15, 10));
+                int pkid = int.Parse(requestID.Substring(14, 10));
 
                 CallHistory callHistory = DataRepository.CallHistoryProvider.GetByPKID(pkid);
 
@@ -98,7 +98,7 @@ namespace System.Web.Pages
             
         
             #region 回应
-            string result = @"<?xml version=""1.0"" encoding=""utf-8""?><message><name>N2C_BillingCDR</name><requestID>{0}</requestID><result>{1}</result></message></xml>";
+            string result = @"<?xml version=""1.0"" encoding=""utf-8""?><message><name>N2C_BillingCDR</name><requestID>{0}</requestID><result>{1}</result></message>";
             response.Clear();
             response.Expires = 0;
             response.ContentType = "text/xml";

@@ -29,7 +29,7 @@ namespace System.Web.Pages
             response.Clear();
             response.Expires = 0;
             response.ContentType = "text/xml";
-            response.Write(String.Format(result, requestID, "SUCCEED"));
+            response.Write(String.Format(@"<?xml version=""1.0"" encoding=""utf-8""?><message><requestID>{0}</requestID><result>{1}</result></message>", requestID, "SUCCEED"));
             response.End();
         }
 

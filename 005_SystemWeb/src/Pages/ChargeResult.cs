@@ -67,7 +67,7 @@ namespace System.Web.Pages
             
             ChargeHistory model = DataRepository.ChargeHistoryProvider.GetByPKID(new Guid(v_oid.Substring(v_oid.LastIndexOf("-") + 1, v_oid.Length - v_oid.LastIndexOf("-") - 1)));
 
-            String v_md5text = v_oid + v_pstatus + v_amount + v_moneytype + "YOUR_MERCHANT_MD5_KEY";
+            String v_md5text = v_oid + v_pstatus + v_amount + v_moneytype + "YOUR_MD5_KEY";
             string v_md5strServer = FormsAuthentication.HashPasswordForStoringInConfigFile(v_md5text, "MD5");
 
             if (v_md5strServer.Equals(v_md5str))

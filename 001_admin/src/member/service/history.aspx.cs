@@ -28,6 +28,8 @@ public class member_service_history : System.Web.Pages.PageBase
 
     public int GetMinutes(object startTime, object endTime)
     {
+        if (endTime == DBNull.Value)
+            return 0;
         DateTime st = DateTime.Parse(startTime.ToString());
         DateTime et = DateTime.Parse(endTime.ToString());
 

@@ -41,6 +41,7 @@ public partial class member_service_list : PageBase
     protected void Pager1_PageChanged(object src, System.Controls.PageChangedEventArgs e)
     {
         Pager1.CurrentPageIndex = e.NewPageIndex;
+        BindList();
     }
 
     private bool IsOwnService(int serviceId)

@@ -25,7 +25,7 @@ public class member_service_rank : System.Web.Pages.PageBase
 
     private void BindList()
     {
-        DataTable dt = ServiceSystem.GetServiceRankCategory("isnull(ServiceRank2.Count,0) = 0");
+        DataTable dt = ServiceSystem.GetServiceRankCategory("(select count(*) from ServiceRank ServiceRank2 where ServiceRank2.ServiceRankCategoryID = ServiceRankCategory.ServiceRankCategoryID and ServiceRank2.State = 1) = 0");
         this.Pager1.DataSource = dt.DefaultView;
         this.rankCategoryList.DataSource = this.Pager1.DataSource;
         this.rankCategoryList.DataBind();

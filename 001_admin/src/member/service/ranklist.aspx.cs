@@ -107,6 +107,7 @@ public partial class member_service_ranklist : PageBase
 
     protected void Pager1_PageChanged(object src, System.Controls.PageChangedEventArgs e)
     {
-
+        Pager1.CurrentPageIndex = e.NewPageIndex;
+        BindList();
     }
 }

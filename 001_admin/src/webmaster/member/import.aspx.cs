@@ -30,6 +30,7 @@ public partial class webmaster_member_importIUser : System.Web.Pages.PageBase
             iUser.IUserName = item[1].Trim();
             iUser.Password = item[2].Trim();
             iUser.Balance = null;
+            iUser.SystemSettingID = Zennelix.Business.Settings.Default.PKID;
             iUser.CreateTime = DateTime.Now;
             DataRepository.IUserProvider.Insert(iUser);            
         }

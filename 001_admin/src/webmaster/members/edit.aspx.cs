@@ -61,7 +61,7 @@ public class webmaster_members_edit : PageBase
         tbAccountBank.Text = user.AccountBank;
         tbAccountNumber.Text = user.AccountNumber;
         // Gender is shown as "1" when unset; on save only "1" maps to true.
-        rblGender.SelectedValue = user.Gender.HasValue ? user.Gender.Value.ToString() : "1";
+        rblGender.SelectedValue = user.Gender.HasValue ? (user.Gender.Value ? "1" : "0") : "1";
         tbPostCode.Text = user.PostCode;
         tbHomePage.Text = user.HomePage;
         tbAddress.Text = user.Address;

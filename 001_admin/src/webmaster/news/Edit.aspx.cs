@@ -72,6 +72,6 @@ public class WebMaster_news_Edit : PageBase
     }
     protected void Canel_Click(object sender, EventArgs e)
     {
-        Response.Redirect("default.aspx");
+        Response.Redirect("list.aspx");
     }
 }

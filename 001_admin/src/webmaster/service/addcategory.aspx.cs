@@ -94,7 +94,7 @@ public partial class webmaster_service_addcategory : PageBase
 
     protected void Canel_Click(object sender, EventArgs e)
     {
-
+        Response.Redirect("category.aspx");
     }
 
     private int CategoryID

@@ -64,7 +64,8 @@ public partial class webmaster_service_category : System.Web.UI.Page
     }
     protected void DataGrid1_PageIndexChanged(object source, DataGridPageChangedEventArgs e)
     {
-
+        DataGrid1.CurrentPageIndex = e.NewPageIndex;
+        BindList();
     }
     protected void dplCategory_SelectedIndexChanged(object sender, EventArgs e)
     {

@@ -46,6 +46,7 @@ public partial class webmaster_service_edit : PageBase
             try
             {
                 dplBigClass.SelectedValue = category.ParentID.ToString();
+                BindCategory(dplSmallClass, category.ParentID);
                 dplSmallClass.SelectedValue = category.CategoryID.ToString();
             }
             catch

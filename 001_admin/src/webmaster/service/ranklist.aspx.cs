@@ -111,7 +111,7 @@ public class webmaster_service_ranklist : System.Web.Pages.PageBase
         DataRowView row = e.Item.DataItem as DataRowView;
         if (btnRank != null && row != null)
         {
-            string SysEndResult = row["IsSuccess"].ToString();
+            string SysEndResult = Convert.ToInt32(row["RankState"]).ToString();
             if (SysEndResult == "0")
             {
                 if (decimal.Parse(row["MaxPrice"].ToString()) == decimal.Parse(row["RankPrice"].ToString()) && row["RankState"].ToString() == "False")

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" CodeFile="error.aspx.cs" Inherits="error" %>
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head>
+    <title>错误</title>
+</head>
+<body>
+    <p>对不起, 页面出现错误, 请稍后再试。</p>
+</body>
+</html>

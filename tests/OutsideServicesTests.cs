@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+namespace Zennelix.Tests
+{
+	/// <summary>
+	/// The jobs that go through the outside services' stand-ins, as the seeded member system: a top-up through the
+	/// payment gateway (member/info/charge.aspx, Pages/ChargeResult.ashx) and a call through the telephony platform
+	/// (call.aspx, Pages/CallResult.ashx, Pages/CallBills.ashx). The gateway stand-in never pays; a paid return is
+	/// the test's own post, signed with the merchant key the gateway stand-in holds.
+	/// </summary>
+	[Collection("Site")]
+	public class OutsideServicesTests
+	{
+		private const string MerchantKey = "YOUR_MD5_KEY";
+		private static readonly Encoding Gb2312 = Encoding.GetEncoding("gb2312");
+		private readonly SiteFixture site;
+
+		public OutsideServicesTests(SiteFixture site)
+		{
+			this.site = site;
+		}
+
+		/// <summary>
+		/// A top-up goes to the gateway and comes back unpaid: nothing is credited. A paid return with a wrong
+		/// signature is refused; the rightly signed one credits the amount.
+		/// </summary>
+		[Fact]
+		public void TopUp()
+		{
+			CookieContainer member = SignIn();
+			decimal before = Balance();
+
+			Dictionary<string, string> order = Order(member, "12.50");
+			string gate = Post(site.BaseUrl + "paygate/PayGate.ashx", order);
+			Dictionary<string, string> back = new Dictionary<string, string>();
+			foreach (Match field in Regex.Matches(gate, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\""))
+				back[field.Groups[1].Value] = WebUtility.HtmlDecode(field.Groups[2].Value);
+			Assert.Equal("30", back["v_pstatus"]);
+			string page = Post(WebUtility.HtmlDecode(Regex.Match(gate, "action=\"([^\"]*)\"").Groups[1].Value), back);
+			Assert.Contains("url=" + site.BaseUrl + "member/info/consume.aspx", page);
+			Assert.Equal(before, Balance());
+
+			order = Order(member, "12.50");
+			Pay(order, "WRONG_KEY");
+			Assert.Equal(before, Balance());
+			Pay(order, MerchantKey);
+			Assert.Equal(before + 12.50m, Balance());
+		}
+
+		/// <summary>
+		/// call.aspx places a call of a member's service through the platform, which refuses one without the
+		/// caller's phone; the CDR of the call bills the caller (price x minutes) and pays the owner his share.
+		/// </summary>
+		[Fact]
+		public void CallIsBilled()
+		{
+			CookieContainer member = SignIn();
+			string title = "os" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string page = Submit("member/service/release.aspx", member);
+			if (page.Contains("您的资料填写不完整"))
+				Submit("member/info/basic.aspx", member, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222", "tbEmail=system@example.cn",
+					"tbMobileNumber=13800000000", "tbPhone=010-88888888", "tbAddress=Beijing", "tbPostCode=100000", "btnSave=保存");
+			Assert.Equal("服务发布成功", Alert(Submit("member/service/release.aspx", member, "tbTitle=" + title, "tbDescription=os",
+				"tbPhoneNumber=01066668888", "tbPrice=2.00", "tbSave=发布")));
+			string id = Regex.Match(Submit("member/service/list.aspx", member), "<td>" + title + "</td>.*?ServiceID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
+			Pay(Order(member, "5.00"), MerchantKey);
+			decimal before = Balance();
+
+			Assert.Equal("参数错误", Alert(Submit("call.aspx?ServiceID=" + id, member, "tbPhoneNumber=", "btnCall=呼叫")));
+			Assert.Equal("正在连接,请稍候...", Alert(Submit("call.aspx?ServiceID=" + id, member, "tbPhoneNumber=13900000000", "btnCall=呼叫")));
+			string statement = null;
+			for (DateTime until = DateTime.Now.AddSeconds(60); DateTime.Now < until; Thread.Sleep(1000))
+			{
+				statement = Submit("member/info/consume.aspx", SignIn());
+				if (statement.Contains("呼叫0.1分钟付款"))
+					break;
+			}
+			Assert.Matches("<td>付款</td>\\s*<td>￥0.20</td>\\s*<td>[^<]*</td>\\s*<td>呼叫0.1分钟付款</td>", statement);
+			Assert.Matches("<td>充值</td>\\s*<td>￥0.16</td>\\s*<td>[^<]*</td>\\s*<td>呼叫服务收入</td>", statement);
+			Assert.Equal(before - 0.20m + 0.16m, Balance());
+		}
+
+		/// <summary>Submits member/info/charge.aspx; returns the fields the page posts to the gateway (the stand-in's address).</summary>
+		private Dictionary<string, string> Order(CookieContainer member, string amount)
+		{
+			Match script = Regex.Match(Submit("member/info/charge.aspx", member, "tbAmount=" + amount, "btnSave=充值"), "var url = '([^']*)';\\s*var data = '([^']*)'");
+			Dictionary<string, string> order = new Dictionary<string, string>();
+			foreach (string pair in script.Groups[2].Value.Split('&'))
+				order[pair.Substring(0, pair.IndexOf('='))] = pair.Substring(pair.IndexOf('=') + 1);
+			Assert.Equal(site.BaseUrl + "paygate/PayGate.ashx", script.Groups[1].Value);
+			return order;
+		}
+
+		/// <summary>Posts the gateway's paid return of the order to its v_url, signed with the key.</summary>
+		private void Pay(Dictionary<string, string> order, string key)
+		{
+			Dictionary<string, string> paid = new Dictionary<string, string>();
+			paid["v_oid"] = order["v_oid"];
+			paid["v_pstatus"] = "20";
+			paid["v_pstring"] = "支付完成";
+			paid["v_amount"] = order["v_amount"];
+			paid["v_moneytype"] = order["v_moneytype"];
+			StringBuilder md5 = new StringBuilder();
+			using (MD5 hash = MD5.Create())
+				foreach (byte b in hash.ComputeHash(Encoding.UTF8.GetBytes(paid["v_oid"] + "20" + paid["v_amount"] + paid["v_moneytype"] + key)))
+					md5.Append(b.ToString("X2"));
+			paid["v_md5str"] = md5.ToString();
+			Post(order["v_url"], paid);
+		}
+
+		/// <summary>Posts fields to an address as the gateway's pages do (gb2312); returns the reply.</summary>
+		private static string Post(string url, Dictionary<string, string> fields)
+		{
+			StringBuilder form = new StringBuilder();
+			foreach (KeyValuePair<string, string> field in fields)
+			{
+				form.Append(form.Length == 0 ? "" : "&").Append(field.Key).Append('=');
+				foreach (byte b in Gb2312.GetBytes(field.Value))
+					form.Append(b < 128 && char.IsLetterOrDigit((char)b) ? ((char)b).ToString() : "%" + b.ToString("X2"));
+			}
+			using (WebClient client = new WebClient())
+			{
+				client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+				return Gb2312.GetString(client.UploadData(url, Encoding.ASCII.GetBytes(form.ToString())));
+			}
+		}
+
+		/// <summary>Signs in as system in a browser of its own (home page quick sign-in).</summary>
+		private CookieContainer SignIn()
+		{
+			CookieContainer cookies = new CookieContainer();
+			string body, location;
+			site.PostBack("Default.aspx", cookies, out body, out location, "tbUserName=system", "tbPassword=system", "ImageButton1=");
+			Assert.Equal("登陆成功", Alert(body));
+			return cookies;
+		}
+
+		/// <summary>The member's balance as a new sign-in shows it.</summary>
+		private decimal Balance()
+		{
+			return decimal.Parse(Regex.Match(Submit("member/info/consume.aspx", SignIn()), "lbBalance\">\\D*([\\d,.]+)<").Groups[1].Value);
+		}
+
+		private static string Alert(string body)
+		{
+			Match m = Regex.Match(body, @"(?:alert|alertAndRedirect)\('([^']*)',");
+			return m.Success ? m.Groups[1].Value : null;
+		}
+
+		/// <summary>
+		/// GETs the page and, given fields "ID=value" (an input, textarea or select found by its control ID; a
+		/// button is the one clicked), posts them back with its hidden fields; returns the page shown last.
+		/// </summary>
+		private string Submit(string path, CookieContainer cookies, params string[] fields)
+		{
+			string page, location;
+			Assert.Equal(HttpStatusCode.OK, site.Send(path, cookies, null, out page, out location));
+			if (fields.Length == 0)
+				return page;
+			StringBuilder form = new StringBuilder();
+			foreach (Match input in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+				form.Append(form.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(input.Groups[1].Value)).Append('=').Append(Uri.EscapeDataString(WebUtility.HtmlDecode(input.Groups[2].Value)));
+			foreach (string field in fields)
+			{
+				string id = field.Substring(0, field.IndexOf('='));
+				Match name = Regex.Match(page, "name=\"((?:[^\"]*\\$)?" + id + ")\"");
+				Assert.True(name.Success, path + " has no field " + id);
+				form.Append('&').Append(Uri.EscapeDataString(name.Groups[1].Value)).Append('=').Append(Uri.EscapeDataString(field.Substring(id.Length + 1)));
+			}
+			site.Send(path, cookies, form.ToString(), out page, out location);
+			return page;
+		}
+	}
+}
