@@ -16,80 +16,51 @@ namespace Zennelix.Tests
 	}
 
 	/// <summary>
-	/// The business rules the sign-in, registration and call jobs rest on, through Zennelix.Business
-	/// on a fresh database. UserSystem.CreateUser and Charge need an HttpContext (activation link,
+	/// The business rules the sign-in, registration and call jobs rest on that the site tests cannot reach,
+	/// through Zennelix.Business on a fresh database. UserSystem.CreateUser and Charge need an HttpContext (activation link,
 	/// gateway script), so members are inserted here as CreateUser stores them.
 	/// </summary>
 	[Collection("Database")]
 	public class BusinessTests : IClassFixture<TestDatabase>
 	{
-		private static User AddUser(string name, string password, bool activated, bool enabled)
+		private static void AddUser(string name, bool activated)
 		{
 			User user = new User();
 			user.UserName = name;
-			user.Password = Security.Encrypt(Security.Method.MD5, password);
+			user.Password = Security.Encrypt(Security.Method.MD5, "secret");
 			user.Email = "member@example.com";
 			user.CreateDatetime = DateTime.Now;
 			user.LastLoginDateTime = DateTime.Now;
 			user.SecurityCode = Guid.NewGuid().ToString("N");
 			user.Authentication = activated;
-			user.Enabled = enabled;
+			user.Enabled = true;
 			Assert.True(DataRepository.UserProvider.Insert(user));
-			return user;
 		}
 
 		/// <summary>
-		/// signin.aspx: the right password of an active member signs in; a wrong password, a member
-		/// who has not activated the account and a locked member are refused, each with its message.
+		/// Sign-in refuses a member who has not activated the account (the site tests cannot make one:
+		/// registration needs the check code). The other sign-in branches run in the site tests.
 		/// </summary>
 		[Fact]
-		public void UserSignIn()
+		public void SignInRefusesAnAccountNotActivated()
 		{
-			User active = AddUser("Alice", "secret", true, true);
-			AddUser("Bob", "secret", false, true);
-			AddUser("Carol", "secret", true, false);
+			AddUser("Bob", false);
 
-			ResultData result = UserSystem.SignIn("Alice", "secret");
-			Assert.True(result.IsSuccess);
-			Assert.Equal(active.UserID, ((User)result.ReturnValue).UserID);
-
-			result = UserSystem.SignIn("Alice", "Secret");
-			Assert.False(result.IsSuccess);
-			Assert.Equal("用户名或密码错误", result.Message);
-
-			result = UserSystem.SignIn("Bob", "secret");
+			ResultData result = UserSystem.SignIn("Bob", "secret");
 			Assert.False(result.IsSuccess);
 			Assert.Equal("账户未激活", result.Message);
-
-			result = UserSystem.SignIn("Carol", "secret");
-			Assert.False(result.IsSuccess);
-			Assert.Equal("账户被锁定", result.Message);
 		}
 
 		/// <summary>
-		/// webmaster/signin.aspx: the seeded webmaster (admin/admin) signs in; a wrong password does not.
+		/// register.aspx's name check (UserSystem.Exists) finds a stored name with a quote; the site tests check
+		/// a taken and a free plain name.
 		/// </summary>
 		[Fact]
-		public void AdminSignIn()
+		public void UserExistsWithAQuote()
 		{
-			ResultData result = AdminSystem.SignIn("admin", "admin");
-			Assert.True(result.IsSuccess);
-			Assert.Equal("admin", ((SystemAdmin)result.ReturnValue).UserName);
-
-			Assert.False(AdminSystem.SignIn("admin", "wrong").IsSuccess);
-		}
-
-		/// <summary>
-		/// register.aspx refuses a taken name: a stored name is found, also one with a quote; a new
-		/// one is not.
-		/// </summary>
-		[Fact]
-		public void UserExists()
-		{
-			AddUser("O'Brien", "secret", true, true);
+			AddUser("O'Brien", true);
 
 			Assert.True(UserSystem.Exists("O'Brien"));
-			Assert.False(UserSystem.Exists("Nobody"));
 		}
 
 		/// <summary>

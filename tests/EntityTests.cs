@@ -4,41 +4,26 @@ using Zennelix.Entities;
 namespace Zennelix.Tests
 {
 	/// <summary>
-	/// Entity tracking as the providers use it: Fill hands out tracked entities through
-	/// EntityManager.LocateOrCreate under "Type|pk"; Update and Delete stop tracking them.
+	/// The entity layer's column rules (002): each entity checks its values against its columns.
 	/// </summary>
 	public class EntityTests
 	{
-		private static User Locate(int userID)
-		{
-			return EntityManager.LocateOrCreate<User>("User|" + userID, "User", typeof(EntityFactory), true);
-		}
-
+		/// <summary>
+		/// A webmaster's user name is required and at most 50 characters long, as its column is.
+		/// </summary>
 		[Fact]
-		public void UpdateOfAnEntityNotReadThroughFillStopsTrackingTheStoredOne()
+		public void ColumnRulesOfAnEntity()
 		{
-			User stored = Locate(9001);
-			Assert.Same(stored, Locate(9001));
+			SystemAdmin admin = new SystemAdmin();
+			admin.UserName = "admin";
+			admin.Password = "21232f297a57a5a743894a0e4a801fc3";
+			Assert.True(admin.IsValid);
 
-			// What SqlUserProviderBase.Update does for an entity built by hand.
-			User edited = new User();
-			edited.UserID = 9001;
-			EntityManager.StopTracking(edited.EntityTrackingKey);
+			admin.UserName = new string('a', 51);
+			Assert.False(admin.IsValid);
 
-			Assert.NotSame(stored, Locate(9001));
-			Assert.Equal(EntityLocator.ConstructKeyFromPkItems(typeof(User), 9001), edited.EntityTrackingKey);
-		}
-
-		[Fact]
-		public void EditingATrackedEntityDropsItFromTheLocator()
-		{
-			User stored = Locate(9002);
-			stored.AcceptChanges();
-
-			stored.UserName = "changed";
-
-			Assert.Equal(EntityState.Changed, stored.EntityState);
-			Assert.NotSame(stored, Locate(9002));
+			admin.UserName = null;
+			Assert.False(admin.IsValid);
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -29,14 +27,14 @@ namespace Zennelix.Tests
 		{
 			CookieContainer cookies = new CookieContainer();
 			string name = "fp" + Unique();
-			Get("Pages/CheckCode.ashx", cookies);
-			string page = Get("register.aspx", cookies);
-			Assert.Equal("验证码不正确!", Alert(Submit("register.aspx", cookies, page, "tbUserName=" + name, "tbPassword=secret1",
+			site.Get("Pages/CheckCode.ashx", cookies);
+			string page = site.Get("register.aspx", cookies);
+			Assert.Equal("验证码不正确!", SiteFixture.Alert(site.Submit("register.aspx", cookies, page, "tbUserName=" + name, "tbPassword=secret1",
 				"tbConfirmPassword=secret1", "tbSecurityAnswer=a", "tbEmail=" + name + "@example.cn", "tbCheckCode=WRONG", "Button1=注册")));
 
-			Assert.Equal("恭喜您,用户名" + name + "还没有被注册", Alert(Submit("register.aspx", cookies, page, "tbUserName=" + name, "Button2=检查用户名")));
-			Assert.Equal("对不起,用户名system已经被注册", Alert(Submit("register.aspx", cookies, page, "tbUserName=system", "Button2=检查用户名")));
-			Assert.Equal("请填写用户名!", Alert(Submit("register.aspx", cookies, page, "tbUserName=", "Button2=检查用户名")));
+			Assert.Equal("恭喜您,用户名" + name + "还没有被注册", SiteFixture.Alert(site.Submit("register.aspx", cookies, page, "tbUserName=" + name, "Button2=检查用户名")));
+			Assert.Equal("对不起,用户名system已经被注册", SiteFixture.Alert(site.Submit("register.aspx", cookies, page, "tbUserName=system", "Button2=检查用户名")));
+			Assert.Equal("请填写用户名!", SiteFixture.Alert(site.Submit("register.aspx", cookies, page, "tbUserName=", "Button2=检查用户名")));
 		}
 
 		/// <summary>activation.aspx: links that are not a mailed one activate nothing.</summary>
@@ -45,7 +43,7 @@ namespace Zennelix.Tests
 		{
 			foreach (string path in new string[] { "activation.aspx", "activation.aspx?ABCDEF", "activation.aspx?00=1",
 				"activation.aspx?B1EB5262D494658FC249B1D9595803C9=d832b6e574964c7ea0e04f0975ae5b51" })
-				Assert.StartsWith("非法访问", Get(path, null));
+				Assert.StartsWith("非法访问", site.Get(path, null));
 		}
 
 		/// <summary>
@@ -57,37 +55,37 @@ namespace Zennelix.Tests
 		public void FindPassword()
 		{
 			CookieContainer admin = WebmasterSignIn();
-			string list = Get("webmaster/members/list.aspx", admin);
+			string list = site.Get("webmaster/members/list.aspx", admin);
 			string userId = Regex.Match(list, @">system</td>.*?edit\.aspx\?UserID=(\d+)", RegexOptions.Singleline).Groups[1].Value;
-			string edit = Get("webmaster/members/edit.aspx?UserID=" + userId, admin);
-			Assert.Equal("修改成功!", Alert(Submit("webmaster/members/edit.aspx?UserID=" + userId, admin, edit, "tbQuestion=口令?", "tbAnswer=fp-answer", "Button3=保存")));
+			string edit = site.Get("webmaster/members/edit.aspx?UserID=" + userId, admin);
+			Assert.Equal("修改成功!", SiteFixture.Alert(site.Submit("webmaster/members/edit.aspx?UserID=" + userId, admin, edit, "tbQuestion=口令?", "tbAnswer=fp-answer", "Button3=保存")));
 
 			CookieContainer cookies = new CookieContainer();
-			string page = Get("findpass.aspx", cookies);
-			Assert.Equal("对不起，用户名nobody-fp不存在", Alert(Submit("findpass.aspx", cookies, page, "tbUserName=nobody-fp", "Button1=下一步")));
+			string page = site.Get("findpass.aspx", cookies);
+			Assert.Equal("对不起，用户名nobody-fp不存在", SiteFixture.Alert(site.Submit("findpass.aspx", cookies, page, "tbUserName=nobody-fp", "Button1=下一步")));
 			try
 			{
 				Assert.Equal("问题答案不正确!", RecoverPassword("wrong", "fp-new-pass"));
 				Assert.Contains("已经为您重设密码", RecoverPassword("fp-answer", "fp-new-pass"));
-				Assert.Equal("登陆成功", Alert(Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=fp-new-pass", "ImageButton1=")));
+				Assert.Equal("登陆成功", SiteFixture.Alert(site.Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=fp-new-pass", "ImageButton1=")));
 			}
 			finally
 			{
 				Assert.Contains("已经为您重设密码", RecoverPassword("fp-answer", "system"));
 			}
-			Assert.Equal("登陆成功", Alert(Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
+			Assert.Equal("登陆成功", SiteFixture.Alert(site.Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
 		}
 
 		/// <summary>The three steps of findpass.aspx for the system user; returns the last message.</summary>
 		private string RecoverPassword(string answer, string password)
 		{
 			CookieContainer cookies = new CookieContainer();
-			string page = Submit("findpass.aspx", cookies, null, "tbUserName=system", "Button1=下一步");
+			string page = site.Submit("findpass.aspx", cookies, null, "tbUserName=system", "Button1=下一步");
 			Assert.Contains("口令?", page);
-			page = Submit("findpass.aspx", cookies, page, "tbAnswer=" + answer, "Button3=下一步");
-			if (Alert(page) != null)
-				return Alert(page);
-			return Alert(Submit("findpass.aspx", cookies, page, "tbPassword=" + password, "tbConfirmPassword=" + password, "Button5=确定"));
+			page = site.Submit("findpass.aspx", cookies, page, "tbAnswer=" + answer, "Button3=下一步");
+			if (SiteFixture.Alert(page) != null)
+				return SiteFixture.Alert(page);
+			return SiteFixture.Alert(site.Submit("findpass.aspx", cookies, page, "tbPassword=" + password, "tbConfirmPassword=" + password, "Button5=确定"));
 		}
 
 		/// <summary>
@@ -99,21 +97,21 @@ namespace Zennelix.Tests
 		{
 			Services s = MakeServices();
 			CookieContainer cookies = new CookieContainer();
-			string page = Submit("service.aspx", cookies, null, "tbKeywords=" + s.Tag, "btnSearch=");
+			string page = site.Submit("service.aspx", cookies, null, "tbKeywords=" + s.Tag, "btnSearch=");
 			string[] found = Titles(page);
 			Array.Sort(found, StringComparer.Ordinal);
 			Assert.Equal(new string[] { s.Cheap, s.Dear }, found);
-			page = Submit("service.aspx", cookies, page, "btnSortPrice=费率");
+			page = site.Submit("service.aspx", cookies, page, "btnSortPrice=费率");
 			Assert.Equal(new string[] { s.Cheap, s.Dear }, Titles(page));
-			page = Submit("service.aspx", cookies, page, "btnSortPrice=↑费率");
+			page = site.Submit("service.aspx", cookies, page, "btnSortPrice=↑费率");
 			Assert.Equal(new string[] { s.Dear, s.Cheap }, Titles(page));
 			string postData = Regex.Match(page, @"setSort\(this,&#39;([^&]*)&#39;\)").Groups[1].Value;
-			page = Submit("service.aspx", cookies, page, "__EVENTTARGET=" + postData, "__EVENTARGUMENT=Price asc", "dplSort=Price asc");
+			page = site.Submit("service.aspx", cookies, page, "__EVENTTARGET=" + postData, "__EVENTARGUMENT=Price asc", "dplSort=Price asc");
 			Assert.Equal(new string[] { s.Cheap, s.Dear }, Titles(page));
 
-			page = Submit("service.aspx", cookies, page, "tbKeywords=no-such-provider-fp", "SearchType=rbUserName", "btnSearch=");
+			page = site.Submit("service.aspx", cookies, page, "tbKeywords=no-such-provider-fp", "SearchType=rbUserName", "btnSearch=");
 			Assert.Empty(Titles(page));
-			page = Submit("service.aspx", cookies, page, "tbKeywords=syst", "SearchType=rbUserName", "btnSearch=");
+			page = site.Submit("service.aspx", cookies, page, "tbKeywords=syst", "SearchType=rbUserName", "btnSearch=");
 			Assert.Contains(s.Cheap, page);
 		}
 
@@ -122,12 +120,12 @@ namespace Zennelix.Tests
 		public void ServiceDetail()
 		{
 			Services s = MakeServices();
-			string page = Get("view.aspx?ServiceID=" + s.CheapID, null);
+			string page = site.Get("view.aspx?ServiceID=" + s.CheapID, null);
 			Assert.Contains(">" + s.Cheap + "<", page);
 			Assert.Contains(">system<", page);
 			Assert.Contains(">0.80元/分钟<", page);
 			Assert.Contains("Evaluate.aspx?ServiceID=" + s.CheapID, page);
-			Assert.StartsWith("非法访问", Get("view.aspx?ServiceID=999999", null));
+			Assert.StartsWith("非法访问", site.Get("view.aspx?ServiceID=999999", null));
 		}
 
 		/// <summary>evaluate.aspx: strangers go to sign in; a member's rating is counted on the service's page.</summary>
@@ -138,17 +136,17 @@ namespace Zennelix.Tests
 			string body, location;
 			site.Send("evaluate.aspx?ServiceID=" + s.DearID, null, null, out body, out location);
 			Assert.StartsWith("/signin.aspx", location);
-			Assert.StartsWith("非法访问", Get("evaluate.aspx?ServiceID=999999", null));
+			Assert.StartsWith("非法访问", site.Get("evaluate.aspx?ServiceID=999999", null));
 
 			int before = Rating(s.DearID, "好评");
 			CookieContainer member = MemberSignIn();
-			Assert.Equal("评价成功", Alert(Submit("evaluate.aspx?ServiceID=" + s.DearID, member, null, "rblEvaluation=5", "tbReason=fp", "Button1=提交")));
+			Assert.Equal("评价成功", SiteFixture.Alert(site.Submit("evaluate.aspx?ServiceID=" + s.DearID, member, null, "rblEvaluation=5", "tbReason=fp", "Button1=提交")));
 			Assert.Equal(before + 1, Rating(s.DearID, "好评"));
 		}
 
 		private int Rating(string serviceId, string name)
 		{
-			return int.Parse(Regex.Match(Get("view.aspx?ServiceID=" + serviceId, null), name + @"\((\d+)\)").Groups[1].Value);
+			return int.Parse(Regex.Match(site.Get("view.aspx?ServiceID=" + serviceId, null), name + @"\((\d+)\)").Groups[1].Value);
 		}
 
 		/// <summary>news.aspx lists a news item added by the webmaster; detail.aspx shows it, counting each view.</summary>
@@ -157,23 +155,24 @@ namespace Zennelix.Tests
 		{
 			string title = "fp news " + Unique();
 			CookieContainer admin = WebmasterSignIn();
-			Submit("webmaster/news/add.aspx", admin, null, "tbTitle=" + title, "tbCommendTimes=0", "tbContents=<p>fp <b>body</b></p>", "Button3=添加");
+			site.Submit("webmaster/news/add.aspx", admin, null, "tbTitle=" + title, "tbCommendTimes=0", "tbContents=<p>fp <b>body</b></p>", "Button3=添加");
 
-			string id = Regex.Match(Get("news.aspx", null), @"detail\.aspx\?PKID=([0-9a-f-]+)"">" + title + "<").Groups[1].Value;
-			string page = Get("detail.aspx?PKID=" + id, null);
+			string id = Regex.Match(site.Get("news.aspx", null), @"detail\.aspx\?PKID=([0-9a-f-]+)"">" + title + "<").Groups[1].Value;
+			string page = site.Get("detail.aspx?PKID=" + id, null);
 			Assert.Contains(">" + title + "<", page);
 			Assert.Contains("<p>fp <b>body</b></p>", page);
 			Assert.Matches("lbHots\">1<", page);
-			Assert.Matches("lbHots\">2<", Get("detail.aspx?PKID=" + id, null));
-			Assert.StartsWith("非法访问", Get("detail.aspx?PKID=" + Guid.NewGuid(), null));
+			Assert.Matches("lbHots\">2<", site.Get("detail.aspx?PKID=" + id, null));
+			Assert.StartsWith("非法访问", site.Get("detail.aspx?PKID=" + Guid.NewGuid(), null));
 		}
 
+		/// <summary>The front site's information pages (agents, agreement, help, payment methods, error) answer.</summary>
 		[Fact]
 		public void StaticPagesAreServed()
 		{
 			foreach (string path in new string[] { "registerSuccess.aspx", "agent.aspx", "agent1.aspx", "agent2.aspx", "agreement.aspx",
 				"help.aspx", "paymethod.aspx", "error.aspx", "test.aspx" })
-				Get(path, null);
+				site.Get(path, null);
 		}
 
 		#region Services made once through the site
@@ -203,13 +202,13 @@ namespace Zennelix.Tests
 				s.Unapproved = s.Tag + " unapproved";
 
 				CookieContainer member = MemberSignIn();
-				string page = Get("member/service/release.aspx", member);
+				string page = site.Get("member/service/release.aspx", member);
 				if (page.Contains("您的资料填写不完整"))
 				{
-					Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222",
+					site.Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222",
 						"tbEmail=system@example.cn", "tbMobileNumber=13800000000", "tbPhone=010-88888888", "tbAddress=Beijing",
 						"tbPostCode=100000", "btnSave=保存");
-					page = Get("member/service/release.aspx", member);
+					page = site.Get("member/service/release.aspx", member);
 				}
 				if (!Regex.IsMatch(Select(page, "dplSmallClass"), "<option"))
 				{
@@ -217,23 +216,23 @@ namespace Zennelix.Tests
 					string big = Regex.Match(Select(page, "dplBigClass"), "<option[^>]*value=\"(\\d+)\"").Groups[1].Value;
 					if (big == "")
 					{
-						Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + s.Tag, "dplParent=0", "Button3=添加");
-						big = Regex.Match(Get("webmaster/service/addcategory.aspx", admin), "value=\"(\\d+)\">" + s.Tag + "<").Groups[1].Value;
+						site.Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + s.Tag, "dplParent=0", "Button3=添加");
+						big = Regex.Match(site.Get("webmaster/service/addcategory.aspx", admin), "value=\"(\\d+)\">" + s.Tag + "<").Groups[1].Value;
 					}
-					Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + s.Tag + " sub", "dplParent=" + big, "Button3=添加");
-					page = Get("member/service/release.aspx", member);
+					site.Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + s.Tag + " sub", "dplParent=" + big, "Button3=添加");
+					page = site.Get("member/service/release.aspx", member);
 				}
 				foreach (string[] service in new string[][] { new string[] { s.Dear, "1.50" }, new string[] { s.Cheap, "0.80" }, new string[] { s.Unapproved, "2.00" } })
 				{
-					Assert.Equal("服务发布成功", Alert(Upload("member/service/release.aspx", member, Get("member/service/release.aspx", member),
-						"FileUpload1", "fp.gif", "tbTitle=" + service[0], "tbDescription=fp", "tbPhoneNumber=01088888888", "tbPrice=" + service[1], "tbSave=发布")));
+					Assert.Equal("服务发布成功", SiteFixture.Alert(site.Upload("member/service/release.aspx", member, site.Get("member/service/release.aspx", member),
+						"FileUpload1", "tbTitle=" + service[0], "tbDescription=fp", "tbPhoneNumber=01088888888", "tbPrice=" + service[1], "tbSave=发布")));
 				}
 				foreach (string title in new string[] { s.Dear, s.Cheap })
 				{
-					page = Get("member/service/list.aspx", member);
+					page = site.Get("member/service/list.aspx", member);
 					Match row = Regex.Match(page, "<td>" + title + "</td>.*?ServiceID=(\\d+).*?__doPostBack\\((?:&#39;|')([^'&]*btnChangeState)", RegexOptions.Singleline);
 					Assert.True(row.Success, title + " is not on the first page of member/service/list.aspx");
-					Assert.Equal("操作成功!", Alert(Submit("member/service/list.aspx", member, page, "__EVENTTARGET=" + row.Groups[2].Value)));
+					Assert.Equal("操作成功!", SiteFixture.Alert(site.Submit("member/service/list.aspx", member, page, "__EVENTTARGET=" + row.Groups[2].Value)));
 					if (title == s.Dear)
 						s.DearID = row.Groups[1].Value;
 					else
@@ -251,7 +250,7 @@ namespace Zennelix.Tests
 		private CookieContainer MemberSignIn()
 		{
 			CookieContainer cookies = new CookieContainer();
-			Assert.Equal("登陆成功", Alert(Submit("Default.aspx", cookies, null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
+			Assert.Equal("登陆成功", SiteFixture.Alert(site.Submit("Default.aspx", cookies, null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
 			return cookies;
 		}
 
@@ -269,20 +268,6 @@ namespace Zennelix.Tests
 			return Guid.NewGuid().ToString("N").Substring(0, 8);
 		}
 
-		private string Get(string path, CookieContainer cookies)
-		{
-			string body, location;
-			Assert.Equal(HttpStatusCode.OK, site.Send(path, cookies, null, out body, out location));
-			return body;
-		}
-
-		/// <summary>The message of the first alert(message, title) or alertAndRedirect(message, url, title) that PageBase emits, or null.</summary>
-		private static string Alert(string body)
-		{
-			Match m = Regex.Match(body, @"(?:alert|alertAndRedirect)\('([^']*)',");
-			return m.Success ? m.Groups[1].Value : null;
-		}
-
 		/// <summary>The titles of the services list, in order.</summary>
 		private static string[] Titles(string page)
 		{
@@ -295,102 +280,6 @@ namespace Zennelix.Tests
 		private static string Select(string page, string id)
 		{
 			return Regex.Match(page, "<select [^>]*name=\"([^\"]*\\$)?" + id + "\".*?</select>", RegexOptions.Singleline).Value;
-		}
-
-		/// <summary>
-		/// Posts the page's form as a browser does (hidden and text inputs, checked boxes, selected options,
-		/// textareas), with the given fields "ID=value" set (a button is the one clicked; "__NAME=value" sets a
-		/// field by its name). A null page is first fetched.
-		/// </summary>
-		private string Submit(string path, CookieContainer cookies, string page, params string[] fields)
-		{
-			StringBuilder form = new StringBuilder();
-			foreach (KeyValuePair<string, string> field in Form(path, cookies, ref page, fields))
-				form.Append(form.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value));
-			string body, location;
-			site.Send(path, cookies, form.ToString(), out body, out location);
-			return body;
-		}
-
-		/// <summary>As Submit, as multipart/form-data with a small GIF in the file input fileId.</summary>
-		private string Upload(string path, CookieContainer cookies, string page, string fileId, string fileName, params string[] fields)
-		{
-			string boundary = "----fp" + Unique();
-			MemoryStream data = new MemoryStream();
-			Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); data.Write(b, 0, b.Length); };
-			foreach (KeyValuePair<string, string> field in Form(path, cookies, ref page, fields))
-				write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
-			write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Name(page, fileId) + "\"; filename=\"" + fileName + "\"\r\nContent-Type: image/gif\r\n\r\n");
-			byte[] gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
-			data.Write(gif, 0, gif.Length);
-			write("\r\n--" + boundary + "--\r\n");
-
-			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + path);
-			request.Method = "POST";
-			request.AllowAutoRedirect = false;
-			request.CookieContainer = cookies;
-			request.ContentType = "multipart/form-data; boundary=" + boundary;
-			using (Stream stream = request.GetRequestStream())
-				data.WriteTo(stream);
-			using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-			using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-				return reader.ReadToEnd();
-		}
-
-		private Dictionary<string, string> Form(string path, CookieContainer cookies, ref string page, string[] fields)
-		{
-			if (page == null)
-				page = Get(path, cookies);
-			Dictionary<string, string> form = new Dictionary<string, string>();
-			foreach (Match input in Regex.Matches(page, "<input [^>]*>"))
-			{
-				string type = Attribute(input.Value, "type"), name = Attribute(input.Value, "name");
-				if (name != "" && (type == "hidden" || type == "text" || type == "password"
-					|| ((type == "radio" || type == "checkbox") && input.Value.Contains("checked"))))
-					form[name] = Attribute(input.Value, "value");
-			}
-			foreach (Match select in Regex.Matches(page, "<select [^>]*>.*?</select>", RegexOptions.Singleline))
-			{
-				Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-				if (!option.Success)
-					option = Regex.Match(select.Value, "<option [^>]*value=\"([^\"]*)\"");
-				form[Attribute(select.Value, "name")] = WebUtility.HtmlDecode(option.Groups[1].Value);
-			}
-			foreach (Match textarea in Regex.Matches(page, "<textarea [^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-				form[Attribute(textarea.Value, "name")] = WebUtility.HtmlDecode(Regex.Replace(textarea.Groups[1].Value, "^\r?\n", ""));
-			foreach (string field in fields)
-			{
-				string id = field.Substring(0, field.IndexOf('=')), value = field.Substring(id.Length + 1);
-				if (id.StartsWith("__"))
-				{
-					form[id] = value;
-					continue;
-				}
-				string name = Name(page, id);
-				Match element = Regex.Match(page, "<input [^>]*name=\"" + Regex.Escape(name) + "\"[^>]*>");
-				if (Attribute(element.Value, "type") == "image")
-				{
-					form[name + ".x"] = "1";
-					form[name + ".y"] = "1";
-				}
-				else
-					form[name] = value;
-			}
-			return form;
-		}
-
-		/// <summary>The form name of the input, select or textarea with this control ID.</summary>
-		private static string Name(string page, string id)
-		{
-			Match m = Regex.Match(page, "<(?:input|select|textarea) [^>]*name=\"(([^\"]*\\$)?" + Regex.Escape(id) + ")\"");
-			if (!m.Success)
-				throw new InvalidOperationException("no input " + id + ":\n" + page);
-			return m.Groups[1].Value;
-		}
-
-		private static string Attribute(string element, string name)
-		{
-			return WebUtility.HtmlDecode(Regex.Match(element, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
 		}
 
 		#endregion

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -9,7 +7,7 @@ namespace Zennelix.Tests
 {
 	/// <summary>
 	/// The member area's jobs over HTTP, as the seeded member system (home page quick sign-in): profile, password,
-	/// statement, publishing and managing services, call history, bidding slots and bids. Services and slots are
+	/// statement, publishing and managing services, bidding slots and bids. Services and slots are
 	/// made through the site with unique names; the services are deleted again, the password is put back.
 	/// </summary>
 	[Collection("Site")]
@@ -28,9 +26,9 @@ namespace Zennelix.Tests
 		{
 			CookieContainer member = SignIn();
 			string address = "mp" + Unique();
-			string body = Submit("member/info/basic.aspx?ReturnUrl=%7e%2fmember%2fservice%2frelease.aspx", member, null, "tbAddress=" + address, "rblGender=0", "btnSave=保存");
+			string body = site.Submit("member/info/basic.aspx?ReturnUrl=%7e%2fmember%2fservice%2frelease.aspx", member, null, "tbAddress=" + address, "rblGender=0", "btnSave=保存");
 			Assert.Contains("alertAndRedirect('资料更新成功!','../service/release.aspx'", body);
-			string page = Get("member/info/basic.aspx", member);
+			string page = site.Get("member/info/basic.aspx", member);
 			Assert.Contains("value=\"" + address + "\"", page);
 			Assert.Matches("value=\"0\" checked", page);
 		}
@@ -40,19 +38,19 @@ namespace Zennelix.Tests
 		public void ChangePassword()
 		{
 			CookieContainer member = SignIn();
-			Assert.Equal("旧密码填写不正确!", Alert(Submit("member/changepass.aspx", member, null, "tbPassword=wrong", "tbNewPass=mp-pass1", "tbConfrimPassword=mp-pass1", "btnSave=")));
-			Assert.Equal("登陆成功", Alert(SignInPage("system")));
+			Assert.Equal("旧密码填写不正确!", SiteFixture.Alert(site.Submit("member/changepass.aspx", member, null, "tbPassword=wrong", "tbNewPass=mp-pass1", "tbConfrimPassword=mp-pass1", "btnSave=")));
+			Assert.Equal("登陆成功", SiteFixture.Alert(SignInPage("system")));
 			try
 			{
-				Assert.Equal("密码修改成功!", Alert(Submit("member/changepass.aspx", member, null, "tbPassword=system", "tbNewPass=mp-pass1", "tbConfrimPassword=mp-pass1", "btnSave=")));
-				Assert.Equal("用户名或密码错误", Alert(SignInPage("system")));
-				Assert.Equal("登陆成功", Alert(SignInPage("mp-pass1")));
+				Assert.Equal("密码修改成功!", SiteFixture.Alert(site.Submit("member/changepass.aspx", member, null, "tbPassword=system", "tbNewPass=mp-pass1", "tbConfrimPassword=mp-pass1", "btnSave=")));
+				Assert.Equal("用户名或密码错误", SiteFixture.Alert(SignInPage("system")));
+				Assert.Equal("登陆成功", SiteFixture.Alert(SignInPage("mp-pass1")));
 			}
 			finally
 			{
-				Submit("member/changepass.aspx", member, null, "tbPassword=mp-pass1", "tbNewPass=system", "tbConfrimPassword=system", "btnSave=");
+				site.Submit("member/changepass.aspx", member, null, "tbPassword=mp-pass1", "tbNewPass=system", "tbConfrimPassword=system", "btnSave=");
 			}
-			Assert.Equal("登陆成功", Alert(SignInPage("system")));
+			Assert.Equal("登陆成功", SiteFixture.Alert(SignInPage("system")));
 		}
 
 		/// <summary>release.aspx refuses a price below 0.5 and publishes a right service, which list.aspx shows.</summary>
@@ -61,8 +59,8 @@ namespace Zennelix.Tests
 		{
 			CookieContainer member = SignIn();
 			string title = "mp" + Unique();
-			Assert.Equal("服务费不能低于0.5元/分钟", Alert(Release(member, title, "0.3")));
-			Assert.Equal("服务发布成功", Alert(Release(member, title, "1.5")));
+			Assert.Equal("服务费不能低于0.5元/分钟", SiteFixture.Alert(Release(member, title, "0.3")));
+			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1.5")));
 			Assert.Contains("<td>" + title + "</td>", FindPage("member/service/list.aspx", member, title));
 			Delete(member, title);
 		}
@@ -73,7 +71,7 @@ namespace Zennelix.Tests
 		{
 			CookieContainer member = SignIn();
 			string title = "mp" + Unique();
-			Assert.Equal("服务发布成功", Alert(Release(member, title, "1")));
+			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1")));
 			Assert.Equal("2", State(Command(member, title, "btnChangeState"), title));
 			Assert.Equal("1", State(Command(member, title, "btnChangeState"), title));
 			Delete(member, title);
@@ -89,31 +87,11 @@ namespace Zennelix.Tests
 			Bid(member, title, "12");
 			try
 			{
-				string orderId = Regex.Match(Get("member/info/consume.aspx", member), "<td>竞价排名预付款</td>\\s*<td>(\\d+)</td>").Groups[1].Value;
+				string orderId = Regex.Match(site.Get("member/info/consume.aspx", member), "<td>竞价排名预付款</td>\\s*<td>(\\d+)</td>").Groups[1].Value;
 				Assert.NotEqual("", orderId);
 				string today = DateTime.Now.ToString("yyyy-MM-dd"), tomorrow = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd");
-				Assert.Contains("<td>" + orderId + "</td>", Submit("member/info/consume.aspx", member, null, "tbStartTime=" + today, "tbEndTime=" + tomorrow, "Button1="));
-				Assert.DoesNotContain("<td>" + orderId + "</td>", Submit("member/info/consume.aspx", member, null, "tbStartTime=" + tomorrow, "tbEndTime=", "Button1="));
-			}
-			finally
-			{
-				Delete(member, title);
-			}
-		}
-
-		/// <summary>history.aspx lists calls to the member's services, also one not finished (no end time).</summary>
-		[Fact]
-		public void CallHistory()
-		{
-			CookieContainer member = SignIn();
-			string title = "mp" + Unique(), phone = "139" + new Random().Next(10000000, 99999999);
-			Release(member, title, "1");
-			try
-			{
-				string id = ServiceId(member, title);
-				Submit("call.aspx?ServiceID=" + id, member, null, "tbPhoneNumber=" + phone, "btnCall=");
-				string page = Get("member/service/history.aspx", member);
-				Assert.Matches("<td>" + title + "</td>\\s*<td>system</td>\\s*<td>" + phone + "</td>", page);
+				Assert.Contains("<td>" + orderId + "</td>", site.Submit("member/info/consume.aspx", member, null, "tbStartTime=" + today, "tbEndTime=" + tomorrow, "Button1="));
+				Assert.DoesNotContain("<td>" + orderId + "</td>", site.Submit("member/info/consume.aspx", member, null, "tbStartTime=" + tomorrow, "tbEndTime=", "Button1="));
 			}
 			finally
 			{
@@ -137,12 +115,12 @@ namespace Zennelix.Tests
 		public void BidForASlot()
 		{
 			CookieContainer member = SignIn();
-			Assert.StartsWith("非法访问", Get("member/service/wyjj.aspx", member));
+			Assert.StartsWith("非法访问", site.Get("member/service/wyjj.aspx", member));
 			string title = "mp" + Unique();
 			try
 			{
 				string slot = Bid(member, title, "15");
-				Assert.Matches("(?s)<td>" + title + "</td>\\s*<td>" + slot + "</td>.*?本次出价:￥15.00.*?<td>竞价中</td>", Row(Get("member/service/ranklist.aspx", member), title));
+				Assert.Matches("(?s)<td>" + title + "</td>\\s*<td>" + slot + "</td>.*?本次出价:￥15.00.*?<td>竞价中</td>", Row(site.Get("member/service/ranklist.aspx", member), title));
 				Assert.Contains("出价次数:1次<br /> 最高出价:￥15.00", Row(FindPage("member/service/rank.aspx", member, slot), slot));
 			}
 			finally
@@ -155,11 +133,11 @@ namespace Zennelix.Tests
 
 		private string Release(CookieContainer member, string title, string price)
 		{
-			string page = Get("member/service/release.aspx", member);
+			string page = site.Get("member/service/release.aspx", member);
 			if (page.Contains("您的资料填写不完整"))
-				Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222", "tbEmail=system@example.cn",
+				site.Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222", "tbEmail=system@example.cn",
 					"tbMobileNumber=13800000000", "tbPhone=010-88888888", "tbAddress=Beijing", "tbPostCode=100000", "btnSave=保存");
-			return Submit("member/service/release.aspx", member, null, "tbTitle=" + title, "tbDescription=mp", "tbPhoneNumber=01088888888", "tbPrice=" + price, "tbSave=发布");
+			return site.Submit("member/service/release.aspx", member, null, "tbTitle=" + title, "tbDescription=mp", "tbPhoneNumber=01088888888", "tbPrice=" + price, "tbSave=发布");
 		}
 
 		/// <summary>Clicks the row's link button on list.aspx; returns the page after.</summary>
@@ -167,8 +145,8 @@ namespace Zennelix.Tests
 		{
 			string page = FindPage("member/service/list.aspx", member, title);
 			string target = Regex.Match(Row(page, title), "__doPostBack\\((?:&#39;|')([^'&]*" + button + ")").Groups[1].Value;
-			string body = Submit("member/service/list.aspx", member, page, "__EVENTTARGET=" + target);
-			Assert.Equal("操作成功!", Alert(body));
+			string body = site.Submit("member/service/list.aspx", member, page, "__EVENTTARGET=" + target);
+			Assert.Equal("操作成功!", SiteFixture.Alert(body));
 			return body;
 		}
 
@@ -189,7 +167,7 @@ namespace Zennelix.Tests
 			string body, location;
 			site.PostBack("webmaster/signin.aspx", admin, out body, out location, "tbUserName=admin", "tbPassword=admin", "Button1=登录");
 			string rank = new Random().Next(100000, 999999).ToString();
-			Assert.Equal("添加成功!", Alert(Submit("webmaster/service/addRank.aspx", admin, null, "tbCategoryName=" + name, "tbPrice=10", "tbRank=" + rank, "tbDescription=mp", "Button3=添加")));
+			Assert.Equal("添加成功!", SiteFixture.Alert(site.Submit("webmaster/service/addRank.aspx", admin, null, "tbCategoryName=" + name, "tbPrice=10", "tbRank=" + rank, "tbDescription=mp", "Button3=添加")));
 			return Regex.Match(Row(FindPage("member/service/rank.aspx", member, name), name), "CategoryID=(\\d+)").Groups[1].Value;
 		}
 
@@ -198,10 +176,10 @@ namespace Zennelix.Tests
 		{
 			string slot = title + "slot";
 			string id = AddSlot(member, slot);
-			Assert.Equal("服务发布成功", Alert(Release(member, title, "1")));
+			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1")));
 			string path = "member/service/wyjj.aspx?CategoryID=" + id;
 			Assert.Contains("alertAndRedirect('您的请求已经提交!等待管理员审核','ranklist.aspx'",
-				Submit(path, member, null, "dplService=" + ServiceId(member, title), "tbPrice=" + price, "btnSure="));
+				site.Submit(path, member, null, "dplService=" + ServiceId(member, title), "tbPrice=" + price, "btnSure="));
 			return slot;
 		}
 
@@ -217,13 +195,13 @@ namespace Zennelix.Tests
 		private CookieContainer SignIn()
 		{
 			CookieContainer cookies = new CookieContainer();
-			Assert.Equal("登陆成功", Alert(Submit("Default.aspx", cookies, null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
+			Assert.Equal("登陆成功", SiteFixture.Alert(site.Submit("Default.aspx", cookies, null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
 			return cookies;
 		}
 
 		private string SignInPage(string password)
 		{
-			return Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=" + password, "ImageButton1=");
+			return site.Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=" + password, "ImageButton1=");
 		}
 
 		private static string Unique()
@@ -231,19 +209,12 @@ namespace Zennelix.Tests
 			return Guid.NewGuid().ToString("N").Substring(0, 8);
 		}
 
-		private string Get(string path, CookieContainer cookies)
-		{
-			string body, location;
-			Assert.Equal(HttpStatusCode.OK, site.Send(path, cookies, null, out body, out location));
-			return body;
-		}
-
 		/// <summary>The page of a paged list (Pager1) that shows text, or the last page.</summary>
 		private string FindPage(string path, CookieContainer cookies, string text)
 		{
-			string page = Get(path, cookies);
+			string page = site.Get(path, cookies);
 			for (int i = 1; !page.Contains(text) && page.Contains("Pager1','" + i + "'"); i++)
-				page = Submit(path, cookies, page, "__EVENTTARGET=ctl00$ContentPlaceHolder1$Pager1", "__EVENTARGUMENT=" + i);
+				page = site.Submit(path, cookies, page, "__EVENTTARGET=ctl00$ContentPlaceHolder1$Pager1", "__EVENTARGUMENT=" + i);
 			return page;
 		}
 
@@ -251,63 +222,6 @@ namespace Zennelix.Tests
 		private static string Row(string page, string text)
 		{
 			return Regex.Match(page, "<tr>(?:(?!</tr>).)*?" + Regex.Escape(text) + ".*?</tr>", RegexOptions.Singleline).Value;
-		}
-
-		/// <summary>The message of the first alert(message, title) or alertAndRedirect(message, url, title), or null.</summary>
-		private static string Alert(string body)
-		{
-			Match m = Regex.Match(body, @"(?:alert|alertAndRedirect)\('([^']*)',");
-			return m.Success ? m.Groups[1].Value : null;
-		}
-
-		/// <summary>Posts the page's form (GET first when page is null) with its fields and the given ones ("ID=value").</summary>
-		private string Submit(string path, CookieContainer cookies, string page, params string[] fields)
-		{
-			if (page == null)
-				page = Get(path, cookies);
-			Dictionary<string, string> form = new Dictionary<string, string>();
-			foreach (Match input in Regex.Matches(page, "<input [^>]*>"))
-			{
-				string type = Attribute(input.Value, "type"), name = Attribute(input.Value, "name");
-				if (name != "" && (type == "hidden" || type == "text" || type == "password" || (type == "radio" && input.Value.Contains("checked"))))
-					form[name] = Attribute(input.Value, "value");
-			}
-			foreach (Match select in Regex.Matches(page, "<select [^>]*>.*?</select>", RegexOptions.Singleline))
-			{
-				Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-				if (!option.Success)
-					option = Regex.Match(select.Value, "<option value=\"([^\"]*)\"");
-				if (option.Success)
-					form[Attribute(select.Value, "name")] = option.Groups[1].Value;
-			}
-			foreach (Match textarea in Regex.Matches(page, "<textarea [^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline))
-				form[Attribute(textarea.Value, "name")] = WebUtility.HtmlDecode(textarea.Groups[1].Value);
-			foreach (string field in fields)
-			{
-				string id = field.Substring(0, field.IndexOf('=')), value = field.Substring(id.Length + 1);
-				Match m = Regex.Match(page, "<(input|select|textarea) [^>]*name=\"(([^\"]*\\$)?" + Regex.Escape(id) + ")\"[^>]*>");
-				if (!m.Success)
-					throw new InvalidOperationException(path + " has no input " + id + ":\n" + page);
-				string name = m.Groups[2].Value;
-				if (Attribute(m.Value, "type") == "image")
-				{
-					form[name + ".x"] = "1";
-					form[name + ".y"] = "1";
-				}
-				else
-					form[name] = value;
-			}
-			StringBuilder data = new StringBuilder();
-			foreach (KeyValuePair<string, string> field in form)
-				data.Append(data.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value));
-			string body, location;
-			site.Send(path, cookies, data.ToString(), out body, out location);
-			return body;
-		}
-
-		private static string Attribute(string element, string name)
-		{
-			return WebUtility.HtmlDecode(Regex.Match(element, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
 		}
 
 		#endregion

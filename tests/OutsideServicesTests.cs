@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -57,33 +56,34 @@ namespace Zennelix.Tests
 
 		/// <summary>
 		/// call.aspx places a call of a member's service through the platform, which refuses one without the
-		/// caller's phone; the CDR of the call bills the caller (price x minutes) and pays the owner his share.
+		/// caller's phone; history.aspx lists the open call; the CDR of the call bills the caller (price x minutes)
+		/// and pays the owner his share. (The only test that places a call: no other call's CDR can come in between.)
 		/// </summary>
 		[Fact]
 		public void CallIsBilled()
 		{
 			CookieContainer member = SignIn();
 			string title = "os" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			string page = Submit("member/service/release.aspx", member);
+			string page = site.Get("member/service/release.aspx", member);
 			if (page.Contains("您的资料填写不完整"))
-				Submit("member/info/basic.aspx", member, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222", "tbEmail=system@example.cn",
+				site.Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222", "tbEmail=system@example.cn",
 					"tbMobileNumber=13800000000", "tbPhone=010-88888888", "tbAddress=Beijing", "tbPostCode=100000", "btnSave=保存");
-			Assert.Equal("服务发布成功", Alert(Submit("member/service/release.aspx", member, "tbTitle=" + title, "tbDescription=os",
+			Assert.Equal("服务发布成功", SiteFixture.Alert(site.Submit("member/service/release.aspx", member, null, "tbTitle=" + title, "tbDescription=os",
 				"tbPhoneNumber=01066668888", "tbPrice=2.00", "tbSave=发布")));
-			string id = Regex.Match(Submit("member/service/list.aspx", member), "<td>" + title + "</td>.*?ServiceID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
+			string id = Regex.Match(site.Get("member/service/list.aspx", member), "<td>" + title + "</td>.*?ServiceID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
 			Pay(Order(member, "5.00"), MerchantKey);
 			decimal before = Balance();
 
-			Assert.Equal("参数错误", Alert(Submit("call.aspx?ServiceID=" + id, member, "tbPhoneNumber=", "btnCall=呼叫")));
-			Assert.Equal("正在连接,请稍候...", Alert(Submit("call.aspx?ServiceID=" + id, member, "tbPhoneNumber=13900000000", "btnCall=呼叫")));
-			string statement = null;
-			for (DateTime until = DateTime.Now.AddSeconds(60); DateTime.Now < until; Thread.Sleep(1000))
-			{
-				statement = Submit("member/info/consume.aspx", SignIn());
-				if (statement.Contains("呼叫0.1分钟付款"))
-					break;
-			}
-			Assert.Matches("<td>付款</td>\\s*<td>￥0.20</td>\\s*<td>[^<]*</td>\\s*<td>呼叫0.1分钟付款</td>", statement);
+			Assert.Equal("参数错误", SiteFixture.Alert(site.Submit("call.aspx?ServiceID=" + id, member, null, "tbPhoneNumber=", "btnCall=呼叫")));
+			Assert.Equal("正在连接,请稍候...", SiteFixture.Alert(site.Submit("call.aspx?ServiceID=" + id, member, null, "tbPhoneNumber=13900000000", "btnCall=呼叫")));
+			// member/service/history.aspx lists the call while it is open (no end time yet).
+			Assert.Matches("<td>" + title + "</td>\\s*<td>system</td>\\s*<td>13900000000</td>", site.Get("member/service/history.aspx", member));
+
+			// The platform sends the CDR when the talk ends (some seconds later): poll the statement for this call's bill.
+			string paid = "<td>付款</td>\\s*<td>￥0.20</td>\\s*<td>[^<]*</td>\\s*<td>呼叫0.1分钟付款</td>", statement = null;
+			for (DateTime until = DateTime.Now.AddSeconds(60); DateTime.Now < until && !Regex.IsMatch(statement ?? "", paid); Thread.Sleep(1000))
+				statement = site.Get("member/info/consume.aspx", SignIn());
+			Assert.Matches(paid, statement);
 			Assert.Matches("<td>充值</td>\\s*<td>￥0.16</td>\\s*<td>[^<]*</td>\\s*<td>呼叫服务收入</td>", statement);
 			Assert.Equal(before - 0.20m + 0.16m, Balance());
 		}
@@ -91,7 +91,7 @@ namespace Zennelix.Tests
 		/// <summary>Submits member/info/charge.aspx; returns the fields the page posts to the gateway (the stand-in's address).</summary>
 		private Dictionary<string, string> Order(CookieContainer member, string amount)
 		{
-			Match script = Regex.Match(Submit("member/info/charge.aspx", member, "tbAmount=" + amount, "btnSave=充值"), "var url = '([^']*)';\\s*var data = '([^']*)'");
+			Match script = Regex.Match(site.Submit("member/info/charge.aspx", member, null, "tbAmount=" + amount, "btnSave=充值"), "var url = '([^']*)';\\s*var data = '([^']*)'");
 			Dictionary<string, string> order = new Dictionary<string, string>();
 			foreach (string pair in script.Groups[2].Value.Split('&'))
 				order[pair.Substring(0, pair.IndexOf('='))] = pair.Substring(pair.IndexOf('=') + 1);
@@ -139,44 +139,14 @@ namespace Zennelix.Tests
 			CookieContainer cookies = new CookieContainer();
 			string body, location;
 			site.PostBack("Default.aspx", cookies, out body, out location, "tbUserName=system", "tbPassword=system", "ImageButton1=");
-			Assert.Equal("登陆成功", Alert(body));
+			Assert.Equal("登陆成功", SiteFixture.Alert(body));
 			return cookies;
 		}
 
 		/// <summary>The member's balance as a new sign-in shows it.</summary>
 		private decimal Balance()
 		{
-			return decimal.Parse(Regex.Match(Submit("member/info/consume.aspx", SignIn()), "lbBalance\">\\D*([\\d,.]+)<").Groups[1].Value);
-		}
-
-		private static string Alert(string body)
-		{
-			Match m = Regex.Match(body, @"(?:alert|alertAndRedirect)\('([^']*)',");
-			return m.Success ? m.Groups[1].Value : null;
-		}
-
-		/// <summary>
-		/// GETs the page and, given fields "ID=value" (an input, textarea or select found by its control ID; a
-		/// button is the one clicked), posts them back with its hidden fields; returns the page shown last.
-		/// </summary>
-		private string Submit(string path, CookieContainer cookies, params string[] fields)
-		{
-			string page, location;
-			Assert.Equal(HttpStatusCode.OK, site.Send(path, cookies, null, out page, out location));
-			if (fields.Length == 0)
-				return page;
-			StringBuilder form = new StringBuilder();
-			foreach (Match input in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-				form.Append(form.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(input.Groups[1].Value)).Append('=').Append(Uri.EscapeDataString(WebUtility.HtmlDecode(input.Groups[2].Value)));
-			foreach (string field in fields)
-			{
-				string id = field.Substring(0, field.IndexOf('='));
-				Match name = Regex.Match(page, "name=\"((?:[^\"]*\\$)?" + id + ")\"");
-				Assert.True(name.Success, path + " has no field " + id);
-				form.Append('&').Append(Uri.EscapeDataString(name.Groups[1].Value)).Append('=').Append(Uri.EscapeDataString(field.Substring(id.Length + 1)));
-			}
-			site.Send(path, cookies, form.ToString(), out page, out location);
-			return page;
+			return decimal.Parse(Regex.Match(site.Get("member/info/consume.aspx", SignIn()), "lbBalance\">\\D*([\\d,.]+)<").Groups[1].Value);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -116,47 +117,133 @@ namespace Zennelix.Tests
 			}
 		}
 
-		/// <summary>
-		/// Posts a page's form back as a browser does: GETs the page, then posts its hidden fields (__VIEWSTATE,
-		/// __EVENTVALIDATION, ...) and the given fields "ID=value", each input found by its control ID (an image
-		/// button posts its click point).
-		/// </summary>
+		/// <summary>GETs a path relative to the site root, which must answer 200; returns the body.</summary>
+		public string Get(string path, CookieContainer cookies)
+		{
+			string body, location;
+			Assert.Equal(HttpStatusCode.OK, Send(path, cookies, null, out body, out location));
+			return body;
+		}
+
+		/// <summary>GETs the page at path and posts its form back (see Submit).</summary>
 		public HttpStatusCode PostBack(string path, CookieContainer cookies, out string body, out string location, params string[] fields)
 		{
-			string page;
-			Send(path, cookies, null, out page, out location);
-			StringBuilder form = new StringBuilder();
+			return Send(path, cookies, Encode(Form(Get(path, cookies), fields)), out body, out location);
+		}
+
+		/// <summary>Posts a page's form back (see Form); a null page is first fetched. Returns the body.</summary>
+		public string Submit(string path, CookieContainer cookies, string page, params string[] fields)
+		{
+			string location;
+			return Submit(path, cookies, page, out location, fields);
+		}
+
+		public string Submit(string path, CookieContainer cookies, string page, out string location, params string[] fields)
+		{
+			string body;
+			Send(path, cookies, Encode(Form(page ?? Get(path, cookies), fields)), out body, out location);
+			return body;
+		}
+
+		/// <summary>As Submit, as multipart/form-data with a small GIF in the file input fileId.</summary>
+		public string Upload(string path, CookieContainer cookies, string page, string fileId, params string[] fields)
+		{
+			page = page ?? Get(path, cookies);
+			string boundary = Guid.NewGuid().ToString("N");
+			MemoryStream data = new MemoryStream();
+			Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); data.Write(b, 0, b.Length); };
+			foreach (KeyValuePair<string, string> field in Form(page, fields))
+				write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
+			write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Name(page, fileId) + "\"; filename=\"s.gif\"\r\nContent-Type: image/gif\r\n\r\n");
+			byte[] gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
+			data.Write(gif, 0, gif.Length);
+			write("\r\n--" + boundary + "--\r\n");
+
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + path);
+			request.Method = "POST";
+			request.AllowAutoRedirect = false;
+			request.CookieContainer = cookies;
+			request.ContentType = "multipart/form-data; boundary=" + boundary;
+			using (Stream stream = request.GetRequestStream())
+				data.WriteTo(stream);
+			using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+			using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+				return reader.ReadToEnd();
+		}
+
+		/// <summary>
+		/// A page's form as a browser posts it: hidden, text and password inputs, checked boxes, selected options and
+		/// text areas, with the given fields "ID=value" in their place. ID is a control ID (the input, select or text
+		/// area whose name ends in $ID; an image button posts its click point), a full name ("__EVENTTARGET"), or a
+		/// link button's ID (see Name).
+		/// </summary>
+		private static Dictionary<string, string> Form(string page, string[] fields)
+		{
+			Dictionary<string, string> form = new Dictionary<string, string>();
 			foreach (Match input in Regex.Matches(page, "<input [^>]*>"))
 			{
-				if (Attribute(input.Value, "type") == "hidden")
-					Add(form, Attribute(input.Value, "name"), Attribute(input.Value, "value"));
+				string type = Attribute(input.Value, "type"), name = Attribute(input.Value, "name");
+				if (name != "" && (type == "hidden" || type == "text" || type == "password"
+					|| ((type == "radio" || type == "checkbox") && input.Value.Contains("checked"))))
+					form[name] = Attribute(input.Value, "value");
 			}
+			foreach (Match select in Regex.Matches(page, "<select [^>]*>.*?</select>", RegexOptions.Singleline))
+			{
+				Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+				if (!option.Success)
+					option = Regex.Match(select.Value, "<option [^>]*value=\"([^\"]*)\"");
+				if (option.Success)
+					form[Attribute(select.Value, "name")] = WebUtility.HtmlDecode(option.Groups[1].Value);
+			}
+			foreach (Match textarea in Regex.Matches(page, "<textarea [^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline))
+				form[Attribute(textarea.Value, "name")] = WebUtility.HtmlDecode(textarea.Groups[1].Value);
 			foreach (string field in fields)
 			{
-				string id = field.Substring(0, field.IndexOf('='));
-				Match input = Regex.Match(page, "<input [^>]*name=\"([^\"]*\\$)?" + id + "\"[^>]*>");
-				if (!input.Success)
-					throw new InvalidOperationException(path + " has no input " + id + ":\n" + page);
-				string name = Attribute(input.Value, "name");
-				if (Attribute(input.Value, "type") == "image")
+				string id = field.Substring(0, field.IndexOf('=')), value = field.Substring(id.Length + 1);
+				string name = id.StartsWith("__") || id.Contains("$") ? id : Name(page, id);
+				if (Regex.IsMatch(page, "<input [^>]*type=\"image\"[^>]*name=\"" + Regex.Escape(name) + "\"|<input [^>]*name=\"" + Regex.Escape(name) + "\"[^>]*type=\"image\""))
 				{
-					Add(form, name + ".x", "1");
-					Add(form, name + ".y", "1");
+					form[name + ".x"] = "1";
+					form[name + ".y"] = "1";
 				}
 				else
-					Add(form, name, field.Substring(id.Length + 1));
+					form[name] = value;
 			}
-			return Send(path, cookies, form.ToString(), out body, out location);
+			return form;
+		}
+
+		/// <summary>
+		/// The form name of the input, select or text area with this control ID, or else the __doPostBack target of
+		/// the link button with this ID.
+		/// </summary>
+		public static string Name(string page, string id)
+		{
+			Match match = Regex.Match(page, "<(?:input|select|textarea) [^>]*name=\"((?:[^\"]*\\$)?" + Regex.Escape(id) + ")\"");
+			if (!match.Success)
+				match = Regex.Match(page, "__doPostBack\\((?:'|&#39;)([^'&]*\\$" + Regex.Escape(id) + ")(?:'|&#39;)");
+			if (!match.Success)
+				throw new InvalidOperationException("no field " + id + ":\n" + page);
+			return match.Groups[1].Value;
+		}
+
+		/// <summary>The message of the first alert(message, title) or alertAndRedirect(message, url, title) that PageBase emits, or null.</summary>
+		public static string Alert(string body)
+		{
+			Match m = Regex.Match(body, "(?:alert|alertAndRedirect)\\('([^']*)','");
+			return m.Success ? m.Groups[1].Value : null;
+		}
+
+		private static string Encode(Dictionary<string, string> form)
+		{
+			StringBuilder data = new StringBuilder();
+			foreach (KeyValuePair<string, string> field in form)
+				data.Append(data.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value));
+			return data.ToString();
 		}
 
 		private static string Attribute(string element, string name)
 		{
 			return WebUtility.HtmlDecode(Regex.Match(element, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
-		}
-
-		private static void Add(StringBuilder form, string name, string value)
-		{
-			form.Append(form.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(value));
 		}
 
 		public void Dispose()

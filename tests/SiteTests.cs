@@ -38,7 +38,8 @@ namespace Zennelix.Tests
 
 		/// <summary>
 		/// The quick sign-in on the home page: the seeded member's password signs in and opens the member pages
-		/// (member/default.aspx goes on to the member's info); a wrong one is told so and opens nothing.
+		/// (member/default.aspx goes on to the member's info); a wrong one is told so and opens nothing: SystemModule
+		/// sends the request for ~/member/ to the sign-in page, naming where it came from.
 		/// </summary>
 		[Fact]
 		public void HomePageQuickSignIn()
@@ -52,7 +53,7 @@ namespace Zennelix.Tests
 			CookieContainer stranger = new CookieContainer();
 			site.PostBack("Default.aspx", stranger, out body, out location, "tbUserName=system", "tbPassword=wrong", "ImageButton1=");
 			Assert.Contains("alert('用户名或密码错误'", body);
-			Assert.StartsWith("/signin.aspx?ReturnUrl=", MemberPage(stranger));
+			Assert.Equal("/signin.aspx?ReturnUrl=~/member/default.aspx", Uri.UnescapeDataString(MemberPage(stranger)));
 		}
 
 		/// <summary>
@@ -87,15 +88,6 @@ namespace Zennelix.Tests
 			Assert.Equal(HttpStatusCode.Found, site.PostBack("webmaster/signin.aspx", cookies, out body, out location, "tbUserName=admin", "tbPassword=admin", "Button1=登录"));
 			Assert.EndsWith("/webmaster/default.aspx", location);
 			Assert.Equal(HttpStatusCode.OK, site.Send("webmaster/default.aspx", cookies, null, out body, out location));
-		}
-
-		/// <summary>
-		/// SystemModule sends an anonymous request for ~/member/ to the sign-in page, naming where it came from.
-		/// </summary>
-		[Fact]
-		public void MemberPagesNeedSignIn()
-		{
-			Assert.Equal("/signin.aspx?ReturnUrl=~/member/default.aspx", Uri.UnescapeDataString(MemberPage(null)));
 		}
 	}
 }

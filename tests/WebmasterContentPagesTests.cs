@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -47,7 +44,7 @@ namespace Zennelix.Tests
 			string page = Get("webmaster/news/" + edit);
 			Assert.Contains("&lt;p&gt;" + title + "&lt;/p&gt;", page);
 			string location;
-			Assert.Equal("修改成功", Alert(Submit("webmaster/news/" + edit, page, out location, "tbTitle=" + title + "-2", "tbContents=<p>new</p>", "Button3=保存")));
+			Assert.Equal("修改成功", SiteFixture.Alert(Submit("webmaster/news/" + edit, page, out location, "tbTitle=" + title + "-2", "tbContents=<p>new</p>", "Button3=保存")));
 			Assert.Contains("&lt;p&gt;new&lt;/p&gt;", Get("webmaster/news/" + edit));
 			Assert.Contains("<td>" + title + "-2</td>", Find("webmaster/news/list.aspx", title + "-2"));
 			Submit("webmaster/news/" + edit, page, out location, "Canel=取消");
@@ -61,9 +58,9 @@ namespace Zennelix.Tests
 			string title = AddNews();
 			string page = Find("webmaster/news/list.aspx", title);
 			string delete = "__EVENTTARGET=" + Links(page, title)[0];
-			Assert.Equal("删除成功!", Alert(Submit("webmaster/news/list.aspx", page, delete)));
+			Assert.Equal("删除成功!", SiteFixture.Alert(Submit("webmaster/news/list.aspx", page, delete)));
 			Assert.Null(FindOrNull("webmaster/news/list.aspx", title));
-			Assert.Equal("删除失败!", Alert(Submit("webmaster/news/list.aspx", page, delete)));
+			Assert.Equal("删除失败!", SiteFixture.Alert(Submit("webmaster/news/list.aspx", page, delete)));
 		}
 
 		/// <summary>news/type.aspx adds a type, renames it in edit mode and deletes it.</summary>
@@ -72,7 +69,7 @@ namespace Zennelix.Tests
 		{
 			string name = Unique("nt"), location;
 			string page = Submit("webmaster/news/type.aspx", Get("webmaster/news/type.aspx"), "btnAdd=添加分类");
-			Assert.Equal("添加成功!", Alert(Submit("webmaster/news/type.aspx", page, "tbTypeName=" + name, "Button3=添加")));
+			Assert.Equal("添加成功!", SiteFixture.Alert(Submit("webmaster/news/type.aspx", page, "tbTypeName=" + name, "Button3=添加")));
 
 			page = Find("webmaster/news/type.aspx", name);
 			Submit("webmaster/news/type.aspx", page, out location, "__EVENTTARGET=" + Links(page, name)[0]);
@@ -82,7 +79,7 @@ namespace Zennelix.Tests
 			Assert.Equal("/webmaster/news/type.aspx", location);
 
 			page = Find("webmaster/news/type.aspx", name + "-2");
-			Assert.Equal("删除成功", Alert(Submit("webmaster/news/type.aspx", page, "__EVENTTARGET=" + Links(page, name + "-2")[1])));
+			Assert.Equal("删除成功", SiteFixture.Alert(Submit("webmaster/news/type.aspx", page, "__EVENTTARGET=" + Links(page, name + "-2")[1])));
 			Assert.Null(FindOrNull("webmaster/news/type.aspx", name + "-2"));
 		}
 
@@ -100,7 +97,7 @@ namespace Zennelix.Tests
 			Assert.Contains("href=\"addcategory.aspx?CategoryID=" + id + "\"", Row(Children(rootId), child));
 
 			string edit = "webmaster/service/addcategory.aspx?CategoryID=" + id;
-			Assert.Equal("保存成功!", Alert(PostBack(edit, "tbCategoryName=" + child + "-2", "Button3=保存")));
+			Assert.Equal("保存成功!", SiteFixture.Alert(PostBack(edit, "tbCategoryName=" + child + "-2", "Button3=保存")));
 			Submit(edit, Get(edit), out location, "Canel=取消");
 			Assert.Equal("/webmaster/service/category.aspx", location);
 
@@ -113,7 +110,7 @@ namespace Zennelix.Tests
 		private string Children(string parentId)
 		{
 			string page = Get("webmaster/service/category.aspx");
-			return Submit("webmaster/service/category.aspx", page, "dplCategory=" + parentId, "__EVENTTARGET=" + Name(page, "dplCategory"));
+			return Submit("webmaster/service/category.aspx", page, "dplCategory=" + parentId, "__EVENTTARGET=" + SiteFixture.Name(page, "dplCategory"));
 		}
 
 		/// <summary>
@@ -124,21 +121,21 @@ namespace Zennelix.Tests
 		public void BiddingSlots()
 		{
 			string name = Unique("rk"), rank = new Random().Next(100000, 999999).ToString();
-			Assert.Equal("添加成功!", Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name, "tbPrice=3.5", "tbRank=" + rank, "tbDescription=d", "Button3=添加")));
-			Assert.Equal("已经存在排名为" + rank + "的竞价排名", Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name + "-x", "tbPrice=1", "tbRank=" + rank, "Button3=添加")));
+			Assert.Equal("添加成功!", SiteFixture.Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name, "tbPrice=3.5", "tbRank=" + rank, "tbDescription=d", "Button3=添加")));
+			Assert.Equal("已经存在排名为" + rank + "的竞价排名", SiteFixture.Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name + "-x", "tbPrice=1", "tbRank=" + rank, "Button3=添加")));
 
 			string page = Find("webmaster/service/rank.aspx", name);
 			Assert.Contains("<td>" + rank + "</td><td>3.50</td>", Row(page, name));
 			string edit = WebUtility.HtmlDecode(Regex.Match(Row(page, name), "href=\"(addRank\\.aspx\\?ServiceRankCategoryID=\\d+)\"").Groups[1].Value);
-			Assert.Equal("保存成功!", Alert(PostBack("webmaster/service/" + edit, "tbPrice=4.25", "Button3=保存")));
+			Assert.Equal("保存成功!", SiteFixture.Alert(PostBack("webmaster/service/" + edit, "tbPrice=4.25", "Button3=保存")));
 			page = Find("webmaster/service/rank.aspx", name);
 			Assert.Contains("<td>4.25</td>", Row(page, name));
 			Assert.Contains(">已停用<", Row(page, name));
 
-			Assert.Equal("操作成功!", Alert(Submit("webmaster/service/rank.aspx", page, "__EVENTTARGET=" + Links(page, name)[0])));
+			Assert.Equal("操作成功!", SiteFixture.Alert(Submit("webmaster/service/rank.aspx", page, "__EVENTTARGET=" + Links(page, name)[0])));
 			page = Find("webmaster/service/rank.aspx", name);
 			Assert.Contains(">已启用<", Row(page, name));
-			Assert.Equal("删除成功", Alert(Submit("webmaster/service/rank.aspx", page, "__EVENTTARGET=" + Links(page, name)[1])));
+			Assert.Equal("删除成功", SiteFixture.Alert(Submit("webmaster/service/rank.aspx", page, "__EVENTTARGET=" + Links(page, name)[1])));
 			Assert.Null(FindOrNull("webmaster/service/rank.aspx", name));
 		}
 
@@ -155,14 +152,14 @@ namespace Zennelix.Tests
 			Assert.Contains("<td>" + title + "</td>", Find("webmaster/service/list.aspx", title));
 
 			string root = AddCategory(Unique("sb"), "0");
-			Assert.Equal("保存成功!", Alert(PostBack("webmaster/service/addcategory.aspx?CategoryID=" + ids[1], "dplParent=" + root, "Button3=保存")));
+			Assert.Equal("保存成功!", SiteFixture.Alert(PostBack("webmaster/service/addcategory.aspx?CategoryID=" + ids[1], "dplParent=" + root, "Button3=保存")));
 			string page = Get("webmaster/service/list.aspx");
-			Assert.Contains("<td>" + title + "</td>", Submit("webmaster/service/list.aspx", page, "dplParent=" + root, "__EVENTTARGET=" + Name(page, "dplParent")));
+			Assert.Contains("<td>" + title + "</td>", Submit("webmaster/service/list.aspx", page, "dplParent=" + root, "__EVENTTARGET=" + SiteFixture.Name(page, "dplParent")));
 
 			string edit = "webmaster/service/edit.aspx?ServiceID=" + ids[0];
 			page = Get(edit);
 			Assert.Contains("<option selected=\"selected\" value=\"" + ids[1] + "\">", page);
-			Assert.Equal("操作成功", Alert(Submit(edit, page, "tbTitle=" + title + "-2", "tbPrice=2.75", "Button3=保存")));
+			Assert.Equal("操作成功", SiteFixture.Alert(Submit(edit, page, "tbTitle=" + title + "-2", "tbPrice=2.75", "Button3=保存")));
 			Assert.Contains("<td>2.75</td>", Row(Find("webmaster/service/list.aspx", title + "-2"), title + "-2"));
 			Assert.Contains("<option selected=\"selected\" value=\"" + ids[1] + "\">", Get(edit));
 			Assert.StartsWith("非法访问", Get("webmaster/service/edit.aspx?ServiceID=0"));
@@ -177,22 +174,22 @@ namespace Zennelix.Tests
 			CookieContainer member = MemberSignIn();
 			string title = Unique("bd"), name = Unique("rk"), location;
 			string[] ids = Release(member, title);
-			Assert.Equal("添加成功!", Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name, "tbPrice=1", "tbRank=" + new Random().Next(100000, 999999), "tbDescription=d", "Button3=添加")));
+			Assert.Equal("添加成功!", SiteFixture.Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name, "tbPrice=1", "tbRank=" + new Random().Next(100000, 999999), "tbDescription=d", "Button3=添加")));
 			string page = Find("webmaster/service/rank.aspx", name);
 			string slot = Regex.Match(Row(page, name), "ServiceRankCategoryID=(\\d+)").Groups[1].Value;
-			Assert.Equal("操作成功!", Alert(Submit("webmaster/service/rank.aspx", page, "__EVENTTARGET=" + Links(page, name)[0])));
+			Assert.Equal("操作成功!", SiteFixture.Alert(Submit("webmaster/service/rank.aspx", page, "__EVENTTARGET=" + Links(page, name)[0])));
 
 			string bid = "member/service/wyjj.aspx?CategoryID=" + slot;
-			Assert.Equal("您的请求已经提交!等待管理员审核", Alert(Submit(bid, member, Get(bid, member), out location, "dplService=" + ids[0], "tbPrice=9", "btnSure=出价")));
+			Assert.Equal("您的请求已经提交!等待管理员审核", SiteFixture.Alert(site.Submit(bid, member, site.Get(bid, member), out location, "dplService=" + ids[0], "tbPrice=9", "btnSure=出价")));
 
 			page = Get("webmaster/service/ranklist.aspx?categoryId=" + slot);
 			Assert.Contains(">成交<", Row(page, title));
-			Assert.Equal("操作成功", Alert(Submit("webmaster/service/ranklist.aspx?categoryId=" + slot, page, "__EVENTTARGET=" + Links(page, title)[0])));
+			Assert.Equal("操作成功", SiteFixture.Alert(Submit("webmaster/service/ranklist.aspx?categoryId=" + slot, page, "__EVENTTARGET=" + Links(page, title)[0])));
 			Assert.Contains(">竞价成功<", Row(Get("webmaster/service/ranklist.aspx?categoryId=" + slot), title));
-			Assert.Equal("操作失败", Alert(Submit("webmaster/service/ranklist.aspx?categoryId=" + slot, page, "__EVENTTARGET=" + Links(page, title)[0])));
+			Assert.Equal("操作失败", SiteFixture.Alert(Submit("webmaster/service/ranklist.aspx?categoryId=" + slot, page, "__EVENTTARGET=" + Links(page, title)[0])));
 		}
 
-		/// <summary>service/callhistory.aspx answers with its grid (calls need the telephony stand-ins, which the tests do not run).</summary>
+		/// <summary>service/callhistory.aspx answers with its grid (OutsideServicesTests places the one call, at a time no other test can rely on).</summary>
 		[Fact]
 		public void CallLogIsServed()
 		{
@@ -206,7 +203,7 @@ namespace Zennelix.Tests
 			CookieContainer member = new CookieContainer();
 			string body, location;
 			site.PostBack("Default.aspx", member, out body, out location, "tbUserName=system", "tbPassword=system", "ImageButton1=");
-			Assert.Equal("资料更新成功!", Alert(Submit("member/info/basic.aspx", member, Get("member/info/basic.aspx", member), out location,
+			Assert.Equal("资料更新成功!", SiteFixture.Alert(site.Submit("member/info/basic.aspx", member, site.Get("member/info/basic.aspx", member), out location,
 				"tbActualName=system", "tbAccountBank=bank", "tbAccountNumber=6222", "tbEmail=system@localhost", "tbMobileNumber=13800000000",
 				"tbPhone=010-1", "tbAddress=street 1", "tbPostCode=100000", "btnSave=保存")));
 			return member;
@@ -219,9 +216,9 @@ namespace Zennelix.Tests
 		private string[] Release(CookieContainer member, string title)
 		{
 			AddCategory(Unique("sb"), "0");
-			string big = Regex.Match(Get("member/service/release.aspx", member), "dplBigClass\"[^>]*>\\s*<option[^>]*value=\"(\\d+)\"").Groups[1].Value;
+			string big = Regex.Match(site.Get("member/service/release.aspx", member), "dplBigClass\"[^>]*>\\s*<option[^>]*value=\"(\\d+)\"").Groups[1].Value;
 			string small = AddCategory(Unique("ss"), big);
-			Assert.Equal("服务发布成功", Alert(Upload("member/service/release.aspx", member, Get("member/service/release.aspx", member), "FileUpload1",
+			Assert.Equal("服务发布成功", SiteFixture.Alert(site.Upload("member/service/release.aspx", member, site.Get("member/service/release.aspx", member), "FileUpload1",
 				"dplSmallClass=" + small, "tbTitle=" + title, "tbDescription=d", "tbPhoneNumber=13800000001", "tbPrice=1.5", "tbSave=发布")));
 			return new[] { Regex.Match(Row(Find("webmaster/service/list.aspx", title), title), "ServiceID=(\\d+)").Groups[1].Value, small };
 		}
@@ -229,7 +226,7 @@ namespace Zennelix.Tests
 		/// <summary>Adds a service category under a parent ("0": a big class); returns its ID.</summary>
 		private string AddCategory(string name, string parentId)
 		{
-			Assert.Equal("添加成功!", Alert(PostBack("webmaster/service/addcategory.aspx", "tbCategoryName=" + name, "dplParent=" + parentId, "Button3=添加")));
+			Assert.Equal("添加成功!", SiteFixture.Alert(PostBack("webmaster/service/addcategory.aspx", "tbCategoryName=" + name, "dplParent=" + parentId, "Button3=添加")));
 			if (parentId == "0")
 				return Regex.Match(Get("webmaster/service/addcategory.aspx"), "<option value=\"(\\d+)\">" + name + "<").Groups[1].Value;
 			return Regex.Match(Row(Children(parentId), name), "CategoryID=(\\d+)").Groups[1].Value;
@@ -240,7 +237,7 @@ namespace Zennelix.Tests
 		private string AddNews()
 		{
 			string title = Unique("news");
-			Assert.Equal("添加成功", Alert(PostBack("webmaster/news/add.aspx", "tbTitle=" + title, "tbTag=t", "tbCommendTimes=2", "tbContents=<p>" + title + "</p>", "Button3=添加")));
+			Assert.Equal("添加成功", SiteFixture.Alert(PostBack("webmaster/news/add.aspx", "tbTitle=" + title, "tbTag=t", "tbCommendTimes=2", "tbContents=<p>" + title + "</p>", "Button3=添加")));
 			return title;
 		}
 
@@ -271,14 +268,7 @@ namespace Zennelix.Tests
 
 		private string Get(string path)
 		{
-			return Get(path, admin);
-		}
-
-		private string Get(string path, CookieContainer cookies)
-		{
-			string body, location;
-			Assert.Equal(HttpStatusCode.OK, site.Send(path, cookies, null, out body, out location));
-			return body;
+			return site.Get(path, admin);
 		}
 
 		private string PostBack(string path, params string[] fields)
@@ -294,71 +284,7 @@ namespace Zennelix.Tests
 
 		private string Submit(string path, string page, out string location, params string[] fields)
 		{
-			return Submit(path, admin, page, out location, fields);
-		}
-
-		private string Submit(string path, CookieContainer cookies, string page, out string location, params string[] fields)
-		{
-			string body;
-			site.Send(path, cookies, string.Join("&", Form(page, fields).Select(pair => Uri.EscapeDataString(pair.Key) + "=" + Uri.EscapeDataString(pair.Value))), out body, out location);
-			return body;
-		}
-
-		/// <summary>Posts a page's form as multipart/form-data, with a small PNG image in the file input fileId.</summary>
-		private string Upload(string path, CookieContainer cookies, string page, string fileId, params string[] fields)
-		{
-			string boundary = Guid.NewGuid().ToString("N");
-			StringBuilder text = new StringBuilder();
-			foreach (KeyValuePair<string, string> pair in Form(page, fields))
-				text.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + pair.Key + "\"\r\n\r\n" + pair.Value + "\r\n");
-			text.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Name(page, fileId) + "\"; filename=\"s.png\"\r\nContent-Type: image/png\r\n\r\n");
-			byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
-			byte[] data = Encoding.UTF8.GetBytes(text.ToString()).Concat(png).Concat(Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n")).ToArray();
-			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + path);
-			request.Method = "POST";
-			request.AllowAutoRedirect = false;
-			request.CookieContainer = cookies;
-			request.ContentType = "multipart/form-data; boundary=" + boundary;
-			using (Stream stream = request.GetRequestStream())
-				stream.Write(data, 0, data.Length);
-			using (WebResponse response = request.GetResponse())
-			using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-				return reader.ReadToEnd();
-		}
-
-		/// <summary>
-		/// A page's form as a browser posts it (hidden and text inputs, text areas, selected options) with the given
-		/// fields "ID=value" (a control ID or a full name) in their place.
-		/// </summary>
-		private static List<KeyValuePair<string, string>> Form(string page, string[] fields)
-		{
-			List<KeyValuePair<string, string>> form = new List<KeyValuePair<string, string>>();
-			foreach (Match input in Regex.Matches(page, "<input [^>]*type=\"(?:hidden|text)\"[^>]*>"))
-				form.Add(new KeyValuePair<string, string>(Attribute(input.Value, "name"), Attribute(input.Value, "value")));
-			foreach (Match area in Regex.Matches(page, "<textarea [^>]*name=\"([^\"]*)\"[^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline))
-				form.Add(new KeyValuePair<string, string>(area.Groups[1].Value, WebUtility.HtmlDecode(area.Groups[2].Value.Trim())));
-			foreach (Match select in Regex.Matches(page, "<select [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-			{
-				Match option = Regex.Match(select.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-				if (!option.Success)
-					option = Regex.Match(select.Groups[2].Value, "<option value=\"([^\"]*)\"");
-				form.Add(new KeyValuePair<string, string>(select.Groups[1].Value, option.Groups[1].Value));
-			}
-			foreach (string field in fields)
-			{
-				string id = field.Substring(0, field.IndexOf('='));
-				string name = id.Contains("$") || id.StartsWith("__") ? id : Name(page, id);
-				form.RemoveAll(pair => pair.Key == name);
-				form.Add(new KeyValuePair<string, string>(name, field.Substring(id.Length + 1)));
-			}
-			return form;
-		}
-
-		private static string Name(string page, string id)
-		{
-			Match match = Regex.Match(page, "name=\"((?:[^\"]*\\$)?" + Regex.Escape(id) + ")\"");
-			Assert.True(match.Success, "no field " + id + ":\n" + page);
-			return match.Groups[1].Value;
+			return site.Submit(path, admin, page, out location, fields);
 		}
 
 		/// <summary>The grid row that shows the text in a cell.</summary>
@@ -371,17 +297,6 @@ namespace Zennelix.Tests
 		private static string[] Links(string page, string text)
 		{
 			return Regex.Matches(Row(page, text), "__doPostBack\\(&#39;([^&]*)&#39;").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-		}
-
-		private static string Alert(string page)
-		{
-			// The message of System.js's alert(message, title) or alertAndRedirect(message, url, title), not of a page's own alert(message).
-			return Regex.Match(page, "alert(?:AndRedirect)?\\('([^']*)','").Groups[1].Value;
-		}
-
-		private static string Attribute(string element, string name)
-		{
-			return WebUtility.HtmlDecode(Regex.Match(element, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
 		}
 
 		private static string Unique(string prefix)

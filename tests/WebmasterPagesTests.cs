@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using SqlServer;
 using Xunit;
@@ -25,15 +24,16 @@ namespace Zennelix.Tests
 			this.site = site;
 		}
 
+		/// <summary>The back end's frames: top.aspx (sign out), Left.aspx (the admin and the menu), Permission.aspx.</summary>
 		[Fact]
 		public void FramesShowTheAdminAndTheMenu()
 		{
 			CookieContainer admin = SignIn("admin", "admin");
-			Assert.Matches("href=\"signout.aspx\" target=\"_top\"", Get("webmaster/top.aspx", admin));
-			string left = Get("webmaster/Left.aspx", admin);
+			Assert.Matches("href=\"signout.aspx\" target=\"_top\"", site.Get("webmaster/top.aspx", admin));
+			string left = site.Get("webmaster/Left.aspx", admin);
 			Assert.Matches("id=\"lbUserName\">admin<", left);
 			Assert.Matches("href=\"members/list.aspx\" target=\"main\"", left);
-			Get("webmaster/members/Permission.aspx", admin);
+			site.Get("webmaster/members/Permission.aspx", admin);
 		}
 
 		/// <summary>main.aspx: an unknown platform user is refused; new settings are saved (then put back).</summary>
@@ -41,29 +41,37 @@ namespace Zennelix.Tests
 		public void SystemSettings()
 		{
 			CookieContainer admin = SignIn("admin", "admin");
-			string page = Get("webmaster/main.aspx", admin);
+			string page = site.Get("webmaster/main.aspx", admin);
 			string url = Value(page, "tbUrl"), price = Value(page, "tbBasicPrice");
-			Assert.Equal("用户名nobody-here不存在", Alert(Submit("webmaster/main.aspx", admin, page, "tbSystemUser=nobody-here", "Button3=保存")));
+			Assert.Equal("用户名nobody-here不存在", SiteFixture.Alert(site.Submit("webmaster/main.aspx", admin, page, "tbSystemUser=nobody-here", "Button3=保存")));
 
-			Assert.Equal("操作成功", Alert(Submit("webmaster/main.aspx", admin, page, "tbUrl=http://127.0.0.1:9/changed", "tbBasicPrice=0.37", "Button3=保存")));
-			page = Get("webmaster/main.aspx", admin);
-			Assert.Equal("http://127.0.0.1:9/changed", Value(page, "tbUrl"));
-			Assert.Equal("0.37", Value(page, "tbBasicPrice"));
-			Assert.Equal("操作成功", Alert(Submit("webmaster/main.aspx", admin, page, "tbUrl=" + url, "tbBasicPrice=" + price, "Button3=保存")));
+			try
+			{
+				Assert.Equal("操作成功", SiteFixture.Alert(site.Submit("webmaster/main.aspx", admin, page, "tbUrl=http://127.0.0.1:9/changed", "tbBasicPrice=0.37", "Button3=保存")));
+				page = site.Get("webmaster/main.aspx", admin);
+				Assert.Equal("http://127.0.0.1:9/changed", Value(page, "tbUrl"));
+				Assert.Equal("0.37", Value(page, "tbBasicPrice"));
+			}
+			finally
+			{
+				// The platform address is shared with the call test.
+				Assert.Equal("操作成功", SiteFixture.Alert(site.Submit("webmaster/main.aspx", admin, null, "tbUrl=" + url, "tbBasicPrice=" + price, "Button3=保存")));
+			}
 
 			// The platform statement: bill.aspx for the platform user (the seeded system user).
 			string location;
-			Submit("webmaster/main.aspx", admin, page, out location, "__EVENTTARGET=" + Name(page, "lbBill"));
+			site.Submit("webmaster/main.aspx", admin, page, out location, "__EVENTTARGET=" + SiteFixture.Name(page, "lbBill"));
 			Assert.Equal("/webmaster/bill.aspx?UserID=" + SystemUserID(admin), location);
 		}
 
+		/// <summary>bill.aspx shows the totals of all members and of one (UserID).</summary>
 		[Fact]
 		public void BillShowsTotals()
 		{
 			CookieContainer admin = SignIn("admin", "admin");
 			foreach (string path in new[] { "webmaster/bill.aspx", "webmaster/bill.aspx?UserID=" + SystemUserID(admin) })
 			{
-				string page = Get(path, admin);
+				string page = site.Get(path, admin);
 				Assert.Matches("lbChargeCount\">￥[0-9.,]+<", page);
 				Assert.Matches("lbPaymentCount\">￥[0-9.,]+<", page);
 			}
@@ -74,17 +82,17 @@ namespace Zennelix.Tests
 		public void AdminsAddAndDelete()
 		{
 			CookieContainer admin = SignIn("admin", "admin");
-			Assert.Equal("管理员admin已经存在", Alert(PostBack("webmaster/admin/list.aspx", admin, "usr=admin", "pwd=x", "Button3=添加")));
+			Assert.Equal("管理员admin已经存在", SiteFixture.Alert(PostBack("webmaster/admin/list.aspx", admin, "usr=admin", "pwd=x", "Button3=添加")));
 			string name = Unique("wm");
 			string page = PostBack("webmaster/admin/list.aspx", admin, "usr=" + name, "pwd=pw-" + name, "Button3=添加");
-			Assert.Equal("操作成功", Alert(page));
+			Assert.Equal("操作成功", SiteFixture.Alert(page));
 			Assert.Contains("<td>" + name + "</td>", page);
 			SignIn(name, "pw-" + name);
 
-			page = Submit("webmaster/admin/list.aspx", admin, page, "__EVENTTARGET=" + Links(page, name)[0]);
-			Assert.Equal("操作成功", Alert(page));
+			page = site.Submit("webmaster/admin/list.aspx", admin, page, "__EVENTTARGET=" + Links(page, name)[0]);
+			Assert.Equal("操作成功", SiteFixture.Alert(page));
 			Assert.DoesNotContain("<td>" + name + "</td>", page);
-			Assert.Equal("用户名或密码错误", Alert(PostBack("webmaster/signin.aspx", new CookieContainer(), "tbUserName=" + name, "tbPassword=pw-" + name, "Button1=登录")));
+			Assert.Equal("用户名或密码错误", SiteFixture.Alert(PostBack("webmaster/signin.aspx", new CookieContainer(), "tbUserName=" + name, "tbPassword=pw-" + name, "Button1=登录")));
 		}
 
 		/// <summary>admin/changePass.aspx, used by an admin the test adds (and deletes): the old password must match.</summary>
@@ -93,14 +101,14 @@ namespace Zennelix.Tests
 		{
 			CookieContainer admin = SignIn("admin", "admin");
 			string name = Unique("wp");
-			Assert.Equal("操作成功", Alert(PostBack("webmaster/admin/list.aspx", admin, "usr=" + name, "pwd=old", "Button3=添加")));
+			Assert.Equal("操作成功", SiteFixture.Alert(PostBack("webmaster/admin/list.aspx", admin, "usr=" + name, "pwd=old", "Button3=添加")));
 			CookieContainer own = SignIn(name, "old");
-			Assert.Equal("旧密码不正确", Alert(PostBack("webmaster/admin/changePass.aspx", own, "tbOldPass=wrong", "tbNewPass=new", "tbConfirm=new", "Button3=修改")));
-			Assert.Equal("操作成功", Alert(PostBack("webmaster/admin/changePass.aspx", own, "tbOldPass=old", "tbNewPass=new", "tbConfirm=new", "Button3=修改")));
+			Assert.Equal("旧密码不正确", SiteFixture.Alert(PostBack("webmaster/admin/changePass.aspx", own, "tbOldPass=wrong", "tbNewPass=new", "tbConfirm=new", "Button3=修改")));
+			Assert.Equal("操作成功", SiteFixture.Alert(PostBack("webmaster/admin/changePass.aspx", own, "tbOldPass=old", "tbNewPass=new", "tbConfirm=new", "Button3=修改")));
 			SignIn(name, "new");
 
-			string page = Get("webmaster/admin/list.aspx", admin);
-			Assert.Equal("操作成功", Alert(Submit("webmaster/admin/list.aspx", admin, page, "__EVENTTARGET=" + Links(page, name)[0])));
+			string page = site.Get("webmaster/admin/list.aspx", admin);
+			Assert.Equal("操作成功", SiteFixture.Alert(site.Submit("webmaster/admin/list.aspx", admin, page, "__EVENTTARGET=" + Links(page, name)[0])));
 		}
 
 		/// <summary>
@@ -113,28 +121,34 @@ namespace Zennelix.Tests
 		{
 			CookieContainer admin = SignIn("admin", "admin");
 			string type = Unique("mt");
-			string page = Submit("webmaster/member/type.aspx", admin, PostBack("webmaster/member/type.aspx", admin, "btnAdd=添加类型"), "tbTypeName=" + type, "tbProportion=0.5", "Button3=添加");
-			string typeId = Regex.Match(Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">" + type + "<").Groups[1].Value;
-			string memberType = Regex.Match(Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">Member<").Groups[1].Value;
+			string page = site.Submit("webmaster/member/type.aspx", admin, PostBack("webmaster/member/type.aspx", admin, "btnAdd=添加类型"), "tbTypeName=" + type, "tbProportion=0.5", "Button3=添加");
+			string typeId = Regex.Match(site.Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">" + type + "<").Groups[1].Value;
+			string memberType = Regex.Match(site.Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">Member<").Groups[1].Value;
 			string id = SystemUserID(admin);
 
-			Assert.Equal("请选择要移动的用户", Alert(PostBack("webmaster/members/list.aspx", admin, "dplType=" + typeId, "Button1=移动到")));
-			page = PostBack("webmaster/members/list.aspx", admin, "dplType=" + typeId, "CheckItem=" + id, "Button1=移动到");
-			Assert.Equal("操作成功", Alert(page));
-			Assert.Contains("<td>system</td><td>" + type + "</td>", page);
-			page = PostBack("webmaster/members/list.aspx", admin, "dplType=" + memberType, "CheckItem=" + id, "Button1=移动到");
-			Assert.Contains("<td>system</td><td>Member</td>", page);
+			Assert.Equal("请选择要移动的用户", SiteFixture.Alert(PostBack("webmaster/members/list.aspx", admin, "dplType=" + typeId, "Button1=移动到")));
+			try
+			{
+				page = PostBack("webmaster/members/list.aspx", admin, "dplType=" + typeId, "CheckItem=" + id, "Button1=移动到");
+				Assert.Equal("操作成功", SiteFixture.Alert(page));
+				Assert.Contains("<td>system</td><td>" + type + "</td>", page);
 
-			Assert.Equal("请选择要操作的用户", Alert(Act(admin, "freeze", null)));
-			Assert.Equal("操作成功", Alert(Act(admin, "freeze", id)));
-			Assert.Equal("账户被锁定", MemberSignIn("system"));
-			Assert.Equal("操作成功", Alert(Act(admin, "free", id)));
+				Assert.Equal("请选择要操作的用户", SiteFixture.Alert(Act(admin, "freeze", null)));
+				Assert.Equal("操作成功", SiteFixture.Alert(Act(admin, "freeze", id)));
+				Assert.Equal("账户被锁定", MemberSignIn("system"));
+			}
+			finally
+			{
+				// The seeded member, which the other tests sign in as, goes back to its type and is freed.
+				Assert.Contains("<td>system</td><td>Member</td>", PostBack("webmaster/members/list.aspx", admin, "dplType=" + memberType, "CheckItem=" + id, "Button1=移动到"));
+				Assert.Equal("操作成功", SiteFixture.Alert(Act(admin, "free", id)));
+			}
 			Assert.Equal("登陆成功", MemberSignIn("system"));
-			Assert.Equal("操作成功", Alert(Act(admin, "active", id)));
-			Assert.Equal("操作失败", Alert(Act(admin, "delete", "999999")));
+			Assert.Equal("操作成功", SiteFixture.Alert(Act(admin, "active", id)));
+			Assert.Equal("操作失败", SiteFixture.Alert(Act(admin, "delete", "999999")));
 
-			page = Get("webmaster/member/type.aspx", admin);
-			Assert.Equal("删除成功", Alert(Submit("webmaster/member/type.aspx", admin, page, "__EVENTTARGET=" + Links(page, type)[1])));
+			page = site.Get("webmaster/member/type.aspx", admin);
+			Assert.Equal("删除成功", SiteFixture.Alert(site.Submit("webmaster/member/type.aspx", admin, page, "__EVENTTARGET=" + Links(page, type)[1])));
 		}
 
 		/// <summary>members/edit.aspx and detail.aspx on the seeded member, whose values are put back (its gender is set).</summary>
@@ -148,17 +162,17 @@ namespace Zennelix.Tests
 			Assert.Equal("/webmaster/members/list.aspx", location);
 
 			string path = "webmaster/members/edit.aspx?UserID=" + id;
-			string page = Get(path, admin);
+			string page = site.Get(path, admin);
 			string nick = Value(page, "tbNickName"), balance = Value(page, "tbBalance");
-			page = Submit(path, admin, page, "tbNickName=nick-changed", "tbBalance=12.5", "rblGender=1", "Button3=保存");
-			Assert.Equal("修改成功!", Alert(page));
-			string detail = Get("webmaster/members/detail.aspx?UserID=" + id, admin);
+			page = site.Submit(path, admin, page, "tbNickName=nick-changed", "tbBalance=12.5", "rblGender=1", "Button3=保存");
+			Assert.Equal("修改成功!", SiteFixture.Alert(page));
+			string detail = site.Get("webmaster/members/detail.aspx?UserID=" + id, admin);
 			Assert.Contains("lbNickName\">nick-changed<", detail);
 			Assert.Matches("lbBlance\">12.5", detail);
 
-			page = Get(path, admin);
-			Assert.Equal("修改成功!", Alert(Submit(path, admin, page, "tbNickName=" + nick, "tbBalance=" + balance, "Button3=保存")));
-			detail = Get("webmaster/members/detail.aspx?UserID=" + id, admin);
+			page = site.Get(path, admin);
+			Assert.Equal("修改成功!", SiteFixture.Alert(site.Submit(path, admin, page, "tbNickName=" + nick, "tbBalance=" + balance, "Button3=保存")));
+			detail = site.Get("webmaster/members/detail.aspx?UserID=" + id, admin);
 			Assert.Contains("lbNickName\">" + nick + "<", detail);
 			// The edit form shows the stored gender, so saving it again keeps it (a seeded NULL stays male).
 			Assert.Contains("lbGender\">男<", detail);
@@ -170,10 +184,16 @@ namespace Zennelix.Tests
 		{
 			CookieContainer admin = SignIn("admin", "admin");
 			string path = "webmaster/members/changepass.aspx?UserID=" + SystemUserID(admin);
-			Assert.Equal("修改成功!", Alert(PostBack(path, admin, "tbPassword=changed", "tbConfirm=changed", "Button3=修改")));
-			Assert.Equal("用户名或密码错误", MemberSignIn("system"));
-			Assert.Equal("登陆成功", MemberSignIn("changed"));
-			Assert.Equal("修改成功!", Alert(PostBack(path, admin, "tbPassword=system", "tbConfirm=system", "Button3=修改")));
+			try
+			{
+				Assert.Equal("修改成功!", SiteFixture.Alert(PostBack(path, admin, "tbPassword=changed", "tbConfirm=changed", "Button3=修改")));
+				Assert.Equal("用户名或密码错误", MemberSignIn("system"));
+				Assert.Equal("登陆成功", MemberSignIn("changed"));
+			}
+			finally
+			{
+				Assert.Equal("修改成功!", SiteFixture.Alert(PostBack(path, admin, "tbPassword=system", "tbConfirm=system", "Button3=修改")));
+			}
 			Assert.Equal("登陆成功", MemberSignIn("system"));
 		}
 
@@ -184,23 +204,23 @@ namespace Zennelix.Tests
 			CookieContainer admin = SignIn("admin", "admin");
 			string name = Unique("ty");
 			string page = PostBack("webmaster/member/type.aspx", admin, "btnAdd=添加类型");
-			page = Submit("webmaster/member/type.aspx", admin, page, "tbTypeName=" + name, "tbProportion=0.25", "tbDescription=d", "Button3=添加");
-			Assert.Equal("操作成功", Alert(page));
+			page = site.Submit("webmaster/member/type.aspx", admin, page, "tbTypeName=" + name, "tbProportion=0.25", "tbDescription=d", "Button3=添加");
+			Assert.Equal("操作成功", SiteFixture.Alert(page));
 			Assert.Contains("<td>" + name + "</td><td>0.25</td>", page);
 
 			string location;
-			Submit("webmaster/member/type.aspx", admin, page, out location, "__EVENTTARGET=" + Links(page, name)[0]);
+			site.Submit("webmaster/member/type.aspx", admin, page, out location, "__EVENTTARGET=" + Links(page, name)[0]);
 			Assert.Matches("/webmaster/member/type.aspx\\?TypeId=\\d+$", location);
 			string edit = location.TrimStart('/');
-			page = Get(edit, admin);
+			page = site.Get(edit, admin);
 			Assert.Equal("0.25", Value(page, "tbProportion"));
-			page = Submit(edit, admin, page, "tbTypeName=" + name + "x", "tbProportion=0.75", "Button3=保存");
-			Assert.Equal("操作成功", Alert(page));
+			page = site.Submit(edit, admin, page, "tbTypeName=" + name + "x", "tbProportion=0.75", "Button3=保存");
+			Assert.Equal("操作成功", SiteFixture.Alert(page));
 			Assert.Contains("<td>" + name + "x</td><td>0.75</td>", page);
 
-			page = Get("webmaster/member/type.aspx", admin);
-			page = Submit("webmaster/member/type.aspx", admin, page, "__EVENTTARGET=" + Links(page, name + "x")[1]);
-			Assert.Equal("删除成功", Alert(page));
+			page = site.Get("webmaster/member/type.aspx", admin);
+			page = site.Submit("webmaster/member/type.aspx", admin, page, "__EVENTTARGET=" + Links(page, name + "x")[1]);
+			Assert.Equal("删除成功", SiteFixture.Alert(page));
 			Assert.DoesNotContain("<td>" + name + "x</td>", page);
 		}
 
@@ -247,93 +267,36 @@ namespace Zennelix.Tests
 		{
 			string body, location;
 			site.PostBack("Default.aspx", new CookieContainer(), out body, out location, "tbUserName=system", "tbPassword=" + password, "ImageButton1=");
-			return Alert(body);
+			return SiteFixture.Alert(body);
 		}
 
 		private string SystemUserID(CookieContainer admin)
 		{
-			return Regex.Match(Get("webmaster/members/list.aspx", admin), "name=\"CheckItem\" value=\"(\\d+)\"[^<]*</td><td>system</td>").Groups[1].Value;
+			return Regex.Match(site.Get("webmaster/members/list.aspx", admin), "name=\"CheckItem\" value=\"(\\d+)\"[^<]*</td><td>system</td>").Groups[1].Value;
 		}
 
 		/// <summary>The members list's client script: PostData1 posted back with an action and the checked ids.</summary>
 		private string Act(CookieContainer admin, string action, string id)
 		{
-			string page = Get("webmaster/members/list.aspx", admin);
+			string page = site.Get("webmaster/members/list.aspx", admin);
 			Match script = Regex.Match(page, "__doPostBack\\('([^']*\\$PostData1)','" + action + "'\\)");
 			Assert.True(script.Success, "no button posts " + action);
 			List<string> fields = new List<string> { "__EVENTTARGET=" + script.Groups[1].Value, "__EVENTARGUMENT=" + action };
 			if (id != null)
 				fields.Add("CheckItem=" + id);
-			return Submit("webmaster/members/list.aspx", admin, page, fields.ToArray());
+			return site.Submit("webmaster/members/list.aspx", admin, page, fields.ToArray());
 		}
 
-		private string Get(string path, CookieContainer cookies)
-		{
-			string body, location;
-			Assert.Equal(HttpStatusCode.OK, site.Send(path, cookies, null, out body, out location));
-			return body;
-		}
-
+		/// <summary>GETs the page and posts its form back with the fields; returns the page shown.</summary>
 		private string PostBack(string path, CookieContainer cookies, params string[] fields)
 		{
-			return Submit(path, cookies, Get(path, cookies), fields);
-		}
-
-		private string Submit(string path, CookieContainer cookies, string page, params string[] fields)
-		{
-			string location;
-			return Submit(path, cookies, page, out location, fields);
-		}
-
-		/// <summary>
-		/// Posts the form of a page as a browser does: its hidden, text and checked inputs, selected options and text
-		/// areas, with the given fields "ID=value" (ID: a control ID or a full name) in place of or beside them.
-		/// </summary>
-		private string Submit(string path, CookieContainer cookies, string page, out string location, params string[] fields)
-		{
-			List<KeyValuePair<string, string>> form = new List<KeyValuePair<string, string>>();
-			foreach (Match input in Regex.Matches(page, "<input [^>]*>"))
-			{
-				string type = Attribute(input.Value, "type"), name = Attribute(input.Value, "name");
-				if (name != "" && (type == "hidden" || type == "text" || type == "password" || ((type == "checkbox" || type == "radio") && input.Value.Contains("checked"))))
-					form.Add(new KeyValuePair<string, string>(name, Attribute(input.Value, "value")));
-			}
-			foreach (Match area in Regex.Matches(page, "<textarea [^>]*name=\"([^\"]*)\"[^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline))
-				form.Add(new KeyValuePair<string, string>(area.Groups[1].Value, WebUtility.HtmlDecode(area.Groups[2].Value)));
-			foreach (Match select in Regex.Matches(page, "<select [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-			{
-				Match option = Regex.Match(select.Groups[2].Value, "<option [^>]*selected[^>]*value=\"([^\"]*)\"|<option [^>]*value=\"([^\"]*)\"[^>]*selected");
-				if (!option.Success)
-					option = Regex.Match(select.Groups[2].Value, "<option [^>]*value=\"([^\"]*)\"");
-				form.Add(new KeyValuePair<string, string>(select.Groups[1].Value, option.Groups[1].Value + option.Groups[2].Value));
-			}
-			foreach (string field in fields)
-			{
-				string id = field.Substring(0, field.IndexOf('='));
-				string name = Name(page, id);
-				form.RemoveAll(pair => pair.Key == name);
-				form.Add(new KeyValuePair<string, string>(name, field.Substring(id.Length + 1)));
-			}
-			string body;
-			site.Send(path, cookies, string.Join("&", form.Select(pair => Uri.EscapeDataString(pair.Key) + "=" + Uri.EscapeDataString(pair.Value))), out body, out location);
-			return body;
-		}
-
-		/// <summary>The form name of a control (ending in $ID) or of a field named ID.</summary>
-		private static string Name(string page, string id)
-		{
-			Match match = Regex.Match(page, "name=\"((?:[^\"]*\\$)?" + Regex.Escape(id) + ")\"");
-			if (match.Success)
-				return match.Groups[1].Value;
-			match = Regex.Match(page, "__doPostBack\\((?:'|&#39;)([^'&]*\\$" + Regex.Escape(id) + ")(?:'|&#39;)");
-			if (!match.Success)
-				throw new InvalidOperationException("no field " + id + ":\n" + page);
-			return match.Groups[1].Value;
+			return site.Submit(path, cookies, null, fields);
 		}
 
 		private static string Value(string page, string id)
 		{
-			return Attribute(Regex.Match(page, "<input [^>]*name=\"[^\"]*\\$" + id + "\"[^>]*>").Value, "value");
+			string input = Regex.Match(page, "<input [^>]*name=\"[^\"]*\\$" + id + "\"[^>]*>").Value;
+			return WebUtility.HtmlDecode(Regex.Match(input, "\\bvalue=\"([^\"]*)\"").Groups[1].Value);
 		}
 
 		/// <summary>The __doPostBack targets of the links in the grid row that shows the text.</summary>
@@ -341,17 +304,6 @@ namespace Zennelix.Tests
 		{
 			string row = Regex.Match(page, "<td>" + Regex.Escape(text) + "</td>.*?</tr>", RegexOptions.Singleline).Value;
 			return Regex.Matches(row, "__doPostBack\\(&#39;([^&]*)&#39;").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-		}
-
-		/// <summary>The message of the page's alert(...) or alertAndRedirect(...).</summary>
-		private static string Alert(string page)
-		{
-			return Regex.Match(page, "alert(?:AndRedirect)?\\('([^']*)'").Groups[1].Value;
-		}
-
-		private static string Attribute(string element, string name)
-		{
-			return WebUtility.HtmlDecode(Regex.Match(element, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
 		}
 
 		private static string Unique(string prefix)

@@ -29,7 +29,7 @@
         <cc:PostData ID="PostData1" runat="server" OnClick="PostData1_Click" />
     </div>
     <table>
-        <tr><th>服务</th><th>提供者</th><th>类别</th><th>费率</th><th>人气</th><th></th></tr>
+        <tr><th>服务</th><th>提供者</th><th>类别</th><th>费率</th><th>人气</th></tr>
         <asp:Repeater ID="ServiceList" runat="server">
             <ItemTemplate>
                 <tr>
@@ -38,7 +38,6 @@
                     <td><%# Eval("CategoryName") %></td>
                     <td><%# Eval("Price", "{0:N2}") %>元/分钟</td>
                     <td><%# Eval("Hits") %></td>
-                    <td><a href="call.aspx?ServiceID=<%# Eval("ServiceID") %>">呼叫</a></td>
                 </tr>
             </ItemTemplate>
         </asp:Repeater>

@@ -7,32 +7,11 @@ namespace Zennelix.Entities
 	/// </summary>
 	public class SystemSettingsEventArgs : EventArgs
 	{
-		private SystemSettingsColumn column;
-		private object value;
-
 		/// <summary>
 		/// Initializes a new instance of the <see cref="SystemSettingsEventArgs"></see> class.
 		/// </summary>
 		public SystemSettingsEventArgs(SystemSettingsColumn column, object value)
 		{
-			this.column = column;
-			this.value = value;
-		}
-
-		/// <summary>
-		/// Gets the <see cref="Zennelix.Entities.SystemSettingsColumn"/> that changes.
-		/// </summary>
-		public SystemSettingsColumn Column
-		{
-			get { return column; }
-		}
-
-		/// <summary>
-		/// Gets the value: the old one on ColumnChanging, the new one on ColumnChanged.
-		/// </summary>
-		public object Value
-		{
-			get { return value; }
 		}
 	}
 }

@@ -1,8 +1,6 @@
 #region Using Directives
 using System;
 using System.Collections;
-
-using Zennelix.Entities;
 #endregion
 
 namespace Zennelix.Entities

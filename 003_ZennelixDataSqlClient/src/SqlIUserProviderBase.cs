@@ -4,11 +4,9 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using System.Collections.Generic;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 
-using Zennelix.Data;
 using Zennelix.Data.Bases;
 using Zennelix.Entities;
 #endregion
@@ -31,22 +29,10 @@ namespace Zennelix.Data.SqlClient
 		/// Holds if this class use stored procedures or dynamic SQl in the methods.
 		/// </summary>
 		private bool _useStoredProcedure;	
-		
-		/// <summary>
-		/// Holds the provider's invariant name
-		/// </summary>
-		private string _providerInvariantName;
 
 		#endregion
 		
 		#region Constructors
-
-		/// <summary>
-		/// Initializes a new instance of the SqlIUserProviderBase class.
-		/// </summary>
-		public SqlIUserProviderBase()
-		{
-		}
 
 		/// <summary>
 		/// Initializes a new instance of the SqlIUserProviderBase class.
@@ -58,44 +44,8 @@ namespace Zennelix.Data.SqlClient
 		{
 			_connectionString = connectionString;
 			_useStoredProcedure = useStoredProcedure;
-			_providerInvariantName = providerInvariantName;
 		}
 		
-		#endregion
-		
-		#region Properties
-		
-		/// <summary>
-		/// Gets or sets the connection string.
-		/// </summary>
-		/// <value>The connection string.</value>
-		public string ConnectionString
-		{
-			get { return _connectionString; }
-			set { _connectionString = value; }
-		}
-
-		/// <summary>
-		/// Gets or sets a value that indicates whether to use a stored procedure.
-		/// </summary>
-		/// <value><c>true</c> if this class use stored procedures in the methods; otherwise, <c>false</c>.</value>
-		public bool UseStoredProcedure
-		{
-			get { return _useStoredProcedure; }
-			set { _useStoredProcedure = value; }
-		}
-		
-		/// <summary>
-		/// Gets or sets the provider invariant name which the EntityBase class
-		/// should use for communicating with the underlying database.
-		/// </summary>
-		/// <value>The name of the provider invariant.</value>
-		public string ProviderInvariantName
-		{
-			get { return _providerInvariantName; }
-			set { _providerInvariantName = value; }
-		}
-
 		#endregion
 
 		#region Delete Methods

@@ -1,11 +1,4 @@
 using System;
-using System.Data.Common;
-using Microsoft.Practices.EnterpriseLibrary.Data;
-using Zennelix.Data;
-using Zennelix.Data.Bases;
-using Zennelix.Entities;
-using SD = System.Data;
-using Zennelix.Data.SqlClient;
 
 namespace Zennelix.Data.SqlClient
 {

@@ -10,7 +10,6 @@ using System.Xml;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-using Zennelix.Data;
 using Zennelix.Entities;
 
 #endregion

@@ -25,39 +25,19 @@ namespace Zennelix.Data
 		}
 		#endregion
 
-		#region Events
+		#region Data Requests
 		/// <summary>
-		/// Occurs before a command is sent to the data source.
-		/// </summary>
-		public event EventHandler<CommandEventArgs> DataRequesting;
-
-		/// <summary>
-		/// Occurs after a command has been run against the data source.
-		/// </summary>
-		public event EventHandler<CommandEventArgs> DataRequested;
-
-		/// <summary>
-		/// Raises the <see cref="DataRequesting"/> event.
+		/// Called before a command is sent to the data source.
 		/// </summary>
 		protected void OnDataRequesting(CommandEventArgs e)
 		{
-			EventHandler<CommandEventArgs> handler = this.DataRequesting;
-			if (handler != null)
-			{
-				handler(this, e);
-			}
 		}
 
 		/// <summary>
-		/// Raises the <see cref="DataRequested"/> event.
+		/// Called after a command has been run against the data source.
 		/// </summary>
 		protected void OnDataRequested(CommandEventArgs e)
 		{
-			EventHandler<CommandEventArgs> handler = this.DataRequested;
-			if (handler != null)
-			{
-				handler(this, e);
-			}
 		}
 		#endregion
 

@@ -1,6 +1,5 @@
 #region Using Directives
 using System;
-using Zennelix.Entities;
 #endregion
 
 namespace Zennelix.Data.Bases

@@ -1,7 +1,4 @@
 #region Using Directives
-using Zennelix.Entities;
-using Zennelix.Data;
-using Zennelix.Data.Bases;
 #endregion
 
 namespace Zennelix.Data.Bases

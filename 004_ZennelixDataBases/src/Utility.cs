@@ -1,5 +1,4 @@
 #region Using Directives
-using System;
 using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -3,7 +3,7 @@
 namespace Microsoft.Practices.EnterpriseLibrary.Caching
 {
 	/// <summary>Priority of a cached item; named by IEntityCacheItem.</summary>
-	public enum CacheItemPriority { None = 0, Low = 1, Normal = 2, High = 3, NotRemovable = 4 }
+	public enum CacheItemPriority { }
 
 	/// <summary>When a cached item expires; named by IEntityCacheItem.</summary>
 	public interface ICacheItemExpiration { }

@@ -1,7 +1,7 @@
 // Stand-in for SQL Server: runs one T-SQL batch on the SQLite file underneath a SqlServerConnection.
-// Accepted: DECLARE, SET (@variables and a few options), SELECT @v = ..., IF/ELSE, IF EXISTS, BEGIN/END,
-// WHILE/BREAK/CONTINUE, RETURN, PRINT, EXEC sp_executesql / EXEC (@sql) for dynamic SQL, and the statements
-// SELECT/INSERT/UPDATE/DELETE/CREATE TABLE/DROP TABLE, which Translator turns into SQLite SQL.
+// Accepted: DECLARE, SET @variable, SELECT @v = ..., IF/ELSE, IF EXISTS, BEGIN/END, WHILE/BREAK, PRINT,
+// EXEC sp_executesql @sql for dynamic SQL, and the statements SELECT/INSERT/UPDATE/DELETE/CREATE TABLE, which
+// Translator turns into SQLite SQL.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -68,7 +68,7 @@ namespace SqlServer
 		}
 	}
 
-	internal enum Flow { Next, Break, Continue, Return }
+	internal enum Flow { Next, Break }
 
 	/// <summary>Runs a batch: parses it into statements and carries them out one by one.</summary>
 	internal sealed class Batch
@@ -79,8 +79,6 @@ namespace SqlServer
 		private readonly SqlServerConnection connection;
 		private readonly SqlServerParameterCollection parameters;
 		private readonly BatchResult result = new BatchResult();
-		private int rowCount;
-		private bool noCount;
 
 		public Batch(SqlServerConnection connection, SqlServerParameterCollection parameters)
 		{
@@ -121,8 +119,7 @@ namespace SqlServer
 			foreach (Statement statement in statements)
 				Hoist(statement, scope);
 			foreach (Statement statement in statements)
-				if (Execute(statement, scope) == Flow.Return)
-					break;
+				Execute(statement, scope);
 		}
 
 		#region Statements
@@ -160,14 +157,11 @@ namespace SqlServer
 				case StatementKind.While:
 					while (Condition(statement.Tokens, scope))
 					{
-						Flow flow = Execute(statement.Then, scope);
-						if (flow == Flow.Break) break;
-						if (flow == Flow.Return) return flow;
+						if (Execute(statement.Then, scope) == Flow.Break)
+							break;
 					}
 					return Flow.Next;
 				case StatementKind.Break: return Flow.Break;
-				case StatementKind.Continue: return Flow.Continue;
-				case StatementKind.Return: return Flow.Return;
 				case StatementKind.Declare:
 					foreach (Declaration declaration in statement.Declarations)
 						if (declaration.Initial != null)
@@ -183,12 +177,9 @@ namespace SqlServer
 					object message = Evaluate(statement.Tokens, scope);
 					if (Print != null)
 						Print(Types.ToText(message));
-					rowCount = 0;
 					return Flow.Next;
 				case StatementKind.Exec:
 					Exec(statement.Tokens, scope);
-					return Flow.Next;
-				case StatementKind.Ignored:
 					return Flow.Next;
 				default:
 					Sql(statement.Tokens, scope);
@@ -198,71 +189,21 @@ namespace SqlServer
 
 		private void Set(List<Token> tokens, Scope scope)
 		{
-			if (tokens.Count > 0 && tokens[0].Kind == TokenKind.Variable)
-			{
-				if (tokens.Count < 3 || !tokens[1].IsSymbol("="))
-					throw new SqlServerException("Incorrect syntax near '" + tokens[0].Text + "'.");
-				Variable variable = scope.Get(tokens[0].Text);
-				variable.Value = Types.Convert(Evaluate(tokens.GetRange(2, tokens.Count - 2), scope), variable.Type);
-				rowCount = 1;
-				return;
-			}
-			// SET <option> ON|OFF: only NOCOUNT changes anything here.
-			if (tokens.Count >= 2 && tokens[0].Is("NOCOUNT"))
-				noCount = tokens[1].Is("ON");
-			rowCount = 0;
+			if (tokens.Count < 3 || tokens[0].Kind != TokenKind.Variable || !tokens[1].IsSymbol("="))
+				throw new SqlServerException("Incorrect syntax near 'SET'.");
+			Variable variable = scope.Get(tokens[0].Text);
+			variable.Value = Types.Convert(Evaluate(tokens.GetRange(2, tokens.Count - 2), scope), variable.Type);
 		}
 
-		/// <summary>EXEC sp_executesql @stmt [, @params, @p = value [OUTPUT], ...] or EXEC (string expression).</summary>
+		/// <summary>EXEC sp_executesql @stmt: runs the text as a batch of its own, with no variables of this one.</summary>
 		private void Exec(List<Token> tokens, Scope scope)
 		{
-			if (tokens.Count > 0 && tokens[0].IsSymbol("("))
-			{
-				int close = Tokenizer.MatchParen(tokens, 0, tokens.Count);
-				RunText(Types.ToText(Evaluate(tokens.GetRange(1, close - 1), scope)), new Scope());
-				return;
-			}
-			if (tokens.Count == 0 || !(tokens[0].Is("sp_executesql") || (tokens.Count > 2 && tokens[2].Is("sp_executesql"))))
+			if (tokens.Count < 2 || !tokens[0].Is("sp_executesql"))
 				throw new SqlServerException("The SQL Server stand-in keeps no stored procedures: EXEC " + (tokens.Count > 0 ? tokens[0].Text : "") + ".");
-			int start = tokens[0].Is("sp_executesql") ? 1 : 3;
-			List<List<Token>> arguments = Parser.SplitCommas(tokens, start, tokens.Count);
-			string text = Types.ToText(Evaluate(arguments[0], scope));
-			Scope inner = new Scope();
-			List<string> names = new List<string>();
-			if (arguments.Count > 1)
-			{
-				string definitions = Types.ToText(Evaluate(arguments[1], scope));
-				foreach (List<Token> definition in Parser.SplitCommas(Tokenizer.Tokenize(definitions), 0, -1))
-				{
-					int index = 1;
-					if (definition.Count > 1 && definition[1].Is("AS")) index++;
-					string type = Parser.ReadType(definition, ref index);
-					inner.Declare(definition[0].Text, type, DBNull.Value);
-					names.Add(definition[0].Text);
-				}
-			}
-			List<KeyValuePair<Variable, Variable>> outputs = new List<KeyValuePair<Variable, Variable>>();
-			for (int i = 2; i < arguments.Count; i++)
-			{
-				List<Token> argument = arguments[i];
-				Variable target = argument.Count > 1 && argument[0].Kind == TokenKind.Variable && argument[1].IsSymbol("=")
-					? inner.Get(argument[0].Text) : inner.Get(names[i - 2]);
-				if (argument.Count > 1 && argument[0].Kind == TokenKind.Variable && argument[1].IsSymbol("="))
-					argument = argument.GetRange(2, argument.Count - 2);
-				bool output = argument.Count > 1 && (argument[argument.Count - 1].Is("OUTPUT") || argument[argument.Count - 1].Is("OUT"));
-				if (output)
-				{
-					argument = argument.GetRange(0, argument.Count - 1);
-					outputs.Add(new KeyValuePair<Variable, Variable>(target, scope.Get(argument[0].Text)));
-				}
-				target.Value = Types.Convert(Evaluate(argument, scope), target.Type);
-			}
-			RunText(text, inner);
-			foreach (KeyValuePair<Variable, Variable> output in outputs)
-				output.Value.Value = Types.Convert(output.Key.Value, output.Value.Type);
+			RunText(Types.ToText(Evaluate(tokens.GetRange(1, tokens.Count - 1), scope)), new Scope());
 		}
 
-		/// <summary>SELECT/INSERT/UPDATE/DELETE/CREATE/DROP: translated to SQLite and run there.</summary>
+		/// <summary>SELECT/INSERT/UPDATE/DELETE/CREATE: translated to SQLite and run there.</summary>
 		private void Sql(List<Token> tokens, Scope scope)
 		{
 			Token first = tokens[0];
@@ -276,27 +217,14 @@ namespace SqlServer
 				CreateTable(tokens, scope);
 				return;
 			}
-			if (first.Is("DROP") && tokens.Count > 1 && tokens[1].Is("TABLE"))
-			{
-				string table = tokens[tokens.Count - 1].Name;
-				NonQuery(Translator.Translate(tokens, scope), scope);
-				connection.Schema.Drop(connection.Sqlite, table);
-				return;
-			}
-			if (first.Is("USE"))
-				return;
-			if (first.Is("SELECT") || first.Is("WITH"))
+			if (first.Is("SELECT"))
 			{
 				Select(tokens, scope);
 				return;
 			}
 			int affected = NonQuery(Translator.Translate(tokens, scope), scope);
 			if (first.Is("INSERT") || first.Is("UPDATE") || first.Is("DELETE"))
-			{
-				rowCount = affected;
-				if (!noCount)
-					result.RecordsAffected = Math.Max(result.RecordsAffected, 0) + affected;
-			}
+				result.RecordsAffected = Math.Max(result.RecordsAffected, 0) + affected;
 		}
 
 		private void CreateTable(List<Token> tokens, Scope scope)
@@ -305,7 +233,7 @@ namespace SqlServer
 			string table;
 			string sql = Translator.CreateTable(tokens, scope, out table, out columns);
 			NonQuery(sql, scope);
-			connection.Schema.Define(connection.Sqlite, table, columns, table.StartsWith("#"));
+			connection.Schema.Define(connection.Sqlite, table, columns);
 		}
 
 		private void AssignmentSelect(List<Token> tokens, Scope scope)
@@ -313,7 +241,6 @@ namespace SqlServer
 			List<Variable> targets;
 			List<Token> select = Translator.StripAssignments(tokens, scope, out targets);
 			object[] last = null;
-			int count = 0;
 			using (SqliteCommand command = Command(Translator.Translate(select, scope), scope))
 			using (SqliteDataReader reader = command.ExecuteReader())
 			{
@@ -321,13 +248,11 @@ namespace SqlServer
 				{
 					last = new object[reader.FieldCount];
 					reader.GetValues(last);
-					count++;
 				}
 			}
 			if (last != null)
 				for (int i = 0; i < targets.Count; i++)
 					targets[i].Value = Types.Convert(last[i], targets[i].Type);
-			rowCount = count;
 		}
 
 		private void Select(List<Token> tokens, Scope scope)
@@ -348,7 +273,6 @@ namespace SqlServer
 			}
 			Typing.Apply(set, tokens, scope, connection.Schema);
 			result.ResultSets.Add(set);
-			rowCount = set.Rows.Count;
 		}
 
 		#endregion
@@ -361,10 +285,7 @@ namespace SqlServer
 			if (connection.Transaction != null)
 				command.Transaction = connection.Transaction.Sqlite;
 			foreach (string name in Translator.ParameterNames(sql))
-			{
-				object value = name == "@__rowcount" ? (object)rowCount : scope.Get(name).Value;
-				command.Parameters.Add(new SqliteParameter(name, Types.ToSqlite(value)));
-			}
+				command.Parameters.Add(new SqliteParameter(name, Types.ToSqlite(scope.Get(name).Value)));
 			return command;
 		}
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace SqlServer
 {
-	internal enum StatementKind { Sql, Block, If, While, Break, Continue, Return, Declare, Set, Print, Exec, Ignored }
+	internal enum StatementKind { Sql, Block, If, While, Break, Declare, Set, Print, Exec }
 
 	internal sealed class Declaration
 	{
@@ -29,7 +29,7 @@ namespace SqlServer
 		private static readonly HashSet<string> StatementStarts = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
 		{
 			"SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "IF", "ELSE", "WHILE", "BEGIN", "END", "PRINT", "EXEC",
-			"EXECUTE", "BREAK", "CONTINUE", "RETURN", "CREATE", "DROP", "ALTER", "TRUNCATE", "USE", "WITH", "COMMIT", "ROLLBACK"
+			"BREAK", "CREATE"
 		};
 
 		private readonly List<Token> tokens;
@@ -73,9 +73,6 @@ namespace SqlServer
 				throw Error();
 			if (token.Is("BEGIN"))
 			{
-				Token next = Peek(1);
-				if (next != null && (next.Is("TRAN") || next.Is("TRANSACTION")))
-					return Simple(StatementKind.Ignored, 1);
 				pos++;
 				Statement block = new Statement { Kind = StatementKind.Block, Body = new List<Statement>() };
 				while (SkipSemicolons() < tokens.Count && !tokens[pos].Is("END"))
@@ -105,15 +102,11 @@ namespace SqlServer
 				return statement;
 			}
 			if (token.Is("BREAK")) { pos++; return new Statement { Kind = StatementKind.Break }; }
-			if (token.Is("CONTINUE")) { pos++; return new Statement { Kind = StatementKind.Continue }; }
-			if (token.Is("RETURN")) { pos++; ReadExpression(false); return new Statement { Kind = StatementKind.Return }; }
-			if (token.Is("COMMIT") || token.Is("ROLLBACK")) return Simple(StatementKind.Ignored, 1);
 			if (token.Is("DECLARE")) return ParseDeclare();
 			if (token.Is("SET")) return Simple(StatementKind.Set, 1);
 			if (token.Is("PRINT")) return Simple(StatementKind.Print, 1);
-			if (token.Is("EXEC") || token.Is("EXECUTE")) return Simple(StatementKind.Exec, 1);
-			if (token.Is("SELECT") || token.Is("INSERT") || token.Is("UPDATE") || token.Is("DELETE") || token.Is("CREATE")
-				|| token.Is("DROP") || token.Is("ALTER") || token.Is("TRUNCATE") || token.Is("USE") || token.Is("WITH"))
+			if (token.Is("EXEC")) return Simple(StatementKind.Exec, 1);
+			if (token.Is("SELECT") || token.Is("INSERT") || token.Is("UPDATE") || token.Is("DELETE") || token.Is("CREATE"))
 				return new Statement { Kind = StatementKind.Sql, Tokens = ReadSql() };
 			throw Error();
 		}
@@ -135,8 +128,6 @@ namespace SqlServer
 					throw Error();
 				pos++;
 				if (Peek() != null && Peek().Is("AS")) pos++;
-				if (Peek() != null && Peek().Is("TABLE"))
-					throw new SqlServerException("Table variables are not supported by the SQL Server stand-in.");
 				Declaration declaration = new Declaration { Name = name.Text };
 				declaration.Type = ReadType(tokens, ref pos);
 				if (Peek() != null && Peek().IsSymbol("="))
@@ -196,10 +187,7 @@ namespace SqlServer
 		private bool IsStatementStart(int index)
 		{
 			Token token = tokens[index];
-			if (token.Kind != TokenKind.Word || !StatementStarts.Contains(token.Text))
-				return false;
-			// WITH (NOLOCK) is a table hint, not a common table expression.
-			return !(token.Is("WITH") && index + 1 < tokens.Count && tokens[index + 1].IsSymbol("("));
+			return token.Kind == TokenKind.Word && StatementStarts.Contains(token.Text);
 		}
 
 		/// <summary>Reads one SQL statement: up to the next statement keyword, keeping UNION SELECT, INSERT ... SELECT, UPDATE ... SET.</summary>
@@ -207,9 +195,8 @@ namespace SqlServer
 		{
 			int start = pos;
 			Token first = tokens[pos++];
-			bool allowSelect = first.Is("INSERT") || first.Is("WITH");
+			bool allowSelect = first.Is("INSERT");
 			bool allowSet = first.Is("UPDATE");
-			bool allowDml = first.Is("WITH");
 			int depth = 0, cases = 0;
 			for (; pos < tokens.Count; pos++)
 			{
@@ -224,17 +211,10 @@ namespace SqlServer
 				if (token.Is("VALUES")) allowSelect = false;
 				if (!IsStatementStart(pos)) continue;
 				Token previous = tokens[pos - 1];
-				if (token.Is("SELECT") && (previous.Is("UNION") || previous.Is("ALL") || previous.Is("EXCEPT") || previous.Is("INTERSECT")))
+				if (token.Is("SELECT") && previous.Is("UNION"))
 					continue;
-				if (token.Is("SELECT") && allowSelect) { allowSelect = false; allowDml = false; continue; }
+				if (token.Is("SELECT") && allowSelect) { allowSelect = false; continue; }
 				if (token.Is("SET") && allowSet) { allowSet = false; continue; }
-				if ((token.Is("INSERT") || token.Is("UPDATE") || token.Is("DELETE")) && allowDml)
-				{
-					allowDml = false;
-					allowSelect = token.Is("INSERT");
-					allowSet = token.Is("UPDATE");
-					continue;
-				}
 				break;
 			}
 			return tokens.GetRange(start, pos - start);

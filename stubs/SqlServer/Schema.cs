@@ -49,15 +49,13 @@ namespace SqlServer
 			return null;
 		}
 
-		/// <summary>Records a new table's columns (a #temp table only in memory).</summary>
-		public void Define(SqliteConnection connection, string table, List<KeyValuePair<string, string>> columns, bool temporary)
+		/// <summary>Records a new table's columns.</summary>
+		public void Define(SqliteConnection connection, string table, List<KeyValuePair<string, string>> columns)
 		{
 			tables.Remove(table);
 			for (int i = 0; i < columns.Count; i++)
 			{
 				Add(table, columns[i].Key, columns[i].Value);
-				if (temporary)
-					continue;
 				using (SqliteCommand command = new SqliteCommand("INSERT INTO sqlserver_columns (TableName, Ordinal, ColumnName, TypeName) VALUES (@t, @o, @c, @y)", connection))
 				{
 					command.Parameters.Add(new SqliteParameter("@t", table));
@@ -66,16 +64,6 @@ namespace SqlServer
 					command.Parameters.Add(new SqliteParameter("@y", columns[i].Value));
 					command.ExecuteNonQuery();
 				}
-			}
-		}
-
-		public void Drop(SqliteConnection connection, string table)
-		{
-			tables.Remove(table);
-			using (SqliteCommand command = new SqliteCommand("DELETE FROM sqlserver_columns WHERE TableName = @t", connection))
-			{
-				command.Parameters.Add(new SqliteParameter("@t", table));
-				command.ExecuteNonQuery();
 			}
 		}
 	}

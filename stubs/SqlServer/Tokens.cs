@@ -5,7 +5,7 @@ using System.Text;
 
 namespace SqlServer
 {
-	internal enum TokenKind { Word, Quoted, Variable, SystemVariable, Number, String, Symbol }
+	internal enum TokenKind { Word, Quoted, Variable, Number, String, Symbol }
 
 	/// <summary>One T-SQL token. For Quoted and String tokens, Value is the unescaped content.</summary>
 	internal sealed class Token
@@ -87,8 +87,8 @@ namespace SqlServer
 				}
 				else if (c == '@')
 				{
-					token.Kind = At(sql, i + 1) == '@' ? TokenKind.SystemVariable : TokenKind.Variable;
-					i += token.Kind == TokenKind.SystemVariable ? 2 : 1;
+					token.Kind = TokenKind.Variable;
+					i++;
 					while (i < sql.Length && IsWordChar(sql[i])) i++;
 				}
 				else if (char.IsDigit(c) || (c == '.' && char.IsDigit(At(sql, i + 1))))

@@ -1,7 +1,7 @@
 // Stand-in for SQL Server: turns one T-SQL statement into SQLite SQL. [names] -> "names", N'..' -> '..',
-// TOP n -> LIMIT n, OFFSET .. FETCH NEXT .. -> LIMIT .. OFFSET .., ISNULL -> ifnull, GETDATE() -> local time text,
-// LEN -> length(rtrim()), NEWID() -> new Guid text, CAST/CONVERT -> SQLite CAST, SCOPE_IDENTITY()/@@IDENTITY ->
-// last_insert_rowid(), string + string -> ||, dbo. and table hints dropped, CREATE TABLE with T-SQL types.
+// TOP n -> LIMIT n, ISNULL -> ifnull, GETDATE() -> local time text, LEN -> length(rtrim()), NEWID() -> new Guid text,
+// CAST/CONVERT -> SQLite CAST, SCOPE_IDENTITY() -> last_insert_rowid(), string + string -> ||, CREATE TABLE with
+// T-SQL types.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -11,7 +11,6 @@ namespace SqlServer
 	internal static class Translator
 	{
 		private const string Now = "strftime('%Y-%m-%d %H:%M:%f','now','localtime')";
-		private const string UtcNow = "strftime('%Y-%m-%d %H:%M:%f','now')";
 		private const string NewGuid = "(lower(hex(randomblob(4)))||'-'||lower(hex(randomblob(2)))||'-4'||substr(lower(hex(randomblob(2))),2)||'-'"
 			+ "||substr('89ab',1+(abs(random())%4),1)||substr(lower(hex(randomblob(2))),2)||'-'||lower(hex(randomblob(6))))";
 
@@ -21,11 +20,6 @@ namespace SqlServer
 			"SELECT", "FROM", "WHERE", "AND", "OR", "NOT", "CASE", "WHEN", "THEN", "ELSE", "END", "AS", "ON", "SET", "VALUES",
 			"ORDER", "BY", "GROUP", "HAVING", "IN", "LIKE", "IS", "BETWEEN", "TOP", "UNION", "JOIN", "LEFT", "RIGHT", "INNER",
 			"OUTER", "FULL", "CROSS", "INTO", "DISTINCT", "ALL", "ASC", "DESC", "EXISTS", "UPDATE", "INSERT", "DELETE"
-		};
-
-		private static readonly HashSet<string> StringFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-		{
-			"lower", "upper", "ltrim", "rtrim", "substring", "replace", "left", "right", "reverse", "replicate", "space", "stuff"
 		};
 
 		public static string Quote(string name)
@@ -101,18 +95,10 @@ namespace SqlServer
 						sql.Append(space).Append("'").Append(token.Value.Replace("'", "''")).Append("'");
 						continue;
 					case TokenKind.Quoted:
-						if (token.Value.Equals("dbo", StringComparison.OrdinalIgnoreCase) && next != null && next.IsSymbol("."))
-						{
-							i++;
-							continue;
-						}
 						sql.Append(space).Append(Quote(token.Value));
 						continue;
 					case TokenKind.Variable:
 						sql.Append(space).Append("@").Append(token.Text.Substring(1).ToLowerInvariant());
-						continue;
-					case TokenKind.SystemVariable:
-						sql.Append(space).Append(SystemVariable(token));
 						continue;
 					case TokenKind.Number:
 						sql.Append(space).Append(token.Text);
@@ -120,16 +106,6 @@ namespace SqlServer
 				}
 				// A word.
 				string word = token.Text.ToLowerInvariant();
-				if (word == "dbo" && next != null && next.IsSymbol("."))
-				{
-					i++;
-					continue;
-				}
-				if (word.StartsWith("#"))
-				{
-					sql.Append(space).Append(Quote(token.Text));
-					continue;
-				}
 				if (word == "top" && IsSelectStart(tokens, i) && next != null)
 				{
 					if (next.IsSymbol("("))
@@ -143,28 +119,6 @@ namespace SqlServer
 						limit = Range(tokens, i + 1, i + 2, scope);
 						i++;
 					}
-					continue;
-				}
-				if (word == "offset" && i > start)
-				{
-					// OFFSET n ROWS [FETCH NEXT|FIRST m ROWS ONLY]
-					int rows = Find(tokens, i + 1, end, "ROWS", "ROW");
-					string offset = Range(tokens, i + 1, rows, scope);
-					string fetch = "-1";
-					i = rows;
-					if (i + 2 < end && tokens[i + 1].Is("FETCH"))
-					{
-						int fetchRows = Find(tokens, i + 3, end, "ROWS", "ROW");
-						fetch = Range(tokens, i + 3, fetchRows, scope);
-						i = fetchRows + 1;
-					}
-					sql.Append(" LIMIT ").Append(fetch).Append(" OFFSET ").Append(offset);
-					continue;
-				}
-				if (word == "with" && next != null && next.IsSymbol("("))
-				{
-					// A table hint such as WITH (NOLOCK) / WITH (ROWLOCK).
-					i = Tokenizer.MatchParen(tokens, i + 1, end);
 					continue;
 				}
 				if (call)
@@ -189,25 +143,6 @@ namespace SqlServer
 			return char.IsLetterOrDigit(c) || c == '_';
 		}
 
-		private static int Find(List<Token> tokens, int start, int end, string word1, string word2)
-		{
-			for (int i = start; i < end; i++)
-				if (tokens[i].Is(word1) || tokens[i].Is(word2))
-					return i;
-			throw new SqlServerException("Incorrect syntax near 'OFFSET'.");
-		}
-
-		private static string SystemVariable(Token token)
-		{
-			switch (token.Text.ToUpperInvariant())
-			{
-				case "@@ROWCOUNT": return "@__rowcount";
-				case "@@IDENTITY": return "last_insert_rowid()";
-				case "@@ERROR": case "@@TRANCOUNT": return "0";
-				default: throw new SqlServerException("The SQL Server stand-in does not know " + token.Text + ".");
-			}
-		}
-
 		/// <summary>The SQLite form of a T-SQL function call whose arguments are tokens [start, end), or null to keep it as is.</summary>
 		private static string Function(string name, List<Token> tokens, int start, int end, Scope scope)
 		{
@@ -217,19 +152,12 @@ namespace SqlServer
 					return "ifnull(" + Range(tokens, start, end, scope) + ")";
 				case "getdate":
 					return Now;
-				case "getutcdate":
-					return UtcNow;
 				case "newid":
 					return NewGuid;
 				case "scope_identity":
 					return "last_insert_rowid()";
 				case "len":
 					return "length(rtrim(" + Range(tokens, start, end, scope) + "))";
-				case "charindex":
-					{
-						List<List<Token>> arguments = Parser.SplitCommas(tokens, start, end);
-						return "instr(" + Range(arguments[1], 0, arguments[1].Count, scope) + "," + Range(arguments[0], 0, arguments[0].Count, scope) + ")";
-					}
 				case "cast":
 					{
 						int depth = 0, at = -1;
@@ -250,16 +178,6 @@ namespace SqlServer
 						string type = Parser.ReadType(arguments[0], ref index);
 						return "CAST(" + Range(arguments[1], 0, arguments[1].Count, scope) + " AS " + Types.SqliteCastType(type) + ")";
 					}
-				case "object_id":
-					{
-						Token argument = tokens[start];
-						if (argument.Kind != TokenKind.String)
-							return null;
-						string table = argument.Value.Replace("[", "").Replace("]", "");
-						if (table.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase))
-							table = table.Substring(4);
-						return "(SELECT rowid FROM sqlite_master WHERE type IN ('table','view') AND name='" + table.Replace("'", "''") + "' COLLATE NOCASE)";
-					}
 				default:
 					return null;
 			}
@@ -267,7 +185,7 @@ namespace SqlServer
 
 		/// <summary>
 		/// The "+" tokens (outside parentheses, in [start, end)) that join strings: in a chain of operands with a string
-		/// literal, a text variable, a CAST/CONVERT to text or a string function, "+" is concatenation.
+		/// literal, a text variable or a CAST/CONVERT to text, "+" is concatenation.
 		/// </summary>
 		private static HashSet<int> Concatenations(List<Token> tokens, int start, int end, Scope scope)
 		{
@@ -309,11 +227,9 @@ namespace SqlServer
 				{
 					int close = Tokenizer.MatchParen(tokens, i + 1, end);
 					string word = token.Text.ToLowerInvariant();
-					if (StringFunctions.Contains(word))
-						stringy = true;
-					else if (word == "cast" || word == "convert")
+					if (word == "cast" || word == "convert")
 						stringy |= Types.IsText(Typing.TypeOf(tokens, i, close + 1, null, scope, null));
-					else if (word == "isnull" || word == "coalesce")
+					else if (word == "isnull")
 						stringy |= IsStringy(tokens, i + 2, close, scope);
 					i = close;
 				}
@@ -445,40 +361,10 @@ namespace SqlServer
 			int close = Tokenizer.MatchParen(tokens, open, tokens.Count);
 			columns = new List<KeyValuePair<string, string>>();
 			List<string> definitions = new List<string>();
-			List<string> primaryKey = null;
-			string identity = null;
 			foreach (List<Token> definition in Parser.SplitCommas(tokens, open + 1, close))
 			{
-				int i = 0;
-				string constraint = "";
-				if (definition[0].Is("CONSTRAINT"))
-				{
-					constraint = "CONSTRAINT " + Quote(definition[1].Name) + " ";
-					i = 2;
-				}
-				if (definition[i].Is("PRIMARY") || definition[i].Is("UNIQUE"))
-				{
-					int columnsOpen = i;
-					while (!definition[columnsOpen].IsSymbol("(")) columnsOpen++;
-					int columnsClose = Tokenizer.MatchParen(definition, columnsOpen, definition.Count);
-					List<string> names = new List<string>();
-					for (int j = columnsOpen + 1; j < columnsClose; j++)
-						if (definition[j].IsName && !definition[j].Is("ASC") && !definition[j].Is("DESC"))
-							names.Add(definition[j].Name);
-					if (definition[i].Is("PRIMARY"))
-						primaryKey = names;
-					else
-						definitions.Add(constraint + "UNIQUE (" + string.Join(", ", names.ConvertAll(Quote)) + ")");
-					continue;
-				}
-				if (definition[i].Is("FOREIGN") || definition[i].Is("CHECK"))
-				{
-					definitions.Add(constraint + Range(definition, i, definition.Count, scope));
-					continue;
-				}
-				// A column.
 				string name = definition[0].Name;
-				i = 1;
+				int i = 1;
 				string type = Parser.ReadType(definition, ref i);
 				columns.Add(new KeyValuePair<string, string>(name, type));
 				StringBuilder column = new StringBuilder(Quote(name));
@@ -495,33 +381,18 @@ namespace SqlServer
 							i = Tokenizer.MatchParen(definition, i + 1, definition.Count);
 					}
 					else if (token.Is("NOT") && i + 1 < definition.Count && definition[i + 1].Is("NULL")) { attributes.Append(" NOT NULL"); i++; }
-					else if (token.Is("NULL") || token.Is("ROWGUIDCOL") || token.Is("CLUSTERED") || token.Is("NONCLUSTERED")) { }
-					else if (token.Is("CONSTRAINT")) i++;
-					else if (token.Is("COLLATE")) i++;
+					else if (token.Is("NULL")) { }
 					else if (token.Is("PRIMARY") && i + 1 < definition.Count && definition[i + 1].Is("KEY"))
 					{
-						primaryKey = new List<string> { name };
+						if (!isIdentity)
+							attributes.Append(" PRIMARY KEY");
 						i++;
-					}
-					else if (token.Is("UNIQUE")) attributes.Append(" UNIQUE");
-					else if (token.Is("DEFAULT"))
-					{
-						int valueEnd = i + 2;
-						if (definition[i + 1].IsSymbol("("))
-							valueEnd = Tokenizer.MatchParen(definition, i + 1, definition.Count) + 1;
-						else if (definition[i + 1].IsSymbol("-") || definition[i + 1].IsSymbol("+") || (i + 2 < definition.Count && definition[i + 2].IsSymbol("(")))
-							valueEnd = definition[i + 2].IsSymbol("(") ? Tokenizer.MatchParen(definition, i + 2, definition.Count) + 1 : i + 3;
-						attributes.Append(" DEFAULT (").Append(Range(definition, i + 1, valueEnd, scope)).Append(")");
-						i = valueEnd - 1;
 					}
 					else
 						throw new SqlServerException("The SQL Server stand-in does not take '" + token.Text + "' in CREATE TABLE.");
 				}
 				if (isIdentity)
-				{
-					identity = name;
 					column.Append(" INTEGER PRIMARY KEY AUTOINCREMENT");
-				}
 				else
 					column.Append(" ").Append(sqliteType);
 				column.Append(attributes);
@@ -529,13 +400,7 @@ namespace SqlServer
 					column.Append(" COLLATE NOCASE");
 				definitions.Add(column.ToString());
 			}
-			if (primaryKey != null && !(identity != null && primaryKey.Count == 1 && primaryKey[0].Equals(identity, StringComparison.OrdinalIgnoreCase)))
-			{
-				if (identity != null)
-					throw new SqlServerException("The SQL Server stand-in needs the IDENTITY column to be the primary key (" + table + ").");
-				definitions.Add("PRIMARY KEY (" + string.Join(", ", primaryKey.ConvertAll(Quote)) + ")");
-			}
-			return "CREATE " + (table.StartsWith("#") ? "TEMP " : "") + "TABLE " + Quote(table) + " (" + string.Join(", ", definitions) + ")";
+			return "CREATE TABLE " + Quote(table) + " (" + string.Join(", ", definitions) + ")";
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for SQL Server: gives each result column the type SQL Server would (int for an int column, a literal 1,
-// COUNT(*) or @@ROWCOUNT; bit for a bit column or variable; ...), from the declared T-SQL types of the tables and
+// Stand-in for SQL Server: gives each result column the type SQL Server would (int for an int column, a literal 1
+// or COUNT(*); bit for a bit column or variable; ...), from the declared T-SQL types of the tables and
 // variables, and converts the values SQLite returned to the matching CLR types.
 using System;
 using System.Collections.Generic;
@@ -39,7 +39,7 @@ namespace SqlServer
 		private static readonly HashSet<string> NotAliases = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
 		{
 			"LEFT", "RIGHT", "FULL", "INNER", "OUTER", "CROSS", "JOIN", "ON", "WHERE", "GROUP", "ORDER", "HAVING", "UNION",
-			"WITH", "EXCEPT", "INTERSECT", "OPTION", "END", "NULL"
+			"END", "NULL"
 		};
 
 		/// <summary>Notes the table column each result column comes from, as SQLite reports it.</summary>
@@ -61,7 +61,7 @@ namespace SqlServer
 			List<KeyValuePair<string, string>> shape = null;
 			if (tokens[0].Is("SELECT"))
 			{
-				int union = Translator.FindTopLevel(tokens, 0, tokens.Count, "UNION", "EXCEPT", "INTERSECT");
+				int union = Translator.FindTopLevel(tokens, 0, tokens.Count, "UNION");
 				shape = Columns(Parse(tokens, 0, union, null), scope, schema);
 				if (shape.Count != set.Columns.Count)
 					shape = null;
@@ -130,7 +130,7 @@ namespace SqlServer
 		{
 			Shape shape = new Shape { Tokens = tokens, Outer = outer };
 			int listStart = Translator.SelectListStart(tokens, start);
-			int listEnd = Translator.FindTopLevel(tokens, listStart, end, "FROM", "WHERE", "GROUP", "HAVING", "ORDER", "UNION", "EXCEPT", "INTERSECT", "INTO", "OPTION");
+			int listEnd = Translator.FindTopLevel(tokens, listStart, end, "FROM", "WHERE", "GROUP", "HAVING", "ORDER", "UNION", "INTO");
 			int depth = 0, from = listStart;
 			for (int i = listStart; i <= listEnd; i++)
 			{
@@ -145,7 +145,7 @@ namespace SqlServer
 			}
 			if (listEnd < end && tokens[listEnd].Is("FROM"))
 			{
-				int fromEnd = Translator.FindTopLevel(tokens, listEnd + 1, end, "WHERE", "GROUP", "HAVING", "ORDER", "UNION", "EXCEPT", "INTERSECT", "OPTION", "OFFSET");
+				int fromEnd = Translator.FindTopLevel(tokens, listEnd + 1, end, "WHERE", "GROUP", "HAVING", "ORDER", "UNION");
 				ParseSources(shape, listEnd + 1, fromEnd);
 			}
 			return shape;
@@ -250,7 +250,7 @@ namespace SqlServer
 		{
 			if (source.Table != null)
 				return (schema == null ? null : schema.Columns(source.Table)) ?? new List<KeyValuePair<string, string>>();
-			int union = Translator.FindTopLevel(shape.Tokens, source.Start, source.End, "UNION", "EXCEPT", "INTERSECT");
+			int union = Translator.FindTopLevel(shape.Tokens, source.Start, source.End, "UNION");
 			if (!shape.Tokens[source.Start].Is("SELECT"))
 				return new List<KeyValuePair<string, string>>();
 			return Columns(Parse(shape.Tokens, source.Start, union, shape.Outer), scope, schema);
@@ -308,8 +308,6 @@ namespace SqlServer
 					case TokenKind.Variable:
 						Variable variable = scope.Find(first.Text);
 						return variable == null ? null : variable.Type;
-					case TokenKind.SystemVariable:
-						return first.Text.Equals("@@IDENTITY", StringComparison.OrdinalIgnoreCase) ? "numeric" : "int";
 					default:
 						return first.Is("NULL") ? null : Resolve(shape, null, first.Name, scope, schema);
 				}
@@ -367,17 +365,17 @@ namespace SqlServer
 			switch (name)
 			{
 				case "count": return "int";
-				case "count_big": case "row_number": return "bigint";
-				case "isnull": case "coalesce":
+				case "row_number": return "bigint";
+				case "isnull":
 					foreach (List<Token> argument in arguments)
 					{
 						string type = TypeOf(argument, 0, argument.Count, shape, scope, schema);
 						if (type != null) return type;
 					}
 					return null;
-				case "max": case "min": case "abs": case "round": case "ceiling": case "floor":
+				case "max":
 					return arguments.Count == 0 ? null : TypeOf(arguments[0], 0, arguments[0].Count, shape, scope, schema);
-				case "sum": case "avg":
+				case "sum":
 					{
 						string type = arguments.Count == 0 ? null : TypeOf(arguments[0], 0, arguments[0].Count, shape, scope, schema);
 						return type == "tinyint" || type == "smallint" || type == "bit" ? "int" : type;
@@ -394,14 +392,10 @@ namespace SqlServer
 						int index = 0;
 						return Parser.ReadType(arguments[0], ref index);
 					}
-				case "getdate": case "getutcdate": case "dateadd": return "datetime";
+				case "getdate": return "datetime";
 				case "newid": return "uniqueidentifier";
-				case "len": case "datalength": case "charindex": case "datediff": case "datepart": case "year": case "month": case "day": case "object_id":
-					return "int";
-				case "scope_identity": case "ident_current": return "numeric";
-				case "lower": case "upper": case "ltrim": case "rtrim": case "substring": case "replace": case "left": case "right":
-				case "reverse": case "replicate": case "space": case "stuff":
-					return "varchar";
+				case "len": return "int";
+				case "scope_identity": return "numeric";
 				default: return null;
 			}
 		}

@@ -22,8 +22,7 @@
         <a href="service/category.aspx" target="main">服务分类</a><br />
         <a href="service/rank.aspx" target="main">竞价排名</a><br />
         <a href="service/ranklist.aspx" target="main">竞价记录</a><br />
-        <a href="service/callhistory.aspx" target="main">通话记录</a><br />
-        <a href="signout.aspx" target="_top">退出</a>
+        <a href="service/callhistory.aspx" target="main">通话记录</a>
     </div>
     </form>
 </body>

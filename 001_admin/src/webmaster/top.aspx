@@ -5,7 +5,6 @@
     <title></title>
 </head>
 <body>
-    <h2>后台管理</h2>
     <a href="signout.aspx" target="_top">退出</a>
 </body>
 </html>

@@ -50,18 +50,7 @@ namespace System.Controls
         /// <summary>
         /// 每页记录数
         /// </summary>
-        public int PageSize
-        {
-            get
-            {
-                object o = this.ViewState["PageSize"];
-                return o == null ? 10 : (int)o;
-            }
-            set
-            {
-                this.ViewState["PageSize"] = value;
-            }
-        }
+        private const int PageSize = 10;
 
         /// <summary>
         /// 当前页码(从0开始)
@@ -101,7 +90,7 @@ namespace System.Controls
                 PagedDataSource pds = new PagedDataSource();
                 pds.DataSource = (IEnumerable)m_DataSource;
                 pds.AllowPaging = true;
-                pds.PageSize = this.PageSize;
+                pds.PageSize = PageSize;
                 if (this.CurrentPageIndex >= pds.PageCount)
                     this.CurrentPageIndex = Math.Max(pds.PageCount - 1, 0);
                 pds.CurrentPageIndex = this.CurrentPageIndex;

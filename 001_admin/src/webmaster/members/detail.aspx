@@ -23,5 +23,4 @@
         <tr><td>最后登录时间</td><td><asp:Label ID="lbLastLoginTime" runat="server"></asp:Label></td></tr>
         <tr><td>最后登录地址</td><td><asp:Label ID="lbLastLoginAddress" runat="server"></asp:Label></td></tr>
     </table>
-    <a href="list.aspx">返回</a>
 </asp:Content>

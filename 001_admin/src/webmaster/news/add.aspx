@@ -2,7 +2,6 @@
 <%@ Register TagPrefix="FCKeditorV2" Namespace="System.Controls.FCKeditor" Assembly="System.Web.Pages" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <table>
-        <tr><td colspan="2">添加新闻</td></tr>
         <tr><td>标题</td><td><asp:TextBox ID="tbTitle" runat="server"></asp:TextBox></td></tr>
         <tr><td>标签</td><td><asp:TextBox ID="tbTag" runat="server"></asp:TextBox></td></tr>
         <tr><td>推荐次数</td><td><asp:TextBox ID="tbCommendTimes" runat="server">0</asp:TextBox>

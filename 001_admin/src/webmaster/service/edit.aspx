@@ -1,7 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/master/webmaster.master" CodeFile="edit.aspx.cs" Inherits="webmaster_service_edit" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <table>
-        <tr><td colspan="2">修改服务</td></tr>
         <tr><td>类别</td><td><asp:DropDownList ID="dplBigClass" runat="server"></asp:DropDownList>
             <asp:DropDownList ID="dplSmallClass" runat="server"></asp:DropDownList></td></tr>
         <tr><td>标题</td><td><asp:TextBox ID="tbTitle" runat="server"></asp:TextBox></td></tr>
