@@ -26,7 +26,7 @@ namespace Zennelix.Tests
 		public void RegisterRefusesAWrongCheckCodeAndChecksNames()
 		{
 			CookieContainer cookies = new CookieContainer();
-			string name = "fp" + Unique();
+			string name = SiteFixture.Unique("fp");
 			site.Get("Pages/CheckCode.ashx", cookies);
 			string page = site.Get("register.aspx", cookies);
 			Assert.Equal("验证码不正确!", SiteFixture.Alert(site.Submit("register.aspx", cookies, page, "tbUserName=" + name, "tbPassword=secret1",
@@ -54,7 +54,7 @@ namespace Zennelix.Tests
 		[Fact]
 		public void FindPassword()
 		{
-			CookieContainer admin = WebmasterSignIn();
+			CookieContainer admin = site.WebmasterSignIn();
 			string list = site.Get("webmaster/members/list.aspx", admin);
 			string userId = Regex.Match(list, @">system</td>.*?edit\.aspx\?UserID=(\d+)", RegexOptions.Singleline).Groups[1].Value;
 			string edit = site.Get("webmaster/members/edit.aspx?UserID=" + userId, admin);
@@ -67,13 +67,13 @@ namespace Zennelix.Tests
 			{
 				Assert.Equal("问题答案不正确!", RecoverPassword("wrong", "fp-new-pass"));
 				Assert.Contains("已经为您重设密码", RecoverPassword("fp-answer", "fp-new-pass"));
-				Assert.Equal("登陆成功", SiteFixture.Alert(site.Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=fp-new-pass", "ImageButton1=")));
+				Assert.Equal("登陆成功", site.MemberSignIn("fp-new-pass"));
 			}
 			finally
 			{
 				Assert.Contains("已经为您重设密码", RecoverPassword("fp-answer", "system"));
 			}
-			Assert.Equal("登陆成功", SiteFixture.Alert(site.Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
+			site.MemberSignIn();
 		}
 
 		/// <summary>The three steps of findpass.aspx for the system user; returns the last message.</summary>
@@ -139,7 +139,7 @@ namespace Zennelix.Tests
 			Assert.StartsWith("非法访问", site.Get("evaluate.aspx?ServiceID=999999", null));
 
 			int before = Rating(s.DearID, "好评");
-			CookieContainer member = MemberSignIn();
+			CookieContainer member = site.MemberSignIn();
 			Assert.Equal("评价成功", SiteFixture.Alert(site.Submit("evaluate.aspx?ServiceID=" + s.DearID, member, null, "rblEvaluation=5", "tbReason=fp", "Button1=提交")));
 			Assert.Equal(before + 1, Rating(s.DearID, "好评"));
 		}
@@ -153,8 +153,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void NewsListAndArticle()
 		{
-			string title = "fp news " + Unique();
-			CookieContainer admin = WebmasterSignIn();
+			string title = SiteFixture.Unique("fp news ");
+			CookieContainer admin = site.WebmasterSignIn();
 			site.Submit("webmaster/news/add.aspx", admin, null, "tbTitle=" + title, "tbCommendTimes=0", "tbContents=<p>fp <b>body</b></p>", "Button3=添加");
 
 			string id = Regex.Match(site.Get("news.aspx", null), @"detail\.aspx\?PKID=([0-9a-f-]+)"">" + title + "<").Groups[1].Value;
@@ -196,23 +196,21 @@ namespace Zennelix.Tests
 				if (services != null)
 					return services;
 				Services s = new Services();
-				s.Tag = "fp" + Unique();
+				s.Tag = SiteFixture.Unique("fp");
 				s.Cheap = s.Tag + " cheap";
 				s.Dear = s.Tag + " dear";
 				s.Unapproved = s.Tag + " unapproved";
 
-				CookieContainer member = MemberSignIn();
+				CookieContainer member = site.MemberSignIn();
 				string page = site.Get("member/service/release.aspx", member);
 				if (page.Contains("您的资料填写不完整"))
 				{
-					site.Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222",
-						"tbEmail=system@example.cn", "tbMobileNumber=13800000000", "tbPhone=010-88888888", "tbAddress=Beijing",
-						"tbPostCode=100000", "btnSave=保存");
+					site.CompleteProfile(member);
 					page = site.Get("member/service/release.aspx", member);
 				}
 				if (!Regex.IsMatch(Select(page, "dplSmallClass"), "<option"))
 				{
-					CookieContainer admin = WebmasterSignIn();
+					CookieContainer admin = site.WebmasterSignIn();
 					string big = Regex.Match(Select(page, "dplBigClass"), "<option[^>]*value=\"(\\d+)\"").Groups[1].Value;
 					if (big == "")
 					{
@@ -246,27 +244,6 @@ namespace Zennelix.Tests
 		#endregion
 
 		#region Browser
-
-		private CookieContainer MemberSignIn()
-		{
-			CookieContainer cookies = new CookieContainer();
-			Assert.Equal("登陆成功", SiteFixture.Alert(site.Submit("Default.aspx", cookies, null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
-			return cookies;
-		}
-
-		private CookieContainer WebmasterSignIn()
-		{
-			CookieContainer cookies = new CookieContainer();
-			string body, location;
-			site.PostBack("webmaster/signin.aspx", cookies, out body, out location, "tbUserName=admin", "tbPassword=admin", "Button1=登录");
-			Assert.EndsWith("/webmaster/default.aspx", location);
-			return cookies;
-		}
-
-		private static string Unique()
-		{
-			return Guid.NewGuid().ToString("N").Substring(0, 8);
-		}
 
 		/// <summary>The titles of the services list, in order.</summary>
 		private static string[] Titles(string page)

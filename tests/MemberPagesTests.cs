@@ -24,8 +24,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void EditProfile()
 		{
-			CookieContainer member = SignIn();
-			string address = "mp" + Unique();
+			CookieContainer member = site.MemberSignIn();
+			string address = SiteFixture.Unique("mp");
 			string body = site.Submit("member/info/basic.aspx?ReturnUrl=%7e%2fmember%2fservice%2frelease.aspx", member, null, "tbAddress=" + address, "rblGender=0", "btnSave=保存");
 			Assert.Contains("alertAndRedirect('资料更新成功!','../service/release.aspx'", body);
 			string page = site.Get("member/info/basic.aspx", member);
@@ -37,28 +37,28 @@ namespace Zennelix.Tests
 		[Fact]
 		public void ChangePassword()
 		{
-			CookieContainer member = SignIn();
+			CookieContainer member = site.MemberSignIn();
 			Assert.Equal("旧密码填写不正确!", SiteFixture.Alert(site.Submit("member/changepass.aspx", member, null, "tbPassword=wrong", "tbNewPass=mp-pass1", "tbConfrimPassword=mp-pass1", "btnSave=")));
-			Assert.Equal("登陆成功", SiteFixture.Alert(SignInPage("system")));
+			Assert.Equal("登陆成功", site.MemberSignIn("system"));
 			try
 			{
 				Assert.Equal("密码修改成功!", SiteFixture.Alert(site.Submit("member/changepass.aspx", member, null, "tbPassword=system", "tbNewPass=mp-pass1", "tbConfrimPassword=mp-pass1", "btnSave=")));
-				Assert.Equal("用户名或密码错误", SiteFixture.Alert(SignInPage("system")));
-				Assert.Equal("登陆成功", SiteFixture.Alert(SignInPage("mp-pass1")));
+				Assert.Equal("用户名或密码错误", site.MemberSignIn("system"));
+				Assert.Equal("登陆成功", site.MemberSignIn("mp-pass1"));
 			}
 			finally
 			{
 				site.Submit("member/changepass.aspx", member, null, "tbPassword=mp-pass1", "tbNewPass=system", "tbConfrimPassword=system", "btnSave=");
 			}
-			Assert.Equal("登陆成功", SiteFixture.Alert(SignInPage("system")));
+			Assert.Equal("登陆成功", site.MemberSignIn("system"));
 		}
 
 		/// <summary>release.aspx refuses a price below 0.5 and publishes a right service, which list.aspx shows.</summary>
 		[Fact]
 		public void ReleaseService()
 		{
-			CookieContainer member = SignIn();
-			string title = "mp" + Unique();
+			CookieContainer member = site.MemberSignIn();
+			string title = SiteFixture.Unique("mp");
 			Assert.Equal("服务费不能低于0.5元/分钟", SiteFixture.Alert(Release(member, title, "0.3")));
 			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1.5")));
 			Assert.Contains("<td>" + title + "</td>", FindPage("member/service/list.aspx", member, title));
@@ -69,8 +69,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void ManageOwnServices()
 		{
-			CookieContainer member = SignIn();
-			string title = "mp" + Unique();
+			CookieContainer member = site.MemberSignIn();
+			string title = SiteFixture.Unique("mp");
 			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1")));
 			Assert.Equal("2", State(Command(member, title, "btnChangeState"), title));
 			Assert.Equal("1", State(Command(member, title, "btnChangeState"), title));
@@ -82,8 +82,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void Statement()
 		{
-			CookieContainer member = SignIn();
-			string title = "mp" + Unique();
+			CookieContainer member = site.MemberSignIn();
+			string title = SiteFixture.Unique("mp");
 			Bid(member, title, "12");
 			try
 			{
@@ -103,8 +103,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void OpenBiddingSlots()
 		{
-			CookieContainer member = SignIn();
-			string slot = "mp" + Unique();
+			CookieContainer member = site.MemberSignIn();
+			string slot = SiteFixture.Unique("mp");
 			string id = AddSlot(member, slot);
 			string page = FindPage("member/service/rank.aspx", member, slot);
 			Assert.Matches("(?s)<td>" + slot + "</td>.*?出价次数:0次.*?wyjj\\.aspx\\?CategoryID=" + id + "\"", Row(page, slot));
@@ -114,9 +114,9 @@ namespace Zennelix.Tests
 		[Fact]
 		public void BidForASlot()
 		{
-			CookieContainer member = SignIn();
+			CookieContainer member = site.MemberSignIn();
 			Assert.StartsWith("非法访问", site.Get("member/service/wyjj.aspx", member));
-			string title = "mp" + Unique();
+			string title = SiteFixture.Unique("mp");
 			try
 			{
 				string slot = Bid(member, title, "15");
@@ -135,8 +135,7 @@ namespace Zennelix.Tests
 		{
 			string page = site.Get("member/service/release.aspx", member);
 			if (page.Contains("您的资料填写不完整"))
-				site.Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222", "tbEmail=system@example.cn",
-					"tbMobileNumber=13800000000", "tbPhone=010-88888888", "tbAddress=Beijing", "tbPostCode=100000", "btnSave=保存");
+				site.CompleteProfile(member);
 			return site.Submit("member/service/release.aspx", member, null, "tbTitle=" + title, "tbDescription=mp", "tbPhoneNumber=01088888888", "tbPrice=" + price, "tbSave=发布");
 		}
 
@@ -163,9 +162,7 @@ namespace Zennelix.Tests
 		/// <summary>The webmaster adds a slot (addRank.aspx); returns its ID from rank.aspx.</summary>
 		private string AddSlot(CookieContainer member, string name)
 		{
-			CookieContainer admin = new CookieContainer();
-			string body, location;
-			site.PostBack("webmaster/signin.aspx", admin, out body, out location, "tbUserName=admin", "tbPassword=admin", "Button1=登录");
+			CookieContainer admin = site.WebmasterSignIn();
 			string rank = new Random().Next(100000, 999999).ToString();
 			Assert.Equal("添加成功!", SiteFixture.Alert(site.Submit("webmaster/service/addRank.aspx", admin, null, "tbCategoryName=" + name, "tbPrice=10", "tbRank=" + rank, "tbDescription=mp", "Button3=添加")));
 			return Regex.Match(Row(FindPage("member/service/rank.aspx", member, name), name), "CategoryID=(\\d+)").Groups[1].Value;
@@ -191,23 +188,6 @@ namespace Zennelix.Tests
 		#endregion
 
 		#region Browser
-
-		private CookieContainer SignIn()
-		{
-			CookieContainer cookies = new CookieContainer();
-			Assert.Equal("登陆成功", SiteFixture.Alert(site.Submit("Default.aspx", cookies, null, "tbUserName=system", "tbPassword=system", "ImageButton1=")));
-			return cookies;
-		}
-
-		private string SignInPage(string password)
-		{
-			return site.Submit("Default.aspx", new CookieContainer(), null, "tbUserName=system", "tbPassword=" + password, "ImageButton1=");
-		}
-
-		private static string Unique()
-		{
-			return Guid.NewGuid().ToString("N").Substring(0, 8);
-		}
 
 		/// <summary>The page of a paged list (Pager1) that shows text, or the last page.</summary>
 		private string FindPage(string path, CookieContainer cookies, string text)

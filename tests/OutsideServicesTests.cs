@@ -34,8 +34,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void TopUp()
 		{
-			CookieContainer member = SignIn();
-			decimal before = Balance();
+			CookieContainer member = site.MemberSignIn();
+			decimal before = site.Balance();
 
 			Dictionary<string, string> order = Order(member, "12.50");
 			string gate = Post(site.BaseUrl + "paygate/PayGate.ashx", order);
@@ -45,13 +45,13 @@ namespace Zennelix.Tests
 			Assert.Equal("30", back["v_pstatus"]);
 			string page = Post(WebUtility.HtmlDecode(Regex.Match(gate, "action=\"([^\"]*)\"").Groups[1].Value), back);
 			Assert.Contains("url=" + site.BaseUrl + "member/info/consume.aspx", page);
-			Assert.Equal(before, Balance());
+			Assert.Equal(before, site.Balance());
 
 			order = Order(member, "12.50");
 			Pay(order, "WRONG_KEY");
-			Assert.Equal(before, Balance());
+			Assert.Equal(before, site.Balance());
 			Pay(order, MerchantKey);
-			Assert.Equal(before + 12.50m, Balance());
+			Assert.Equal(before + 12.50m, site.Balance());
 		}
 
 		/// <summary>
@@ -62,17 +62,14 @@ namespace Zennelix.Tests
 		[Fact]
 		public void CallIsBilled()
 		{
-			CookieContainer member = SignIn();
-			string title = "os" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			string page = site.Get("member/service/release.aspx", member);
-			if (page.Contains("您的资料填写不完整"))
-				site.Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222", "tbEmail=system@example.cn",
-					"tbMobileNumber=13800000000", "tbPhone=010-88888888", "tbAddress=Beijing", "tbPostCode=100000", "btnSave=保存");
+			CookieContainer member = site.MemberSignIn();
+			string title = SiteFixture.Unique("os");
+			site.CompleteProfile(member);
 			Assert.Equal("服务发布成功", SiteFixture.Alert(site.Submit("member/service/release.aspx", member, null, "tbTitle=" + title, "tbDescription=os",
 				"tbPhoneNumber=01066668888", "tbPrice=2.00", "tbSave=发布")));
 			string id = Regex.Match(site.Get("member/service/list.aspx", member), "<td>" + title + "</td>.*?ServiceID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
 			Pay(Order(member, "5.00"), MerchantKey);
-			decimal before = Balance();
+			decimal before = site.Balance();
 
 			Assert.Equal("参数错误", SiteFixture.Alert(site.Submit("call.aspx?ServiceID=" + id, member, null, "tbPhoneNumber=", "btnCall=呼叫")));
 			Assert.Equal("正在连接,请稍候...", SiteFixture.Alert(site.Submit("call.aspx?ServiceID=" + id, member, null, "tbPhoneNumber=13900000000", "btnCall=呼叫")));
@@ -82,10 +79,10 @@ namespace Zennelix.Tests
 			// The platform sends the CDR when the talk ends (some seconds later): poll the statement for this call's bill.
 			string paid = "<td>付款</td>\\s*<td>￥0.20</td>\\s*<td>[^<]*</td>\\s*<td>呼叫0.1分钟付款</td>", statement = null;
 			for (DateTime until = DateTime.Now.AddSeconds(60); DateTime.Now < until && !Regex.IsMatch(statement ?? "", paid); Thread.Sleep(1000))
-				statement = site.Get("member/info/consume.aspx", SignIn());
+				statement = site.Get("member/info/consume.aspx", site.MemberSignIn());
 			Assert.Matches(paid, statement);
 			Assert.Matches("<td>充值</td>\\s*<td>￥0.16</td>\\s*<td>[^<]*</td>\\s*<td>呼叫服务收入</td>", statement);
-			Assert.Equal(before - 0.20m + 0.16m, Balance());
+			Assert.Equal(before - 0.20m + 0.16m, site.Balance());
 		}
 
 		/// <summary>Submits member/info/charge.aspx; returns the fields the page posts to the gateway (the stand-in's address).</summary>
@@ -131,22 +128,6 @@ namespace Zennelix.Tests
 				client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
 				return Gb2312.GetString(client.UploadData(url, Encoding.ASCII.GetBytes(form.ToString())));
 			}
-		}
-
-		/// <summary>Signs in as system in a browser of its own (home page quick sign-in).</summary>
-		private CookieContainer SignIn()
-		{
-			CookieContainer cookies = new CookieContainer();
-			string body, location;
-			site.PostBack("Default.aspx", cookies, out body, out location, "tbUserName=system", "tbPassword=system", "ImageButton1=");
-			Assert.Equal("登陆成功", SiteFixture.Alert(body));
-			return cookies;
-		}
-
-		/// <summary>The member's balance as a new sign-in shows it.</summary>
-		private decimal Balance()
-		{
-			return decimal.Parse(Regex.Match(site.Get("member/info/consume.aspx", SignIn()), "lbBalance\">\\D*([\\d,.]+)<").Groups[1].Value);
 		}
 	}
 }

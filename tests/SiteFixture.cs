@@ -233,6 +233,57 @@ namespace Zennelix.Tests
 			return m.Success ? m.Groups[1].Value : null;
 		}
 
+		/// <summary>The home page's quick sign-in of the seeded member system with a password; returns the message shown.</summary>
+		public string MemberSignIn(string password)
+		{
+			return MemberSignIn(password, new CookieContainer());
+		}
+
+		/// <summary>Signs the seeded member system in, in a browser of its own.</summary>
+		public CookieContainer MemberSignIn()
+		{
+			CookieContainer cookies = new CookieContainer();
+			Assert.Equal("登陆成功", MemberSignIn("system", cookies));
+			return cookies;
+		}
+
+		private string MemberSignIn(string password, CookieContainer cookies)
+		{
+			string body, location;
+			PostBack("Default.aspx", cookies, out body, out location, "tbUserName=system", "tbPassword=" + password, "ImageButton1=");
+			return Alert(body);
+		}
+
+		/// <summary>Signs a webmaster in on webmaster/signin.aspx, in a browser of its own (sent on to webmaster/default.aspx).</summary>
+		public CookieContainer WebmasterSignIn(string user = "admin", string password = "admin")
+		{
+			CookieContainer cookies = new CookieContainer();
+			string body, location;
+			Assert.Equal(HttpStatusCode.Found, PostBack("webmaster/signin.aspx", cookies, out body, out location, "tbUserName=" + user, "tbPassword=" + password, "Button1=登录"));
+			Assert.EndsWith("/webmaster/default.aspx", location);
+			return cookies;
+		}
+
+		/// <summary>Completes the signed-in member's profile on member/info/basic.aspx, as publishing a service needs.</summary>
+		public void CompleteProfile(CookieContainer member)
+		{
+			Assert.Equal("资料更新成功!", Alert(Submit("member/info/basic.aspx", member, null, "tbActualName=System", "tbAccountBank=Bank", "tbAccountNumber=6222",
+				"tbEmail=system@example.cn", "tbMobileNumber=13800000000", "tbPhone=010-88888888", "tbAddress=Beijing", "tbPostCode=100000", "btnSave=保存")));
+		}
+
+		/// <summary>The seeded member's balance as a new sign-in shows it on member/info/consume.aspx.</summary>
+		public decimal Balance()
+		{
+			string shown = Regex.Match(Get("member/info/consume.aspx", MemberSignIn()), "lbBalance\">([^<]*)<").Groups[1].Value;
+			return decimal.Parse(Regex.Replace(shown, "[^-\\d.]", ""));
+		}
+
+		/// <summary>A name no other test uses: the prefix and ten hexadecimal digits.</summary>
+		public static string Unique(string prefix)
+		{
+			return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+		}
+
 		private static string Encode(Dictionary<string, string> form)
 		{
 			StringBuilder data = new StringBuilder();

@@ -73,7 +73,7 @@ namespace Zennelix.Tests
 
 		/// <summary>
 		/// webmaster/signin.aspx: a wrong password is told so and the back end stays shut; admin/admin opens it
-		/// for the session.
+		/// for the session, until webmaster/signout.aspx shuts it again.
 		/// </summary>
 		[Fact]
 		public void WebmasterSignIn()
@@ -88,6 +88,10 @@ namespace Zennelix.Tests
 			Assert.Equal(HttpStatusCode.Found, site.PostBack("webmaster/signin.aspx", cookies, out body, out location, "tbUserName=admin", "tbPassword=admin", "Button1=登录"));
 			Assert.EndsWith("/webmaster/default.aspx", location);
 			Assert.Equal(HttpStatusCode.OK, site.Send("webmaster/default.aspx", cookies, null, out body, out location));
+
+			Assert.Contains("alertAndRedirect('注销成功','signin.aspx'", site.Get("webmaster/signout.aspx", cookies));
+			Assert.Equal(HttpStatusCode.Found, site.Send("webmaster/default.aspx", cookies, null, out body, out location));
+			Assert.EndsWith("/webmaster/signin.aspx", location);
 		}
 	}
 }

@@ -15,13 +15,12 @@ namespace Zennelix.Tests
 	public class WebmasterContentPagesTests
 	{
 		private readonly SiteFixture site;
-		private readonly CookieContainer admin = new CookieContainer();
+		private readonly CookieContainer admin;
 
 		public WebmasterContentPagesTests(SiteFixture site)
 		{
 			this.site = site;
-			string body, location;
-			Assert.Equal(HttpStatusCode.Found, site.PostBack("webmaster/signin.aspx", admin, out body, out location, "tbUserName=admin", "tbPassword=admin", "Button1=登录"));
+			admin = site.WebmasterSignIn();
 		}
 
 		/// <summary>news/add.aspx adds an item that news/list.aspx shows; Cancel goes back to the list.</summary>
@@ -67,7 +66,7 @@ namespace Zennelix.Tests
 		[Fact]
 		public void NewsTypes()
 		{
-			string name = Unique("nt"), location;
+			string name = SiteFixture.Unique("nt"), location;
 			string page = Submit("webmaster/news/type.aspx", Get("webmaster/news/type.aspx"), "btnAdd=添加分类");
 			Assert.Equal("添加成功!", SiteFixture.Alert(Submit("webmaster/news/type.aspx", page, "tbTypeName=" + name, "Button3=添加")));
 
@@ -90,8 +89,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void ServiceCategories()
 		{
-			string child = Unique("sc"), location;
-			string rootId = AddCategory(Unique("sc"), "0");
+			string child = SiteFixture.Unique("sc"), location;
+			string rootId = AddCategory(SiteFixture.Unique("sc"), "0");
 			string id = AddCategory(child, rootId);
 			Assert.DoesNotContain("<td>" + child + "</td>", Get("webmaster/service/category.aspx"));
 			Assert.Contains("href=\"addcategory.aspx?CategoryID=" + id + "\"", Row(Children(rootId), child));
@@ -120,7 +119,7 @@ namespace Zennelix.Tests
 		[Fact]
 		public void BiddingSlots()
 		{
-			string name = Unique("rk"), rank = new Random().Next(100000, 999999).ToString();
+			string name = SiteFixture.Unique("rk"), rank = new Random().Next(100000, 999999).ToString();
 			Assert.Equal("添加成功!", SiteFixture.Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name, "tbPrice=3.5", "tbRank=" + rank, "tbDescription=d", "Button3=添加")));
 			Assert.Equal("已经存在排名为" + rank + "的竞价排名", SiteFixture.Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name + "-x", "tbPrice=1", "tbRank=" + rank, "Button3=添加")));
 
@@ -147,11 +146,11 @@ namespace Zennelix.Tests
 		[Fact]
 		public void ServicesListAndEdit()
 		{
-			string title = Unique("sv");
+			string title = SiteFixture.Unique("sv");
 			string[] ids = Release(MemberSignIn(), title);
 			Assert.Contains("<td>" + title + "</td>", Find("webmaster/service/list.aspx", title));
 
-			string root = AddCategory(Unique("sb"), "0");
+			string root = AddCategory(SiteFixture.Unique("sb"), "0");
 			Assert.Equal("保存成功!", SiteFixture.Alert(PostBack("webmaster/service/addcategory.aspx?CategoryID=" + ids[1], "dplParent=" + root, "Button3=保存")));
 			string page = Get("webmaster/service/list.aspx");
 			Assert.Contains("<td>" + title + "</td>", Submit("webmaster/service/list.aspx", page, "dplParent=" + root, "__EVENTTARGET=" + SiteFixture.Name(page, "dplParent")));
@@ -172,7 +171,7 @@ namespace Zennelix.Tests
 		public void BidReview()
 		{
 			CookieContainer member = MemberSignIn();
-			string title = Unique("bd"), name = Unique("rk"), location;
+			string title = SiteFixture.Unique("bd"), name = SiteFixture.Unique("rk"), location;
 			string[] ids = Release(member, title);
 			Assert.Equal("添加成功!", SiteFixture.Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name, "tbPrice=1", "tbRank=" + new Random().Next(100000, 999999), "tbDescription=d", "Button3=添加")));
 			string page = Find("webmaster/service/rank.aspx", name);
@@ -197,15 +196,11 @@ namespace Zennelix.Tests
 		}
 
 		// --- helpers ---
-		/// <summary>Signs the seeded member in (the home page's quick sign-in) and completes the profile publishing needs.</summary>
+		/// <summary>Signs the seeded member in and completes the profile publishing needs.</summary>
 		private CookieContainer MemberSignIn()
 		{
-			CookieContainer member = new CookieContainer();
-			string body, location;
-			site.PostBack("Default.aspx", member, out body, out location, "tbUserName=system", "tbPassword=system", "ImageButton1=");
-			Assert.Equal("资料更新成功!", SiteFixture.Alert(site.Submit("member/info/basic.aspx", member, site.Get("member/info/basic.aspx", member), out location,
-				"tbActualName=system", "tbAccountBank=bank", "tbAccountNumber=6222", "tbEmail=system@localhost", "tbMobileNumber=13800000000",
-				"tbPhone=010-1", "tbAddress=street 1", "tbPostCode=100000", "btnSave=保存")));
+			CookieContainer member = site.MemberSignIn();
+			site.CompleteProfile(member);
 			return member;
 		}
 
@@ -215,9 +210,9 @@ namespace Zennelix.Tests
 		/// </summary>
 		private string[] Release(CookieContainer member, string title)
 		{
-			AddCategory(Unique("sb"), "0");
+			AddCategory(SiteFixture.Unique("sb"), "0");
 			string big = Regex.Match(site.Get("member/service/release.aspx", member), "dplBigClass\"[^>]*>\\s*<option[^>]*value=\"(\\d+)\"").Groups[1].Value;
-			string small = AddCategory(Unique("ss"), big);
+			string small = AddCategory(SiteFixture.Unique("ss"), big);
 			Assert.Equal("服务发布成功", SiteFixture.Alert(site.Upload("member/service/release.aspx", member, site.Get("member/service/release.aspx", member), "FileUpload1",
 				"dplSmallClass=" + small, "tbTitle=" + title, "tbDescription=d", "tbPhoneNumber=13800000001", "tbPrice=1.5", "tbSave=发布")));
 			return new[] { Regex.Match(Row(Find("webmaster/service/list.aspx", title), title), "ServiceID=(\\d+)").Groups[1].Value, small };
@@ -236,7 +231,7 @@ namespace Zennelix.Tests
 		/// <summary>Adds a news item with a unique title (content "&lt;p&gt;title&lt;/p&gt;") and returns the title.</summary>
 		private string AddNews()
 		{
-			string title = Unique("news");
+			string title = SiteFixture.Unique("news");
 			Assert.Equal("添加成功", SiteFixture.Alert(PostBack("webmaster/news/add.aspx", "tbTitle=" + title, "tbTag=t", "tbCommendTimes=2", "tbContents=<p>" + title + "</p>", "Button3=添加")));
 			return title;
 		}
@@ -299,9 +294,5 @@ namespace Zennelix.Tests
 			return Regex.Matches(Row(page, text), "__doPostBack\\(&#39;([^&]*)&#39;").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
 		}
 
-		private static string Unique(string prefix)
-		{
-			return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-		}
 	}
 }

@@ -28,7 +28,7 @@ namespace Zennelix.Tests
 		[Fact]
 		public void FramesShowTheAdminAndTheMenu()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
+			CookieContainer admin = site.WebmasterSignIn();
 			Assert.Matches("href=\"signout.aspx\" target=\"_top\"", site.Get("webmaster/top.aspx", admin));
 			string left = site.Get("webmaster/Left.aspx", admin);
 			Assert.Matches("id=\"lbUserName\">admin<", left);
@@ -40,7 +40,7 @@ namespace Zennelix.Tests
 		[Fact]
 		public void SystemSettings()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
+			CookieContainer admin = site.WebmasterSignIn();
 			string page = site.Get("webmaster/main.aspx", admin);
 			string url = Value(page, "tbUrl"), price = Value(page, "tbBasicPrice");
 			Assert.Equal("用户名nobody-here不存在", SiteFixture.Alert(site.Submit("webmaster/main.aspx", admin, page, "tbSystemUser=nobody-here", "Button3=保存")));
@@ -68,7 +68,7 @@ namespace Zennelix.Tests
 		[Fact]
 		public void BillShowsTotals()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
+			CookieContainer admin = site.WebmasterSignIn();
 			foreach (string path in new[] { "webmaster/bill.aspx", "webmaster/bill.aspx?UserID=" + SystemUserID(admin) })
 			{
 				string page = site.Get(path, admin);
@@ -81,13 +81,13 @@ namespace Zennelix.Tests
 		[Fact]
 		public void AdminsAddAndDelete()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
+			CookieContainer admin = site.WebmasterSignIn();
 			Assert.Equal("管理员admin已经存在", SiteFixture.Alert(PostBack("webmaster/admin/list.aspx", admin, "usr=admin", "pwd=x", "Button3=添加")));
-			string name = Unique("wm");
+			string name = SiteFixture.Unique("wm");
 			string page = PostBack("webmaster/admin/list.aspx", admin, "usr=" + name, "pwd=pw-" + name, "Button3=添加");
 			Assert.Equal("操作成功", SiteFixture.Alert(page));
 			Assert.Contains("<td>" + name + "</td>", page);
-			SignIn(name, "pw-" + name);
+			site.WebmasterSignIn(name, "pw-" + name);
 
 			page = site.Submit("webmaster/admin/list.aspx", admin, page, "__EVENTTARGET=" + Links(page, name)[0]);
 			Assert.Equal("操作成功", SiteFixture.Alert(page));
@@ -99,13 +99,13 @@ namespace Zennelix.Tests
 		[Fact]
 		public void AdminChangesOwnPassword()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
-			string name = Unique("wp");
+			CookieContainer admin = site.WebmasterSignIn();
+			string name = SiteFixture.Unique("wp");
 			Assert.Equal("操作成功", SiteFixture.Alert(PostBack("webmaster/admin/list.aspx", admin, "usr=" + name, "pwd=old", "Button3=添加")));
-			CookieContainer own = SignIn(name, "old");
+			CookieContainer own = site.WebmasterSignIn(name, "old");
 			Assert.Equal("旧密码不正确", SiteFixture.Alert(PostBack("webmaster/admin/changePass.aspx", own, "tbOldPass=wrong", "tbNewPass=new", "tbConfirm=new", "Button3=修改")));
 			Assert.Equal("操作成功", SiteFixture.Alert(PostBack("webmaster/admin/changePass.aspx", own, "tbOldPass=old", "tbNewPass=new", "tbConfirm=new", "Button3=修改")));
-			SignIn(name, "new");
+			site.WebmasterSignIn(name, "new");
 
 			string page = site.Get("webmaster/admin/list.aspx", admin);
 			Assert.Equal("操作成功", SiteFixture.Alert(site.Submit("webmaster/admin/list.aspx", admin, page, "__EVENTTARGET=" + Links(page, name)[0])));
@@ -119,8 +119,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void MembersListActions()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
-			string type = Unique("mt");
+			CookieContainer admin = site.WebmasterSignIn();
+			string type = SiteFixture.Unique("mt");
 			string page = site.Submit("webmaster/member/type.aspx", admin, PostBack("webmaster/member/type.aspx", admin, "btnAdd=添加类型"), "tbTypeName=" + type, "tbProportion=0.5", "Button3=添加");
 			string typeId = Regex.Match(site.Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">" + type + "<").Groups[1].Value;
 			string memberType = Regex.Match(site.Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">Member<").Groups[1].Value;
@@ -135,7 +135,7 @@ namespace Zennelix.Tests
 
 				Assert.Equal("请选择要操作的用户", SiteFixture.Alert(Act(admin, "freeze", null)));
 				Assert.Equal("操作成功", SiteFixture.Alert(Act(admin, "freeze", id)));
-				Assert.Equal("账户被锁定", MemberSignIn("system"));
+				Assert.Equal("账户被锁定", site.MemberSignIn("system"));
 			}
 			finally
 			{
@@ -143,7 +143,7 @@ namespace Zennelix.Tests
 				Assert.Contains("<td>system</td><td>Member</td>", PostBack("webmaster/members/list.aspx", admin, "dplType=" + memberType, "CheckItem=" + id, "Button1=移动到"));
 				Assert.Equal("操作成功", SiteFixture.Alert(Act(admin, "free", id)));
 			}
-			Assert.Equal("登陆成功", MemberSignIn("system"));
+			Assert.Equal("登陆成功", site.MemberSignIn("system"));
 			Assert.Equal("操作成功", SiteFixture.Alert(Act(admin, "active", id)));
 			Assert.Equal("操作失败", SiteFixture.Alert(Act(admin, "delete", "999999")));
 
@@ -155,7 +155,7 @@ namespace Zennelix.Tests
 		[Fact]
 		public void MemberEditAndDetail()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
+			CookieContainer admin = site.WebmasterSignIn();
 			string id = SystemUserID(admin);
 			string body, location;
 			site.Send("webmaster/members/detail.aspx?UserID=x", admin, null, out body, out location);
@@ -182,27 +182,27 @@ namespace Zennelix.Tests
 		[Fact]
 		public void MemberChangePassword()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
+			CookieContainer admin = site.WebmasterSignIn();
 			string path = "webmaster/members/changepass.aspx?UserID=" + SystemUserID(admin);
 			try
 			{
 				Assert.Equal("修改成功!", SiteFixture.Alert(PostBack(path, admin, "tbPassword=changed", "tbConfirm=changed", "Button3=修改")));
-				Assert.Equal("用户名或密码错误", MemberSignIn("system"));
-				Assert.Equal("登陆成功", MemberSignIn("changed"));
+				Assert.Equal("用户名或密码错误", site.MemberSignIn("system"));
+				Assert.Equal("登陆成功", site.MemberSignIn("changed"));
 			}
 			finally
 			{
 				Assert.Equal("修改成功!", SiteFixture.Alert(PostBack(path, admin, "tbPassword=system", "tbConfirm=system", "Button3=修改")));
 			}
-			Assert.Equal("登陆成功", MemberSignIn("system"));
+			Assert.Equal("登陆成功", site.MemberSignIn("system"));
 		}
 
 		/// <summary>member/type.aspx: add, edit and delete a member type.</summary>
 		[Fact]
 		public void MemberTypes()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
-			string name = Unique("ty");
+			CookieContainer admin = site.WebmasterSignIn();
+			string name = SiteFixture.Unique("ty");
 			string page = PostBack("webmaster/member/type.aspx", admin, "btnAdd=添加类型");
 			page = site.Submit("webmaster/member/type.aspx", admin, page, "tbTypeName=" + name, "tbProportion=0.25", "tbDescription=d", "Button3=添加");
 			Assert.Equal("操作成功", SiteFixture.Alert(page));
@@ -228,8 +228,8 @@ namespace Zennelix.Tests
 		[Fact]
 		public void ImportTelephonyAccounts()
 		{
-			CookieContainer admin = SignIn("admin", "admin");
-			string a = Unique("9"), b = Unique("9");
+			CookieContainer admin = site.WebmasterSignIn();
+			string a = SiteFixture.Unique("9"), b = SiteFixture.Unique("9");
 			PostBack("webmaster/member/import.aspx", admin, "TextBox1=" + a + "\timp-a\tpa\r\n" + b + "\timp-b\tpb\r\n", "Button3=导入");
 			using (DbConnection connection = new SqlServerConnection("Data Source=" + Path.Combine(site.Folder, "zennelix.db")))
 			{
@@ -253,22 +253,6 @@ namespace Zennelix.Tests
 		}
 
 		// --- helpers ---
-
-		private CookieContainer SignIn(string user, string password)
-		{
-			CookieContainer cookies = new CookieContainer();
-			string body, location;
-			Assert.Equal(HttpStatusCode.Found, site.PostBack("webmaster/signin.aspx", cookies, out body, out location, "tbUserName=" + user, "tbPassword=" + password, "Button1=登录"));
-			return cookies;
-		}
-
-		/// <summary>The home page's quick sign-in of the seeded member: the message shown.</summary>
-		private string MemberSignIn(string password)
-		{
-			string body, location;
-			site.PostBack("Default.aspx", new CookieContainer(), out body, out location, "tbUserName=system", "tbPassword=" + password, "ImageButton1=");
-			return SiteFixture.Alert(body);
-		}
 
 		private string SystemUserID(CookieContainer admin)
 		{
@@ -306,9 +290,5 @@ namespace Zennelix.Tests
 			return Regex.Matches(row, "__doPostBack\\(&#39;([^&]*)&#39;").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
 		}
 
-		private static string Unique(string prefix)
-		{
-			return prefix + DateTime.Now.Ticks.ToString().Substring(8) + new Random().Next(100, 999);
-		}
 	}
 }

@@ -555,9 +555,9 @@ namespace Zennelix.Data.SqlClient
 			DataRow dataRow;
 			foreach(ServiceCategory entity in entities)
 			{
-				// Only entities in the Added state are copied, and other states are skipped
+				// Only entities in the Changed state are copied, and other states are skipped
 				// without notice.
-				if (entity.EntityState == EntityState.Added)
+				if (entity.EntityState == EntityState.Changed)
 				{
 					dataRow = dataTable.NewRow();
 					
@@ -577,10 +577,10 @@ namespace Zennelix.Data.SqlClient
 			bulkCopy.WriteToServer(dataTable);
 			
 			// Entity state is accepted only after the write returns, so an exception from the
-			// server leaves every entity still marked Added and able to be sent again.
+			// server leaves every entity still marked Changed and able to be sent again.
 			foreach(ServiceCategory entity in entities)
 			{
-				if (entity.EntityState == EntityState.Added)
+				if (entity.EntityState == EntityState.Changed)
 				{
 					entity.AcceptChanges();
 				}

@@ -149,14 +149,13 @@ namespace Zennelix.Business
         public static ResultData QueryBalance(int userId)
         {
             User model = DataRepository.UserProvider.GetByUserID(userId);
-            if (string.IsNullOrEmpty(model.ServiceNumber))
+            if (!string.IsNullOrEmpty(model.ServiceNumber))
             {
                 ResultData rd = CreateUser(userId);
                 if (!rd.IsSuccess)
                 {
                     return rd;
                 }
-                model = DataRepository.UserProvider.GetByUserID(userId);
             }
             string url = InterfaceUrl + "/interface/querybalance?requestID={0}&account={1}&password={2}&type={3}";
             url = string.Format(url, RequestID, model.ServiceNumber, model.Password, "0");

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server: runs one T-SQL batch on the SQLite file underneath a SqlServerConnection.
 // Accepted: DECLARE, SET @variable, SELECT @v = ..., IF/ELSE, IF EXISTS, BEGIN/END, WHILE/BREAK, PRINT,
-// EXEC sp_executesql @sql for dynamic SQL, and the statements SELECT/INSERT/UPDATE/DELETE/CREATE TABLE, which
+// EXEC sp_executesql @sql [, parameter list, values] for dynamic SQL, and the statements SELECT/INSERT/UPDATE/DELETE/CREATE TABLE, which
 // Translator turns into SQLite SQL.
 using System;
 using System.Collections.Generic;
@@ -195,12 +195,25 @@ namespace SqlServer
 			variable.Value = Types.Convert(Evaluate(tokens.GetRange(2, tokens.Count - 2), scope), variable.Type);
 		}
 
-		/// <summary>EXEC sp_executesql @stmt: runs the text as a batch of its own, with no variables of this one.</summary>
+		/// <summary>
+		/// EXEC sp_executesql @stmt [, N'@p type, ...', value, ...]: runs the text as a batch of its own, whose only
+		/// variables are the listed parameters with the values that follow.
+		/// </summary>
 		private void Exec(List<Token> tokens, Scope scope)
 		{
 			if (tokens.Count < 2 || !tokens[0].Is("sp_executesql"))
 				throw new SqlServerException("The SQL Server stand-in keeps no stored procedures: EXEC " + (tokens.Count > 0 ? tokens[0].Text : "") + ".");
-			RunText(Types.ToText(Evaluate(tokens.GetRange(1, tokens.Count - 1), scope)), new Scope());
+			List<List<Token>> arguments = Parser.SplitCommas(tokens, 1, -1);
+			Scope inner = new Scope();
+			if (arguments.Count > 1)
+			{
+				List<Declaration> declarations = new Parser(Tokenizer.Tokenize("DECLARE " + Types.ToText(Evaluate(arguments[1], scope)))).ParseAll()[0].Declarations;
+				if (arguments.Count != declarations.Count + 2)
+					throw new SqlServerException("sp_executesql expects " + declarations.Count + " parameter values.");
+				for (int i = 0; i < declarations.Count; i++)
+					inner.Declare(declarations[i].Name, declarations[i].Type, Evaluate(arguments[i + 2], scope));
+			}
+			RunText(Types.ToText(Evaluate(arguments[0], scope)), inner);
 		}
 
 		/// <summary>SELECT/INSERT/UPDATE/DELETE/CREATE: translated to SQLite and run there.</summary>
