@@ -17,8 +17,8 @@ namespace Zennelix.Tests
 
 	/// <summary>
 	/// The business rules the sign-in, registration and call jobs rest on that the site tests cannot reach,
-	/// through Zennelix.Business on a fresh database. UserSystem.CreateUser and Charge need an HttpContext (activation link,
-	/// gateway script), so members are inserted here as CreateUser stores them.
+	/// through Zennelix.Business on a fresh database. UserSystem.CreateUser mails an activation link, which needs an
+	/// HttpContext, after it stores the member; the other members are inserted here as CreateUser stores them.
 	/// </summary>
 	[Collection("Database")]
 	public class BusinessTests : IClassFixture<TestDatabase>
@@ -61,6 +61,21 @@ namespace Zennelix.Tests
 			AddUser("O'Brien", true);
 
 			Assert.True(UserSystem.Exists("O'Brien"));
+		}
+
+		/// <summary>
+		/// register.aspx (UserSystem.CreateUser; the site tests cannot pass its check code): a new member takes the
+		/// default member type and its share of the calls to the member's services.
+		/// </summary>
+		[Fact]
+		public void CreateUserTakesTheDefaultTypesShare()
+		{
+			UserSystem.CreateUser("Carol", "secret", "q", "a", false, "carol@example.com");
+
+			User user = UserSystem.GetUserByUserName("Carol");
+			UserType type = UserSystem.GetDefaultUserType();
+			Assert.Equal(type.UserTypeID, user.UserType);
+			Assert.Equal(0.8f, user.Proportion);
 		}
 
 		/// <summary>

@@ -110,18 +110,25 @@ namespace Zennelix.Tests
 			Assert.Matches("(?s)<td>" + slot + "</td>.*?出价次数:0次.*?wyjj\\.aspx\\?CategoryID=" + id + "\"", Row(page, slot));
 		}
 
-		/// <summary>wyjj.aspx refuses a request without a slot and takes a bid, which ranklist.aspx and rank.aspx show.</summary>
+		/// <summary>
+		/// wyjj.aspx refuses a request without a slot and takes a bid, which ranklist.aspx and rank.aspx show, from the
+		/// member's balance; a new bid of the service for the same slot gives the first one back.
+		/// </summary>
 		[Fact]
 		public void BidForASlot()
 		{
 			CookieContainer member = site.MemberSignIn();
 			Assert.StartsWith("非法访问", site.Get("member/service/wyjj.aspx", member));
-			string title = SiteFixture.Unique("mp");
+			string title = SiteFixture.Unique("mp"), slot = title + "slot";
 			try
 			{
-				string slot = Bid(member, title, "15");
+				decimal before = site.Balance();
+				string id = Bid(member, title, "15");
+				Assert.Equal(before - 15, site.Balance());
 				Assert.Matches("(?s)<td>" + title + "</td>\\s*<td>" + slot + "</td>.*?本次出价:￥15.00.*?<td>竞价中</td>", Row(site.Get("member/service/ranklist.aspx", member), title));
 				Assert.Contains("出价次数:1次<br /> 最高出价:￥15.00", Row(FindPage("member/service/rank.aspx", member, slot), slot));
+				PlaceBid(member, id, title, "20");
+				Assert.Equal(before - 20, site.Balance());
 			}
 			finally
 			{
@@ -168,16 +175,20 @@ namespace Zennelix.Tests
 			return Regex.Match(Row(FindPage("member/service/rank.aspx", member, name), name), "CategoryID=(\\d+)").Groups[1].Value;
 		}
 
-		/// <summary>Publishes a service and bids for a new slot with it (wyjj.aspx); returns the slot's name.</summary>
+		/// <summary>Publishes a service and bids for a new slot (named title + "slot") with it; returns the slot's ID.</summary>
 		private string Bid(CookieContainer member, string title, string price)
 		{
-			string slot = title + "slot";
-			string id = AddSlot(member, slot);
+			string id = AddSlot(member, title + "slot");
 			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1")));
-			string path = "member/service/wyjj.aspx?CategoryID=" + id;
+			PlaceBid(member, id, title, price);
+			return id;
+		}
+
+		/// <summary>Bids for a slot with the service (wyjj.aspx).</summary>
+		private void PlaceBid(CookieContainer member, string slotId, string title, string price)
+		{
 			Assert.Contains("alertAndRedirect('您的请求已经提交!等待管理员审核','ranklist.aspx'",
-				site.Submit(path, member, null, "dplService=" + ServiceId(member, title), "tbPrice=" + price, "btnSure="));
-			return slot;
+				site.Submit("member/service/wyjj.aspx?CategoryID=" + slotId, member, null, "dplService=" + ServiceId(member, title), "tbPrice=" + price, "btnSure="));
 		}
 
 		private static string State(string page, string title)

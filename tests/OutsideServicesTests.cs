@@ -55,9 +55,10 @@ namespace Zennelix.Tests
 		}
 
 		/// <summary>
-		/// call.aspx places a call of a member's service through the platform, which refuses one without the
-		/// caller's phone; history.aspx lists the open call; the CDR of the call bills the caller (price x minutes)
-		/// and pays the owner his share. (The only test that places a call: no other call's CDR can come in between.)
+		/// call.aspx (also for a price below 1) places a call of a member's service through the platform, which refuses
+		/// one without the caller's phone; history.aspx lists the open call and then the platform's call result; the CDR
+		/// of the call bills the caller (price x minutes) and pays the owner his share. (The only test that places a
+		/// call: no other call's CDR can come in between.)
 		/// </summary>
 		[Fact]
 		public void CallIsBilled()
@@ -66,7 +67,7 @@ namespace Zennelix.Tests
 			string title = SiteFixture.Unique("os");
 			site.CompleteProfile(member);
 			Assert.Equal("服务发布成功", SiteFixture.Alert(site.Submit("member/service/release.aspx", member, null, "tbTitle=" + title, "tbDescription=os",
-				"tbPhoneNumber=01066668888", "tbPrice=2.00", "tbSave=发布")));
+				"tbPhoneNumber=01066668888", "tbPrice=0.50", "tbSave=发布")));
 			string id = Regex.Match(site.Get("member/service/list.aspx", member), "<td>" + title + "</td>.*?ServiceID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
 			Pay(Order(member, "5.00"), MerchantKey);
 			decimal before = site.Balance();
@@ -76,13 +77,16 @@ namespace Zennelix.Tests
 			// member/service/history.aspx lists the call while it is open (no end time yet).
 			Assert.Matches("<td>" + title + "</td>\\s*<td>system</td>\\s*<td>13900000000</td>", site.Get("member/service/history.aspx", member));
 
-			// The platform sends the CDR when the talk ends (some seconds later): poll the statement for this call's bill.
-			string paid = "<td>付款</td>\\s*<td>￥0.20</td>\\s*<td>[^<]*</td>\\s*<td>呼叫0.1分钟付款</td>", statement = null;
-			for (DateTime until = DateTime.Now.AddSeconds(60); DateTime.Now < until && !Regex.IsMatch(statement ?? "", paid); Thread.Sleep(1000))
-				statement = site.Get("member/info/consume.aspx", site.MemberSignIn());
+			// The platform sends the CDR when the talk ends (some seconds later): poll the statement for this call's bill
+			// and the owner's income, in the same browser (a sign-in saves the member it read, and would undo the bill).
+			string paid = "<td>付款</td>\\s*<td>￥0.05</td>\\s*<td>[^<]*</td>\\s*<td>呼叫0.1分钟付款</td>", statement = null;
+			string earned = "<td>充值</td>\\s*<td>￥0.04</td>\\s*<td>[^<]*</td>\\s*<td>呼叫服务收入</td>";
+			for (DateTime until = DateTime.Now.AddSeconds(60); DateTime.Now < until && !Regex.IsMatch(statement ?? "", earned); Thread.Sleep(1000))
+				statement = site.Get("member/info/consume.aspx", member);
 			Assert.Matches(paid, statement);
-			Assert.Matches("<td>充值</td>\\s*<td>￥0.16</td>\\s*<td>[^<]*</td>\\s*<td>呼叫服务收入</td>", statement);
-			Assert.Equal(before - 0.20m + 0.16m, site.Balance());
+			Assert.Matches(earned, statement);
+			Assert.Equal(before - 0.05m + 0.04m, site.Balance());
+			Assert.Matches("(?s)<td>" + title + "</td>\\s*<td>system</td>\\s*<td>13900000000</td>(?:(?!</tr>).)*<td>呼叫成功</td>", site.Get("member/service/history.aspx", member));
 		}
 
 		/// <summary>Submits member/info/charge.aspx; returns the fields the page posts to the gateway (the stand-in's address).</summary>

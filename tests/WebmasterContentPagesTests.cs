@@ -165,26 +165,31 @@ namespace Zennelix.Tests
 		}
 
 		/// <summary>
-		/// service/ranklist.aspx: the highest bid of an open slot is awarded ("成交"); awarding it again fails.
+		/// service/ranklist.aspx: the highest bid of an open slot is awarded ("成交") and the losing bid is paid back;
+		/// awarding it again fails.
 		/// </summary>
 		[Fact]
 		public void BidReview()
 		{
 			CookieContainer member = MemberSignIn();
 			string title = SiteFixture.Unique("bd"), name = SiteFixture.Unique("rk"), location;
-			string[] ids = Release(member, title);
+			string[] ids = Release(member, title), loser = Release(member, title + "-2");
 			Assert.Equal("添加成功!", SiteFixture.Alert(PostBack("webmaster/service/addRank.aspx", "tbCategoryName=" + name, "tbPrice=1", "tbRank=" + new Random().Next(100000, 999999), "tbDescription=d", "Button3=添加")));
 			string page = Find("webmaster/service/rank.aspx", name);
 			string slot = Regex.Match(Row(page, name), "ServiceRankCategoryID=(\\d+)").Groups[1].Value;
 			Assert.Equal("操作成功!", SiteFixture.Alert(Submit("webmaster/service/rank.aspx", page, "__EVENTTARGET=" + Links(page, name)[0])));
 
 			string bid = "member/service/wyjj.aspx?CategoryID=" + slot;
+			decimal before = site.Balance();
 			Assert.Equal("您的请求已经提交!等待管理员审核", SiteFixture.Alert(site.Submit(bid, member, site.Get(bid, member), out location, "dplService=" + ids[0], "tbPrice=9", "btnSure=出价")));
+			Assert.Equal("您的请求已经提交!等待管理员审核", SiteFixture.Alert(site.Submit(bid, member, site.Get(bid, member), out location, "dplService=" + loser[0], "tbPrice=5", "btnSure=出价")));
+			Assert.Equal(before - 14, site.Balance());
 
 			page = Get("webmaster/service/ranklist.aspx?categoryId=" + slot);
 			Assert.Contains(">成交<", Row(page, title));
 			Assert.Equal("操作成功", SiteFixture.Alert(Submit("webmaster/service/ranklist.aspx?categoryId=" + slot, page, "__EVENTTARGET=" + Links(page, title)[0])));
 			Assert.Contains(">竞价成功<", Row(Get("webmaster/service/ranklist.aspx?categoryId=" + slot), title));
+			Assert.Equal(before - 9, site.Balance());
 			Assert.Equal("操作失败", SiteFixture.Alert(Submit("webmaster/service/ranklist.aspx?categoryId=" + slot, page, "__EVENTTARGET=" + Links(page, title)[0])));
 		}
 

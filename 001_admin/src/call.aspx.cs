@@ -52,7 +52,7 @@ public class call : System.Web.Pages.PageBase
         this.tbPhoneNumber.Text = user.Mobile;
         this.lbPrice.Text = service.Price.ToString("C");
         this.lbBalance.Text = user.Balance.ToString("C");
-        this.lbMinute.Text = Convert.ToString(((int)user.Balance)/((int)service.Price));
+        this.lbMinute.Text = Convert.ToString((int)(user.Balance / service.Price));
     }
 
     private int ServiceID

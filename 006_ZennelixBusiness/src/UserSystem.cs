@@ -59,6 +59,7 @@ namespace Zennelix.Business
             if (defaultType != null)
             {
                 ue.UserType = defaultType.UserTypeID;
+                ue.Proportion = defaultType.Proportion;
             }
             try
             {
@@ -291,7 +292,8 @@ namespace Zennelix.Business
             history.PaymentCurrency = (byte)CurrencyType.CNY;
             history.Amount = amount;
             history.UserID = userId;
-            history.Balance = user.Balance - amount;
+            user.Balance -= amount;
+            history.Balance = user.Balance;
             history.Remark = remark;
             history.PaymentTime = DateTime.Now;
             history.IsPrepay = isPrepay;
@@ -300,6 +302,7 @@ namespace Zennelix.Business
             history.OrderID = orderId;
             if (DataRepository.PaymentHistoryProvider.Insert(history))
             {
+                DataRepository.UserProvider.Update(user);
                 ResultData result= new ResultData(true,"支付成功");
                 result.ReturnValue = history;
                 return result;

@@ -1,5 +1,8 @@
 using System;
 using System.Web;
+using System.Common;
+using Zennelix.Entities;
+using Zennelix.Data;
 
 namespace System.Web.Pages
 {
@@ -21,10 +24,23 @@ namespace System.Web.Pages
             string type = request["type"];
             string result = request["result"];
 
-        
+            try
+            {
+                CallHistory callHistory = DataRepository.CallHistoryProvider.GetByPKID(int.Parse(requestID.Substring(14, 10)));
+                if (callHistory != null)
+                {
+                    callHistory.Status = (byte)(result == "SUCCEED" ? CallStatus.Talking : CallStatus.Failed);
+                    if (result != "SUCCEED")
+                    {
+                        callHistory.Cause = result;
+                    }
+                    DataRepository.CallHistoryProvider.Update(callHistory);
+                }
+            }
+            catch
+            {
 
-
-
+            }
 
             response.Clear();
             response.Expires = 0;
