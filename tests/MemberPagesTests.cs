@@ -53,7 +53,10 @@ namespace Zennelix.Tests
 			Assert.Equal("登陆成功", site.MemberSignIn("system"));
 		}
 
-		/// <summary>release.aspx refuses a price below 0.5 and publishes a right service, which list.aspx shows.</summary>
+		/// <summary>
+		/// release.aspx refuses a price below 0.5 and publishes a right service, which list.aspx shows; a second big
+		/// class, once chosen, offers its own sub-category, under which a service is published.
+		/// </summary>
 		[Fact]
 		public void ReleaseService()
 		{
@@ -62,6 +65,13 @@ namespace Zennelix.Tests
 			Assert.Equal("服务费不能低于0.5元/分钟", SiteFixture.Alert(Release(member, title, "0.3")));
 			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1.5")));
 			Assert.Contains("<td>" + title + "</td>", FindPage("member/service/list.aspx", member, title));
+			Delete(member, title);
+
+			string child = SiteFixture.Unique("mp"), big = AddBigClass(SiteFixture.Unique("mp"), child);
+			string page = site.Get("member/service/release.aspx", member);
+			page = site.Submit("member/service/release.aspx", member, page, "dplBigClass=" + big, "__EVENTTARGET=" + SiteFixture.Name(page, "dplBigClass"));
+			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1.5", page)));
+			Assert.Matches("<option selected=\"selected\" value=\"\\d+\">" + child + "<", site.Get("member/service/release.aspx?ServiceID=" + ServiceId(member, title), member));
 			Delete(member, title);
 		}
 
@@ -131,12 +141,12 @@ namespace Zennelix.Tests
 
 		#region Jobs
 
-		private string Release(CookieContainer member, string title, string price)
+		/// <summary>Publishes a service on release.aspx (or on the given release.aspx page, in its chosen categories).</summary>
+		private string Release(CookieContainer member, string title, string price, string page = null)
 		{
-			string page = site.Get("member/service/release.aspx", member);
-			if (page.Contains("您的资料填写不完整"))
+			if (page == null && site.Get("member/service/release.aspx", member).Contains("您的资料填写不完整"))
 				site.CompleteProfile(member);
-			return site.Submit("member/service/release.aspx", member, null, "tbTitle=" + title, "tbDescription=mp", "tbPhoneNumber=01088888888", "tbPrice=" + price, "tbSave=发布");
+			return site.Submit("member/service/release.aspx", member, page, "tbTitle=" + title, "tbDescription=mp", "tbPhoneNumber=01088888888", "tbPrice=" + price, "tbSave=发布");
 		}
 
 		/// <summary>Clicks the row's link button on list.aspx; returns the page after.</summary>
@@ -166,6 +176,17 @@ namespace Zennelix.Tests
 			string rank = new Random().Next(100000, 999999).ToString();
 			Assert.Equal("添加成功!", SiteFixture.Alert(site.Submit("webmaster/service/addRank.aspx", admin, null, "tbCategoryName=" + name, "tbPrice=10", "tbRank=" + rank, "tbDescription=mp", "Button3=添加")));
 			return Regex.Match(Row(FindPage("member/service/rank.aspx", member, name), name), "CategoryID=(\\d+)").Groups[1].Value;
+		}
+
+		/// <summary>The webmaster adds two big classes and a sub-category of the second (addcategory.aspx); returns the second's ID.</summary>
+		private string AddBigClass(string name, string child)
+		{
+			CookieContainer admin = site.WebmasterSignIn();
+			foreach (string big in new[] { name + "-0", name })
+				Assert.Equal("添加成功!", SiteFixture.Alert(site.Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + big, "dplParent=0", "Button3=添加")));
+			string id = Regex.Match(site.Get("webmaster/service/addcategory.aspx", admin), "<option value=\"(\\d+)\">" + name + "<").Groups[1].Value;
+			Assert.Equal("添加成功!", SiteFixture.Alert(site.Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + child, "dplParent=" + id, "Button3=添加")));
+			return id;
 		}
 
 		/// <summary>Publishes a service and bids for a new slot with it (wyjj.aspx); returns the slot's name.</summary>

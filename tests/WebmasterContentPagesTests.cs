@@ -34,7 +34,10 @@ namespace Zennelix.Tests
 			Assert.Equal("/webmaster/news/list.aspx", location);
 		}
 
-		/// <summary>news/Edit.aspx (reached from the list) saves title and content; Cancel goes back to the list.</summary>
+		/// <summary>
+		/// news/Edit.aspx (reached from the list) saves title and content, which two saves without changes keep byte for
+		/// byte; Cancel goes back to the list.
+		/// </summary>
 		[Fact]
 		public void NewsEdit()
 		{
@@ -44,7 +47,9 @@ namespace Zennelix.Tests
 			Assert.Contains("&lt;p&gt;" + title + "&lt;/p&gt;", page);
 			string location;
 			Assert.Equal("修改成功", SiteFixture.Alert(Submit("webmaster/news/" + edit, page, out location, "tbTitle=" + title + "-2", "tbContents=<p>new</p>", "Button3=保存")));
-			Assert.Contains("&lt;p&gt;new&lt;/p&gt;", Get("webmaster/news/" + edit));
+			for (int i = 0; i < 2; i++)
+				Assert.Equal("修改成功", SiteFixture.Alert(PostBack("webmaster/news/" + edit, "Button3=保存")));
+			Assert.Equal("&lt;p&gt;new&lt;/p&gt;", Regex.Match(Get("webmaster/news/" + edit), "<textarea [^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value);
 			Assert.Contains("<td>" + title + "-2</td>", Find("webmaster/news/list.aspx", title + "-2"));
 			Submit("webmaster/news/" + edit, page, out location, "Canel=取消");
 			Assert.Equal("/webmaster/news/list.aspx", location);
@@ -140,8 +145,8 @@ namespace Zennelix.Tests
 
 		/// <summary>
 		/// service/list.aspx lists a service the seeded member published, also under its big class; service/edit.aspx
-		/// shows the service's own sub-category (also after it moved to another big class), saves the changes and
-		/// refuses an unknown service.
+		/// shows the service's own sub-category (also after it moved to another big class), saves the changes (into a
+		/// sub-category of another big class, offered once that big class is chosen) and refuses an unknown service.
 		/// </summary>
 		[Fact]
 		public void ServicesListAndEdit()
@@ -155,12 +160,14 @@ namespace Zennelix.Tests
 			string page = Get("webmaster/service/list.aspx");
 			Assert.Contains("<td>" + title + "</td>", Submit("webmaster/service/list.aspx", page, "dplParent=" + root, "__EVENTTARGET=" + SiteFixture.Name(page, "dplParent")));
 
+			string other = AddCategory(SiteFixture.Unique("sb"), "0"), child = AddCategory(SiteFixture.Unique("ss"), other);
 			string edit = "webmaster/service/edit.aspx?ServiceID=" + ids[0];
 			page = Get(edit);
 			Assert.Contains("<option selected=\"selected\" value=\"" + ids[1] + "\">", page);
-			Assert.Equal("操作成功", SiteFixture.Alert(Submit(edit, page, "tbTitle=" + title + "-2", "tbPrice=2.75", "Button3=保存")));
+			page = Submit(edit, page, "dplBigClass=" + other, "__EVENTTARGET=" + SiteFixture.Name(page, "dplBigClass"));
+			Assert.Equal("操作成功", SiteFixture.Alert(Submit(edit, page, "dplSmallClass=" + child, "tbTitle=" + title + "-2", "tbPrice=2.75", "Button3=保存")));
 			Assert.Contains("<td>2.75</td>", Row(Find("webmaster/service/list.aspx", title + "-2"), title + "-2"));
-			Assert.Contains("<option selected=\"selected\" value=\"" + ids[1] + "\">", Get(edit));
+			Assert.Contains("<option selected=\"selected\" value=\"" + child + "\">", Get(edit));
 			Assert.StartsWith("非法访问", Get("webmaster/service/edit.aspx?ServiceID=0"));
 		}
 

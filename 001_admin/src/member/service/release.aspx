@@ -12,7 +12,7 @@
     <uc:WecomeControl ID="WecomeControl1" runat="server" />
     <uc:MenuControl ID="MenuControl1" runat="server" />
     <table>
-        <tr><td>类别</td><td><asp:DropDownList ID="dplBigClass" runat="server"></asp:DropDownList> <asp:DropDownList ID="dplSmallClass" runat="server"></asp:DropDownList></td></tr>
+        <tr><td>类别</td><td><asp:DropDownList ID="dplBigClass" runat="server" AutoPostBack="True" OnSelectedIndexChanged="dplBigClass_SelectedIndexChanged"></asp:DropDownList> <asp:DropDownList ID="dplSmallClass" runat="server"></asp:DropDownList></td></tr>
         <tr><td>标题</td><td><asp:TextBox ID="tbTitle" runat="server"></asp:TextBox>
             <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="tbTitle" ErrorMessage="请填写标题"></asp:RequiredFieldValidator></td></tr>
         <tr><td>描述</td><td><asp:TextBox ID="tbDescription" runat="server" TextMode="MultiLine"></asp:TextBox>

@@ -138,6 +138,11 @@ public class member_service_release : System.Web.Pages.PageBase
         }
     }
 
+    protected void dplBigClass_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        BindCategory(dplSmallClass, int.Parse(dplBigClass.SelectedValue));
+    }
+
     private static bool IsImageExtension(string extension)
     {
         if (string.IsNullOrEmpty(extension))

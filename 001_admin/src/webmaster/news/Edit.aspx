@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/master/webmaster.master" Inherits="WebMaster_news_Edit" ValidateRequest="false" %>
 <%@ Register TagPrefix="FCKeditorV2" Namespace="System.Controls.FCKeditor" Assembly="System.Web.Pages" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <table id="TABLE4" runat="server">
+    <table id="TABLE4">
         <tr><td colspan="2"><asp:Label ID="Label1" runat="server" Text="编辑新闻"></asp:Label></td></tr>
         <tr><td>标题</td><td><asp:TextBox ID="tbTitle" runat="server"></asp:TextBox></td></tr>
         <tr><td>标签</td><td><asp:TextBox ID="tbTag" runat="server"></asp:TextBox></td></tr>

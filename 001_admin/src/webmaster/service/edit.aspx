@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/master/webmaster.master" CodeFile="edit.aspx.cs" Inherits="webmaster_service_edit" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <table>
-        <tr><td>类别</td><td><asp:DropDownList ID="dplBigClass" runat="server"></asp:DropDownList>
+        <tr><td>类别</td><td><asp:DropDownList ID="dplBigClass" runat="server" AutoPostBack="True" OnSelectedIndexChanged="dplBigClass_SelectedIndexChanged"></asp:DropDownList>
             <asp:DropDownList ID="dplSmallClass" runat="server"></asp:DropDownList></td></tr>
         <tr><td>标题</td><td><asp:TextBox ID="tbTitle" runat="server"></asp:TextBox></td></tr>
         <tr><td>价格</td><td><asp:TextBox ID="tbPrice" runat="server"></asp:TextBox>

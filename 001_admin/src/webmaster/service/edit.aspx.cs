@@ -76,6 +76,11 @@ public partial class webmaster_service_edit : PageBase
         dplCategory.DataBind();
     }
 
+    protected void dplBigClass_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        BindCategory(dplSmallClass, int.Parse(dplBigClass.SelectedValue));
+    }
+
     protected void Button3_Click(object sender, EventArgs e)
     {
         Service service = DataRepository.ServiceProvider.GetByServiceID(ServiceID);
