@@ -90,7 +90,8 @@ namespace Zennelix.Tests
 
 		/// <summary>
 		/// service.aspx lists approved services only; searches by title and by provider; sorts by price with the
-		/// button (both ways) and with the sort list (posted back through PostData).
+		/// button (both ways) and with the sort list (posted back through PostData); lists ten a page, page 2 by the
+		/// pager's link, which keeps the query string (twelve more services of one category, deleted at the end).
 		/// </summary>
 		[Fact]
 		public void ServiceListSearchAndSort()
@@ -113,6 +114,42 @@ namespace Zennelix.Tests
 			Assert.Empty(Titles(page));
 			page = site.Submit("service.aspx", cookies, page, "tbKeywords=syst", "SearchType=rbUserName", "btnSearch=");
 			Assert.Contains(s.Cheap, page);
+
+			string tag = SiteFixture.Unique("fpg");
+			CookieContainer member = site.MemberSignIn();
+			string release = site.Get("member/service/release.aspx", member);
+			string category = Regex.Match(Select(release, "dplSmallClass"), "<option[^>]*value=\"(\\d+)\"").Groups[1].Value;
+			for (int i = 0; i < 12; i++)
+				Assert.Equal("服务发布成功", SiteFixture.Alert(site.Upload("member/service/release.aspx", member, release, "FileUpload1",
+					"tbTitle=" + tag + " " + i, "tbDescription=fp", "tbPhoneNumber=01088888888", "tbPrice=1", "tbSave=发布")));
+			try
+			{
+				ClickRows(member, "<td>" + tag + "[^<]*</td>(?:\\s*<td>[^<]*</td>){2}\\s*<td>0</td>", "btnChangeState");
+				page = site.Get("service.aspx?category=" + category + "&Condition=" + Uri.EscapeDataString("Title like '%" + tag + "%'"), null);
+				Assert.Equal(10, Titles(page).Length);
+				Assert.Equal(new string[] { tag + " 1", tag + " 0" }, Titles(site.Get(PageLink(page, 2), null)));
+			}
+			finally
+			{
+				ClickRows(member, "<td>" + tag + "[^<]*</td>", "btnDelete");
+			}
+		}
+
+		/// <summary>
+		/// Clicks button (btnChangeState, btnDelete) in each row of member/service/list.aspx that row matches, page by page.
+		/// </summary>
+		private void ClickRows(CookieContainer member, string row, string button)
+		{
+			string path = "member/service/list.aspx", page = site.Get(path, member);
+			for (int i = 1; ; i++)
+			{
+				Match m;
+				while ((m = Regex.Match(page, row + "(?:(?!</tr>).)*?__doPostBack\\((?:&#39;|')([^'&]*" + button + ")", RegexOptions.Singleline)).Success)
+					Assert.Equal("操作成功!", SiteFixture.Alert(page = site.Submit(path, member, page, "__EVENTTARGET=" + m.Groups[1].Value)));
+				if (!page.Contains("Pager1','" + i + "'"))
+					return;
+				page = site.Submit(path, member, page, "__EVENTTARGET=ctl00$ContentPlaceHolder1$Pager1", "__EVENTARGUMENT=" + i);
+			}
 		}
 
 		/// <summary>view.aspx shows a service; an unknown one is refused.</summary>
@@ -149,21 +186,33 @@ namespace Zennelix.Tests
 			return int.Parse(Regex.Match(site.Get("view.aspx?ServiceID=" + serviceId, null), name + @"\((\d+)\)").Groups[1].Value);
 		}
 
-		/// <summary>news.aspx lists a news item added by the webmaster; detail.aspx shows it, counting each view.</summary>
+		/// <summary>
+		/// news.aspx lists news items added by the webmaster, newest first, ten a page (page 2 by the pager's link), and
+		/// the hot-news box, most read first; detail.aspx shows an item, counting each view.
+		/// </summary>
 		[Fact]
 		public void NewsListAndArticle()
 		{
 			string title = SiteFixture.Unique("fp news ");
 			CookieContainer admin = site.WebmasterSignIn();
-			site.Submit("webmaster/news/add.aspx", admin, null, "tbTitle=" + title, "tbCommendTimes=0", "tbContents=<p>fp <b>body</b></p>", "Button3=添加");
+			string add = site.Get("webmaster/news/add.aspx", admin);
+			for (int i = 0; i < 11; i++)
+				site.Submit("webmaster/news/add.aspx", admin, add, "tbTitle=" + title + (i < 10 ? " " + i : ""), "tbCommendTimes=0", "tbContents=<p>fp <b>body</b></p>", "Button3=添加");
 
-			string id = Regex.Match(site.Get("news.aspx", null), @"detail\.aspx\?PKID=([0-9a-f-]+)"">" + title + "<").Groups[1].Value;
+			string list = site.Get("news.aspx", null);
+			string id = Regex.Match(list, @"detail\.aspx\?PKID=([0-9a-f-]+)"">" + title + "<").Groups[1].Value;
 			string page = site.Get("detail.aspx?PKID=" + id, null);
 			Assert.Contains(">" + title + "<", page);
 			Assert.Contains("<p>fp <b>body</b></p>", page);
 			Assert.Matches("lbHots\">1<", page);
 			Assert.Matches("lbHots\">2<", site.Get("detail.aspx?PKID=" + id, null));
 			Assert.StartsWith("非法访问", site.Get("detail.aspx?PKID=" + Guid.NewGuid(), null));
+
+			site.Get("detail.aspx?PKID=" + Regex.Match(list, @"detail\.aspx\?PKID=([0-9a-f-]+)"">" + title + " 1<").Groups[1].Value, null);
+			list = site.Get("news.aspx", null);
+			Assert.Matches("(?s)热点新闻.*?>" + title + "</a></div>\\s*<div><a [^>]*>" + title + " 1</a>", list);
+			Assert.DoesNotContain(">" + title + " 0<", list);
+			Assert.Contains(">" + title + " 0<", site.Get(PageLink(list, 2), null));
 		}
 
 		/// <summary>The front site's information pages (agents, agreement, help, payment methods, error) answer.</summary>
@@ -252,6 +301,12 @@ namespace Zennelix.Tests
 			foreach (Match m in Regex.Matches(page, @"view\.aspx\?ServiceID=\d+"">([^<]*)<"))
 				titles.Add(m.Groups[1].Value);
 			return titles.ToArray();
+		}
+
+		/// <summary>The path of the pager's link to page n (a link that keeps the query string).</summary>
+		private static string PageLink(string page, int n)
+		{
+			return WebUtility.HtmlDecode(Regex.Match(page, "<a href=\"/([^\"]*)\">" + n + "</a>").Groups[1].Value);
 		}
 
 		private static string Select(string page, string id)

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/master/default.master" CodeFile="news.aspx.cs" Inherits="news" %>
 <%@ Register TagPrefix="cc" Namespace="System.Controls" Assembly="System.Web.Pages" %>
+<%@ Register TagPrefix="uc" TagName="HotNewsControl" Src="~/UserControl/HotNewsControl.ascx" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:Repeater ID="NewsList" runat="server">
         <ItemTemplate>
@@ -7,4 +8,5 @@
         </ItemTemplate>
     </asp:Repeater>
     <cc:Pager ID="Pager1" runat="server" />
+    <uc:HotNewsControl ID="HotNewsControl1" runat="server" />
 </asp:Content>

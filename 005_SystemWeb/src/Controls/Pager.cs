@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -36,7 +37,8 @@ namespace System.Controls
     }
 
     /// <summary>
-    /// 分页控件: 设置数据源(DataView 或 TList), 取回当前页的数据
+    /// 分页控件: 设置数据源(DataView 或 TList), 取回当前页的数据.
+    /// 有 PageChanged 处理时以回发分页, 否则以链接分页(页码在查询字符串 page 中, 保留其他参数)
     /// </summary>
     public class Pager : WebControl, IPostBackEventHandler
     {
@@ -53,6 +55,11 @@ namespace System.Controls
         private const int PageSize = 10;
 
         /// <summary>
+        /// 链接分页时查询字符串中的页码参数(从1开始)
+        /// </summary>
+        private const string PageKey = "page";
+
+        /// <summary>
         /// 当前页码(从0开始)
         /// </summary>
         public int CurrentPageIndex
@@ -60,6 +67,9 @@ namespace System.Controls
             get
             {
                 object o = this.ViewState["CurrentPageIndex"];
+                int page;
+                if (o == null && this.PageChanged == null && int.TryParse(this.Page.Request.QueryString[PageKey], out page) && page > 0)
+                    return page - 1;
                 return o == null ? 0 : (int)o;
             }
             set
@@ -116,8 +126,18 @@ namespace System.Controls
                 if (i == this.CurrentPageIndex)
                     writer.Write("<span>{0}</span> ", i + 1);
                 else
-                    writer.Write("<a href=\"{0}\">{1}</a> ", this.Page.ClientScript.GetPostBackClientHyperlink(this, i.ToString()), i + 1);
+                    writer.Write("<a href=\"{0}\">{1}</a> ", this.PageChanged == null ? HttpUtility.HtmlAttributeEncode(PageUrl(i)) : this.Page.ClientScript.GetPostBackClientHyperlink(this, i.ToString()), i + 1);
             }
+        }
+
+        /// <summary>
+        /// 链接分页: 本页地址, 查询字符串换上第 pageIndex 页的页码
+        /// </summary>
+        private string PageUrl(int pageIndex)
+        {
+            NameValueCollection query = HttpUtility.ParseQueryString(this.Page.Request.Url.Query);
+            query[PageKey] = (pageIndex + 1).ToString();
+            return this.Page.Request.Path + "?" + query.ToString();
         }
 
         #region IPostBackEventHandler 成员
