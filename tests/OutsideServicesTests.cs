@@ -28,8 +28,8 @@ namespace Zennelix.Tests
 		}
 
 		/// <summary>
-		/// A top-up goes to the gateway and comes back unpaid: nothing is credited. A paid return with a wrong
-		/// signature is refused; the rightly signed one credits the amount.
+		/// A top-up goes to the gateway and comes back unpaid: the return page says so in gb2312, nothing is credited.
+		/// A paid return with a wrong signature is refused; the rightly signed one credits the amount.
 		/// </summary>
 		[Fact]
 		public void TopUp()
@@ -45,6 +45,7 @@ namespace Zennelix.Tests
 			Assert.Equal("30", back["v_pstatus"]);
 			string page = Post(WebUtility.HtmlDecode(Regex.Match(gate, "action=\"([^\"]*)\"").Groups[1].Value), back);
 			Assert.Contains("url=" + site.BaseUrl + "member/info/consume.aspx", page);
+			Assert.Contains("<title>支付失败</title>", page);
 			Assert.Equal(before, site.Balance());
 
 			order = Order(member, "12.50");
