@@ -1,7 +1,7 @@
 // Stand-in for SQL Server: runs one T-SQL batch on the SQLite file underneath a SqlServerConnection.
 // Accepted: DECLARE, SET @variable, SELECT @v = ..., IF/ELSE, IF EXISTS, BEGIN/END, WHILE/BREAK, PRINT,
-// EXEC sp_executesql @sql [, parameter list, values] for dynamic SQL, and the statements SELECT/INSERT/UPDATE/DELETE/CREATE TABLE, which
-// Translator turns into SQLite SQL.
+// EXEC sp_executesql @sql [, parameter list, values] for dynamic SQL, and the statements SELECT/INSERT/UPDATE/DELETE/
+// CREATE TABLE, which Translator turns into SQLite SQL.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -208,8 +208,6 @@ namespace SqlServer
 			if (arguments.Count > 1)
 			{
 				List<Declaration> declarations = new Parser(Tokenizer.Tokenize("DECLARE " + Types.ToText(Evaluate(arguments[1], scope)))).ParseAll()[0].Declarations;
-				if (arguments.Count != declarations.Count + 2)
-					throw new SqlServerException("sp_executesql expects " + declarations.Count + " parameter values.");
 				for (int i = 0; i < declarations.Count; i++)
 					inner.Declare(declarations[i].Name, declarations[i].Type, Evaluate(arguments[i + 2], scope));
 			}
