@@ -152,7 +152,7 @@ namespace Zennelix.Tests
 			}
 		}
 
-		/// <summary>view.aspx shows a service; an unknown one is refused.</summary>
+		/// <summary>view.aspx shows a service; an unknown one is refused, in a reply that names its charset.</summary>
 		[Fact]
 		public void ServiceDetail()
 		{
@@ -162,7 +162,11 @@ namespace Zennelix.Tests
 			Assert.Contains(">system<", page);
 			Assert.Contains(">0.80元/分钟<", page);
 			Assert.Contains("Evaluate.aspx?ServiceID=" + s.CheapID, page);
-			Assert.StartsWith("非法访问", site.Get("view.aspx?ServiceID=999999", null));
+			using (WebClient client = new WebClient())
+			{
+				Assert.StartsWith("非法访问", client.DownloadString(site.BaseUrl + "view.aspx?ServiceID=999999"));
+				Assert.Equal("text/html; charset=utf-8", client.ResponseHeaders["Content-Type"]);
+			}
 		}
 
 		/// <summary>evaluate.aspx: strangers go to sign in; a member's rating is counted on the service's page.</summary>

@@ -56,10 +56,10 @@ namespace Zennelix.Tests
 		}
 
 		/// <summary>
-		/// call.aspx (also for a price below 1) places a call of a member's service through the platform, which refuses
-		/// one without the caller's phone; history.aspx lists the open call and then the platform's call result; the CDR
-		/// of the call bills the caller (price x minutes) and pays the owner his share. (The only test that places a
-		/// call: no other call's CDR can come in between.)
+		/// call.aspx (also for a price and a balance below 1) places a call of a member's service through the platform,
+		/// which refuses one without the caller's phone; history.aspx lists the open call and then the platform's call
+		/// result; the CDR of the call bills the caller (price x minutes), pays the owner his share and ends the call in
+		/// the history (1 minute). (The only test that places a call: no other call's CDR can come in between.)
 		/// </summary>
 		[Fact]
 		public void CallIsBilled()
@@ -70,7 +70,8 @@ namespace Zennelix.Tests
 			Assert.Equal("服务发布成功", SiteFixture.Alert(site.Submit("member/service/release.aspx", member, null, "tbTitle=" + title, "tbDescription=os",
 				"tbPhoneNumber=01066668888", "tbPrice=0.50", "tbSave=发布")));
 			string id = Regex.Match(site.Get("member/service/list.aspx", member), "<td>" + title + "</td>.*?ServiceID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
-			Pay(Order(member, "5.00"), MerchantKey);
+			CookieContainer admin = site.WebmasterSignIn();
+			Assert.Equal("修改成功!", SiteFixture.Alert(site.Submit("webmaster/members/edit.aspx?UserID=" + site.SystemUserID(admin), admin, null, "tbBalance=0.90", "Button3=保存")));
 			decimal before = site.Balance();
 
 			Assert.Equal("参数错误", SiteFixture.Alert(site.Submit("call.aspx?ServiceID=" + id, member, null, "tbPhoneNumber=", "btnCall=呼叫")));
@@ -87,7 +88,7 @@ namespace Zennelix.Tests
 			Assert.Matches(paid, statement);
 			Assert.Matches(earned, statement);
 			Assert.Equal(before - 0.05m + 0.04m, site.Balance());
-			Assert.Matches("(?s)<td>" + title + "</td>\\s*<td>system</td>\\s*<td>13900000000</td>(?:(?!</tr>).)*<td>呼叫成功</td>", site.Get("member/service/history.aspx", member));
+			Assert.Matches("(?s)<td>" + title + "</td>\\s*<td>system</td>\\s*<td>13900000000</td>(?:(?!</tr>).)*<td>1</td>\\s*<td>呼叫成功</td>", site.Get("member/service/history.aspx", member));
 		}
 
 		/// <summary>Submits member/info/charge.aspx; returns the fields the page posts to the gateway (the stand-in's address).</summary>

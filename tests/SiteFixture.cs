@@ -278,6 +278,12 @@ namespace Zennelix.Tests
 			return decimal.Parse(Regex.Replace(shown, "[^-\\d.]", ""));
 		}
 
+		/// <summary>The seeded member's UserID, as a webmaster's members/list.aspx shows it.</summary>
+		public string SystemUserID(CookieContainer admin)
+		{
+			return Regex.Match(Get("webmaster/members/list.aspx", admin), "name=\"CheckItem\" value=\"(\\d+)\"[^<]*</td><td>system</td>").Groups[1].Value;
+		}
+
 		/// <summary>A name no other test uses: the prefix and ten hexadecimal digits.</summary>
 		public static string Unique(string prefix)
 		{

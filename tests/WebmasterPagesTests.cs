@@ -61,7 +61,7 @@ namespace Zennelix.Tests
 			// The platform statement: bill.aspx for the platform user (the seeded system user).
 			string location;
 			site.Submit("webmaster/main.aspx", admin, page, out location, "__EVENTTARGET=" + SiteFixture.Name(page, "lbBill"));
-			Assert.Equal("/webmaster/bill.aspx?UserID=" + SystemUserID(admin), location);
+			Assert.Equal("/webmaster/bill.aspx?UserID=" + site.SystemUserID(admin), location);
 		}
 
 		/// <summary>bill.aspx shows the totals of all members and of one (UserID).</summary>
@@ -69,7 +69,7 @@ namespace Zennelix.Tests
 		public void BillShowsTotals()
 		{
 			CookieContainer admin = site.WebmasterSignIn();
-			foreach (string path in new[] { "webmaster/bill.aspx", "webmaster/bill.aspx?UserID=" + SystemUserID(admin) })
+			foreach (string path in new[] { "webmaster/bill.aspx", "webmaster/bill.aspx?UserID=" + site.SystemUserID(admin) })
 			{
 				string page = site.Get(path, admin);
 				Assert.Matches("lbChargeCount\">￥[0-9.,]+<", page);
@@ -124,7 +124,7 @@ namespace Zennelix.Tests
 			string page = site.Submit("webmaster/member/type.aspx", admin, PostBack("webmaster/member/type.aspx", admin, "btnAdd=添加类型"), "tbTypeName=" + type, "tbProportion=0.5", "Button3=添加");
 			string typeId = Regex.Match(site.Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">" + type + "<").Groups[1].Value;
 			string memberType = Regex.Match(site.Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">Member<").Groups[1].Value;
-			string id = SystemUserID(admin);
+			string id = site.SystemUserID(admin);
 
 			Assert.Equal("请选择要移动的用户", SiteFixture.Alert(PostBack("webmaster/members/list.aspx", admin, "dplType=" + typeId, "Button1=移动到")));
 			try
@@ -156,7 +156,7 @@ namespace Zennelix.Tests
 		public void MemberEditAndDetail()
 		{
 			CookieContainer admin = site.WebmasterSignIn();
-			string id = SystemUserID(admin);
+			string id = site.SystemUserID(admin);
 			string body, location;
 			site.Send("webmaster/members/detail.aspx?UserID=x", admin, null, out body, out location);
 			Assert.Equal("/webmaster/members/list.aspx", location);
@@ -183,7 +183,7 @@ namespace Zennelix.Tests
 		public void MemberChangePassword()
 		{
 			CookieContainer admin = site.WebmasterSignIn();
-			string path = "webmaster/members/changepass.aspx?UserID=" + SystemUserID(admin);
+			string path = "webmaster/members/changepass.aspx?UserID=" + site.SystemUserID(admin);
 			try
 			{
 				Assert.Equal("修改成功!", SiteFixture.Alert(PostBack(path, admin, "tbPassword=changed", "tbConfirm=changed", "Button3=修改")));
@@ -197,7 +197,7 @@ namespace Zennelix.Tests
 			Assert.Equal("登陆成功", site.MemberSignIn("system"));
 		}
 
-		/// <summary>member/type.aspx: add, edit and delete a member type.</summary>
+		/// <summary>member/type.aspx: add, edit and delete a member type; a save keeps the description as it stands.</summary>
 		[Fact]
 		public void MemberTypes()
 		{
@@ -216,7 +216,7 @@ namespace Zennelix.Tests
 			Assert.Equal("0.25", Value(page, "tbProportion"));
 			page = site.Submit(edit, admin, page, "tbTypeName=" + name + "x", "tbProportion=0.75", "Button3=保存");
 			Assert.Equal("操作成功", SiteFixture.Alert(page));
-			Assert.Contains("<td>" + name + "x</td><td>0.75</td>", page);
+			Assert.Contains("<td>" + name + "x</td><td>0.75</td><td>d</td>", page);
 
 			page = site.Get("webmaster/member/type.aspx", admin);
 			page = site.Submit("webmaster/member/type.aspx", admin, page, "__EVENTTARGET=" + Links(page, name + "x")[1]);
@@ -253,11 +253,6 @@ namespace Zennelix.Tests
 		}
 
 		// --- helpers ---
-
-		private string SystemUserID(CookieContainer admin)
-		{
-			return Regex.Match(site.Get("webmaster/members/list.aspx", admin), "name=\"CheckItem\" value=\"(\\d+)\"[^<]*</td><td>system</td>").Groups[1].Value;
-		}
 
 		/// <summary>The members list's client script: PostData1 posted back with an action and the checked ids.</summary>
 		private string Act(CookieContainer admin, string action, string id)

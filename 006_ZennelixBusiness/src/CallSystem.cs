@@ -204,7 +204,7 @@ namespace Zennelix.Business
             strUrl = strUrl.Replace("{Repeat}", "1");
             strUrl = strUrl.Replace("{FileName}", "file1");
             strUrl = strUrl.Replace("{Repeat}", "1");
-            strUrl = strUrl.Replace("{TalkTime}", Convert.ToString((int)user.Balance / service.Price));
+            strUrl = strUrl.Replace("{TalkTime}", Convert.ToString((int)(user.Balance / service.Price)));
             XmlDocument doc = Send(strUrl);
             XmlNode node = doc != null ? doc.SelectSingleNode("/message/result") : null;
 

@@ -66,6 +66,8 @@ namespace System.Web.Pages
                     if (DataRepository.PaymentHistoryProvider.Insert(model))
                     {
                         DataRepository.UserProvider.Update(user);
+                        callHistory.EndTime = callHistory.StartTime.Add(CalleeSpan);
+                        DataRepository.CallHistoryProvider.Update(callHistory);
                         //获取服务所属会员
                         User userService = DataRepository.UserProvider.GetByUserID(service.UserID);
 
