@@ -55,8 +55,7 @@ namespace Zennelix.Tests
 		public void FindPassword()
 		{
 			CookieContainer admin = site.WebmasterSignIn();
-			string list = site.Get("webmaster/members/list.aspx", admin);
-			string userId = Regex.Match(list, @">system</td>.*?edit\.aspx\?UserID=(\d+)", RegexOptions.Singleline).Groups[1].Value;
+			string userId = site.SystemUserID(admin);
 			string edit = site.Get("webmaster/members/edit.aspx?UserID=" + userId, admin);
 			Assert.Equal("修改成功!", SiteFixture.Alert(site.Submit("webmaster/members/edit.aspx?UserID=" + userId, admin, edit, "tbQuestion=口令?", "tbAnswer=fp-answer", "Button3=保存")));
 
@@ -152,7 +151,7 @@ namespace Zennelix.Tests
 			}
 		}
 
-		/// <summary>view.aspx shows a service; an unknown one is refused, in a reply that names its charset.</summary>
+		/// <summary>view.aspx shows a service with the image published with it; an unknown one is refused, in a reply that names its charset.</summary>
 		[Fact]
 		public void ServiceDetail()
 		{
@@ -162,6 +161,7 @@ namespace Zennelix.Tests
 			Assert.Contains(">system<", page);
 			Assert.Contains(">0.80元/分钟<", page);
 			Assert.Contains("Evaluate.aspx?ServiceID=" + s.CheapID, page);
+			Assert.Matches("Image1\"[^>]*FileUpload/Images/\\d{14}\\w{5}\\.gif\"", page);
 			using (WebClient client = new WebClient())
 			{
 				Assert.StartsWith("非法访问", client.DownloadString(site.BaseUrl + "view.aspx?ServiceID=999999"));
@@ -266,11 +266,8 @@ namespace Zennelix.Tests
 					CookieContainer admin = site.WebmasterSignIn();
 					string big = Regex.Match(Select(page, "dplBigClass"), "<option[^>]*value=\"(\\d+)\"").Groups[1].Value;
 					if (big == "")
-					{
-						site.Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + s.Tag, "dplParent=0", "Button3=添加");
-						big = Regex.Match(site.Get("webmaster/service/addcategory.aspx", admin), "value=\"(\\d+)\">" + s.Tag + "<").Groups[1].Value;
-					}
-					site.Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + s.Tag + " sub", "dplParent=" + big, "Button3=添加");
+						big = site.AddCategory(admin, s.Tag, "0");
+					site.AddCategory(admin, s.Tag + " sub", big);
 					page = site.Get("member/service/release.aspx", member);
 				}
 				foreach (string[] service in new string[][] { new string[] { s.Dear, "1.50" }, new string[] { s.Cheap, "0.80" }, new string[] { s.Unapproved, "2.00" } })

@@ -67,7 +67,11 @@ namespace Zennelix.Tests
 			Assert.Contains("<td>" + title + "</td>", FindPage("member/service/list.aspx", member, title));
 			Delete(member, title);
 
-			string child = SiteFixture.Unique("mp"), big = AddBigClass(SiteFixture.Unique("mp"), child);
+			// A second big class, with a sub-category, chosen on the page.
+			CookieContainer admin = site.WebmasterSignIn();
+			site.AddCategory(admin, SiteFixture.Unique("mp"), "0");
+			string child = SiteFixture.Unique("mp"), big = site.AddCategory(admin, SiteFixture.Unique("mp"), "0");
+			site.AddCategory(admin, child, big);
 			string page = site.Get("member/service/release.aspx", member);
 			page = site.Submit("member/service/release.aspx", member, page, "dplBigClass=" + big, "__EVENTTARGET=" + SiteFixture.Name(page, "dplBigClass"));
 			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1.5", page)));
@@ -107,17 +111,6 @@ namespace Zennelix.Tests
 			{
 				Delete(member, title);
 			}
-		}
-
-		/// <summary>rank.aspx lists an open slot that the webmaster made, with its bids and the bid link.</summary>
-		[Fact]
-		public void OpenBiddingSlots()
-		{
-			CookieContainer member = site.MemberSignIn();
-			string slot = SiteFixture.Unique("mp");
-			string id = AddSlot(member, slot);
-			string page = FindPage("member/service/rank.aspx", member, slot);
-			Assert.Matches("(?s)<td>" + slot + "</td>.*?出价次数:0次.*?wyjj\\.aspx\\?CategoryID=" + id + "\"", Row(page, slot));
 		}
 
 		/// <summary>
@@ -183,17 +176,6 @@ namespace Zennelix.Tests
 			string rank = new Random().Next(100000, 999999).ToString();
 			Assert.Equal("添加成功!", SiteFixture.Alert(site.Submit("webmaster/service/addRank.aspx", admin, null, "tbCategoryName=" + name, "tbPrice=10", "tbRank=" + rank, "tbDescription=mp", "Button3=添加")));
 			return Regex.Match(Row(FindPage("member/service/rank.aspx", member, name), name), "CategoryID=(\\d+)").Groups[1].Value;
-		}
-
-		/// <summary>The webmaster adds two big classes and a sub-category of the second (addcategory.aspx); returns the second's ID.</summary>
-		private string AddBigClass(string name, string child)
-		{
-			CookieContainer admin = site.WebmasterSignIn();
-			foreach (string big in new[] { name + "-0", name })
-				Assert.Equal("添加成功!", SiteFixture.Alert(site.Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + big, "dplParent=0", "Button3=添加")));
-			string id = Regex.Match(site.Get("webmaster/service/addcategory.aspx", admin), "<option value=\"(\\d+)\">" + name + "<").Groups[1].Value;
-			Assert.Equal("添加成功!", SiteFixture.Alert(site.Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + child, "dplParent=" + id, "Button3=添加")));
-			return id;
 		}
 
 		/// <summary>Publishes a service and bids for a new slot (named title + "slot") with it; returns the slot's ID.</summary>

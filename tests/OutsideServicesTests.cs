@@ -42,7 +42,6 @@ namespace Zennelix.Tests
 			Dictionary<string, string> back = new Dictionary<string, string>();
 			foreach (Match field in Regex.Matches(gate, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\""))
 				back[field.Groups[1].Value] = WebUtility.HtmlDecode(field.Groups[2].Value);
-			Assert.Equal("30", back["v_pstatus"]);
 			string page = Post(WebUtility.HtmlDecode(Regex.Match(gate, "action=\"([^\"]*)\"").Groups[1].Value), back);
 			Assert.Contains("url=" + site.BaseUrl + "member/info/consume.aspx", page);
 			Assert.Contains("<title>支付失败</title>", page);

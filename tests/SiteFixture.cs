@@ -278,6 +278,13 @@ namespace Zennelix.Tests
 			return decimal.Parse(Regex.Replace(shown, "[^-\\d.]", ""));
 		}
 
+		/// <summary>The webmaster adds a service category under a parent ("0": a big class) on addcategory.aspx; returns a big class's ID.</summary>
+		public string AddCategory(CookieContainer admin, string name, string parentId)
+		{
+			Assert.Equal("添加成功!", Alert(Submit("webmaster/service/addcategory.aspx", admin, null, "tbCategoryName=" + name, "dplParent=" + parentId, "Button3=添加")));
+			return Regex.Match(Get("webmaster/service/addcategory.aspx", admin), "<option value=\"(\\d+)\">" + name + "<").Groups[1].Value;
+		}
+
 		/// <summary>The seeded member's UserID, as a webmaster's members/list.aspx shows it.</summary>
 		public string SystemUserID(CookieContainer admin)
 		{
@@ -314,7 +321,8 @@ namespace Zennelix.Tests
 			try { Directory.Delete(Folder, true); } catch (IOException) { }
 		}
 
-		private static string FindRoot()
+		/// <summary>The checkout's root folder (the one holding Zennelix.slnx).</summary>
+		internal static string FindRoot()
 		{
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (!File.Exists(Path.Combine(dir, "Zennelix.slnx")))

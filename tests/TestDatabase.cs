@@ -25,7 +25,7 @@ namespace Zennelix.Tests
 			if (File.Exists(FileName))
 				File.Delete(FileName);
 
-			string script = Path.Combine(FindRoot(), "003_ZennelixDataSqlClient", "Zennelix.sql");
+			string script = Path.Combine(SiteFixture.FindRoot(), "003_ZennelixDataSqlClient", "Zennelix.sql");
 			string runner = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServer.exe");
 			ProcessStartInfo info = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\"", runner, FileName, script));
 			info.UseShellExecute = false;
@@ -38,14 +38,6 @@ namespace Zennelix.Tests
 				if (process.ExitCode != 0)
 					throw new InvalidOperationException("Zennelix.sql failed:\n" + output);
 			}
-		}
-
-		private static string FindRoot()
-		{
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "Zennelix.slnx")))
-				dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-			return dir;
 		}
 	}
 }

@@ -233,12 +233,9 @@ namespace Zennelix.Tests
 		/// <summary>Adds a service category under a parent ("0": a big class); returns its ID.</summary>
 		private string AddCategory(string name, string parentId)
 		{
-			Assert.Equal("添加成功!", SiteFixture.Alert(PostBack("webmaster/service/addcategory.aspx", "tbCategoryName=" + name, "dplParent=" + parentId, "Button3=添加")));
-			if (parentId == "0")
-				return Regex.Match(Get("webmaster/service/addcategory.aspx"), "<option value=\"(\\d+)\">" + name + "<").Groups[1].Value;
-			return Regex.Match(Row(Children(parentId), name), "CategoryID=(\\d+)").Groups[1].Value;
+			string id = site.AddCategory(admin, name, parentId);
+			return parentId == "0" ? id : Regex.Match(Row(Children(parentId), name), "CategoryID=(\\d+)").Groups[1].Value;
 		}
-
 
 		/// <summary>Adds a news item with a unique title (content "&lt;p&gt;title&lt;/p&gt;") and returns the title.</summary>
 		private string AddNews()

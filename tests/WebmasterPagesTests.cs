@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
@@ -122,8 +121,9 @@ namespace Zennelix.Tests
 			CookieContainer admin = site.WebmasterSignIn();
 			string type = SiteFixture.Unique("mt");
 			string page = site.Submit("webmaster/member/type.aspx", admin, PostBack("webmaster/member/type.aspx", admin, "btnAdd=添加类型"), "tbTypeName=" + type, "tbProportion=0.5", "Button3=添加");
-			string typeId = Regex.Match(site.Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">" + type + "<").Groups[1].Value;
-			string memberType = Regex.Match(site.Get("webmaster/members/list.aspx", admin), "<option value=\"(\\d+)\">Member<").Groups[1].Value;
+			string list = site.Get("webmaster/members/list.aspx", admin);
+			string typeId = Regex.Match(list, "<option value=\"(\\d+)\">" + type + "<").Groups[1].Value;
+			string memberType = Regex.Match(list, "<option value=\"(\\d+)\">Member<").Groups[1].Value;
 			string id = site.SystemUserID(admin);
 
 			Assert.Equal("请选择要移动的用户", SiteFixture.Alert(PostBack("webmaster/members/list.aspx", admin, "dplType=" + typeId, "Button1=移动到")));
