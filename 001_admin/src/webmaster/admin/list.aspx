@@ -7,7 +7,7 @@
         <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="pwd" ErrorMessage="*"></asp:RequiredFieldValidator>
         <asp:Button ID="Button3" runat="server" Text="添加" OnClick="Button3_Click" />
     </div>
-    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="false" DataKeyField="AdminID" OnDeleteCommand="DataGrid1_DeleteCommand">
+    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="false" OnDeleteCommand="DataGrid1_DeleteCommand">
         <Columns>
             <asp:BoundColumn DataField="UserName" HeaderText="用户名"></asp:BoundColumn>
             <asp:BoundColumn DataField="CreateDateTime" HeaderText="创建时间"></asp:BoundColumn>

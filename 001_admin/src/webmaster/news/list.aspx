@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/master/webmaster.master" CodeFile="list.aspx.cs" Inherits="webmaster_news_list" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <a href="add.aspx">添加新闻</a>
-    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" DataKeyField="NewsID"
+    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True"
         OnItemCommand="DataGrid1_ItemCommand" OnPageIndexChanged="DataGrid1_PageIndexChanged">
         <Columns>
             <asp:BoundColumn DataField="Title" HeaderText="标题"></asp:BoundColumn>

@@ -13,7 +13,7 @@
         <asp:DropDownList ID="dplTypeList2" runat="server" AutoPostBack="True" OnSelectedIndexChanged="dplTypeList2_SelectedIndexChanged"></asp:DropDownList>
         <asp:Button ID="Button4" runat="server" Text="查询" />
         <asp:Button ID="btnAdd" runat="server" Text="添加分类" OnClick="btnAdd_Click" />
-        <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" DataKeyField="TypeId"
+        <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True"
             OnItemCommand="DataGrid1_ItemCommand" OnPageIndexChanged="DataGrid1_PageIndexChanged">
             <Columns>
                 <asp:BoundColumn DataField="TypeId" HeaderText="编号"></asp:BoundColumn>

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/master/webmaster.master" Inherits="webmaster_service_callhistory" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" DataKeyField="PKID"
+    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True"
         OnItemCommand="DataGrid1_ItemCommand" OnPageIndexChanged="DataGrid1_PageIndexChanged">
         <Columns>
             <asp:BoundColumn DataField="UserName" HeaderText="会员"></asp:BoundColumn>

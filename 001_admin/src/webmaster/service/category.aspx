@@ -2,7 +2,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <a href="addcategory.aspx">添加类别</a>
     <asp:DropDownList ID="dplCategory" runat="server" AutoPostBack="True" OnSelectedIndexChanged="dplCategory_SelectedIndexChanged"></asp:DropDownList>
-    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PagerStyle-Mode="NumericPages" DataKeyField="CategoryID"
+    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PagerStyle-Mode="NumericPages"
         OnItemCommand="DataGrid1_ItemCommand" OnPageIndexChanged="DataGrid1_PageIndexChanged">
         <Columns>
             <asp:BoundColumn DataField="CategoryID" HeaderText="编号"></asp:BoundColumn>

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/master/webmaster.master" CodeFile="rank.aspx.cs" Inherits="webmaster_service_rank" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <a href="addRank.aspx">添加竞价排名</a>
-    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PagerStyle-Mode="NumericPages" DataKeyField="ServiceRankCategoryID"
+    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PagerStyle-Mode="NumericPages"
         OnItemCommand="DataGrid1_ItemCommand" OnPageIndexChanged="DataGrid1_PageIndexChanged">
         <Columns>
             <asp:BoundColumn DataField="CategoryName" HeaderText="名称"></asp:BoundColumn>

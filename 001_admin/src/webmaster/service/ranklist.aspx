@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/master/webmaster.master" Inherits="webmaster_service_ranklist" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:DropDownList ID="dplCategory" runat="server" AutoPostBack="True" OnSelectedIndexChanged="dplCategory_SelectedIndexChanged"></asp:DropDownList>
-    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PagerStyle-Mode="NumericPages" DataKeyField="ServiceRankID"
+    <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PagerStyle-Mode="NumericPages"
         OnItemCommand="DataGrid1_ItemCommand" OnPageIndexChanged="DataGrid1_PageIndexChanged" OnItemDataBound="DataGrid1_ItemDataBound">
         <Columns>
             <asp:BoundColumn DataField="CategoryName" HeaderText="竞价排名"></asp:BoundColumn>
