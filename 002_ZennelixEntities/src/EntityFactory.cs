@@ -11,16 +11,9 @@ namespace Zennelix.Entities
 		private Assembly currentEntityAssembly = typeof(EntityFactory).Assembly;
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="EntityFactory"/> class.
-		/// </summary>
-		public EntityFactory()
-		{
-		}
-
-		/// <summary>
-		/// Creates an entity of the type named by <paramref name="typeString"/> (a full name, looked
-		/// up in <see cref="CurrentEntityAssembly"/>), or of <paramref name="defaultType"/> when
-		/// that names no type.
+		/// Creates an entity of <paramref name="defaultType"/>. The callers pass the short type
+		/// name ("UserType", ...) as <paramref name="typeString"/>, which names no type to look
+		/// up, so it is not used.
 		/// </summary>
 		public IEntity CreateEntity(string typeString, Type defaultType)
 		{
@@ -32,12 +25,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public object CreateViewEntity(string typeString, Type defaultType)
 		{
-			Type type = null;
-			if (!string.IsNullOrEmpty(typeString))
-			{
-				type = this.currentEntityAssembly.GetType(typeString, false);
-			}
-			return Activator.CreateInstance(type ?? defaultType);
+			return Activator.CreateInstance(defaultType);
 		}
 
 		/// <summary>

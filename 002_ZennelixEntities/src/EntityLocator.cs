@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 
 namespace Zennelix.Entities
 {
@@ -9,19 +8,14 @@ namespace Zennelix.Entities
 	public static class EntityLocator
 	{
 		/// <summary>
-		/// Builds the tracking key of an entity from its type and primary key values, in the form
+		/// Builds the tracking key of an entity from its type and primary key value, in the form
 		/// the providers' Fill methods track entities under: "User|42".
 		/// </summary>
 		/// <param name="type">The entity type.</param>
-		/// <param name="pkItems">The primary key values, in key order.</param>
-		public static string ConstructKeyFromPkItems(Type type, params object[] pkItems)
+		/// <param name="pkItem">The primary key value.</param>
+		public static string ConstructKeyFromPkItems(Type type, object pkItem)
 		{
-			StringBuilder key = new StringBuilder(type.Name);
-			foreach (object pkItem in pkItems)
-			{
-				key.Append("|").Append(pkItem);
-			}
-			return key.ToString();
+			return type.Name + "|" + pkItem;
 		}
 	}
 }

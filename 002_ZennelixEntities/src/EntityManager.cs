@@ -54,16 +54,13 @@ namespace Zennelix.Entities
 		/// Stops tracking the entity held under <paramref name="key"/>, if any.
 		/// </summary>
 		/// <param name="key">The tracking key.</param>
-		/// <returns>True if an entity was tracked under the key.</returns>
-		public static bool StopTracking(string key)
+		public static void StopTracking(string key)
 		{
 			IEntity entity = EntityTracker.Remove(key);
-			if (entity == null)
+			if (entity != null)
 			{
-				return false;
+				entity.IsEntityTracked = false;
 			}
-			entity.IsEntityTracked = false;
-			return true;
 		}
 	}
 }

@@ -8,8 +8,8 @@ namespace Zennelix.Entities
 	public static class EntityUtil
 	{
 		/// <summary>
-		/// Converts a value, for example the text "42" or a boxed Int64, to the given type; a
-		/// nullable type takes the conversion of its underlying type, and null stays null.
+		/// Converts a value, for example the text "42" or a boxed Int64, to the given type (a
+		/// column type, never a nullable one); null stays null.
 		/// </summary>
 		/// <param name="value">The value to convert.</param>
 		/// <param name="conversionType">The type to convert to.</param>
@@ -19,16 +19,11 @@ namespace Zennelix.Entities
 			{
 				return null;
 			}
-			Type type = Nullable.GetUnderlyingType(conversionType) ?? conversionType;
-			if (type.IsInstanceOfType(value))
-			{
-				return value;
-			}
-			if (type == typeof(Guid))
+			if (conversionType == typeof(Guid))
 			{
 				return new Guid(value.ToString());
 			}
-			return Convert.ChangeType(value, type);
+			return Convert.ChangeType(value, conversionType);
 		}
 	}
 }

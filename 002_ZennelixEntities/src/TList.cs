@@ -11,13 +11,6 @@ namespace Zennelix.Entities
 	public class TList<T> : BindingList<T>
 	{
 		/// <summary>
-		/// Initializes a new, empty instance of the <see cref="TList{T}"/> class.
-		/// </summary>
-		public TList()
-		{
-		}
-
-		/// <summary>
 		/// Tells the bound controls that an entity of the list has changed.
 		/// </summary>
 		/// <param name="entity">The changed entity.</param>

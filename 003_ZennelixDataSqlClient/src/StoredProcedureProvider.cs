@@ -80,14 +80,9 @@ namespace Zennelix.Data.SqlClient
 					keyColumn = attribute.Name;
 			}
 
-			// The filter expression, when a builder wrote one, already names the @ParamN
-			// parameters; otherwise every parameter is an equality on its column.
+			// Every parameter is an equality on its column.
 			StringBuilder where = new StringBuilder();
-			if (parameters != null && !String.IsNullOrEmpty(parameters.FilterExpression))
-			{
-				where.Append(" WHERE ").Append(parameters.FilterExpression);
-			}
-			else if (parameters != null)
+			if (parameters != null)
 			{
 				for (int i = 0; i < parameters.Count; i++)
 				{

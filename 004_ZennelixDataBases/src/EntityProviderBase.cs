@@ -16,15 +16,6 @@ namespace Zennelix.Data
 		where Entity : IEntity, new()
 		where EntityKey : IEntityKey, new()
 	{
-		#region Constructors
-		/// <summary>
-		/// Initializes a new instance of the <see cref="EntityProviderBase{Entity, EntityKey}"/> class.
-		/// </summary>
-		protected EntityProviderBase()
-		{
-		}
-		#endregion
-
 		#region Data Requests
 		/// <summary>
 		/// Called before a command is sent to the data source.

@@ -1,7 +1,6 @@
 #region Using Directives
 using System;
 using System.Data;
-using System.Collections.Generic;
 
 using Zennelix.Entities;
 #endregion
@@ -174,13 +173,7 @@ namespace Zennelix.Data.Bases
 		/// <param name="innerList"><see cref="DeepSession"/> object.</param>
 		internal override void DeepLoad(TransactionManager transactionManager, Zennelix.Entities.NewsType entity, bool deep, DeepLoadType deepLoadType, System.Type[] childTypes, DeepSession innerList)
 		{
-			if(entity == null) return;
-
-			Dictionary<string, KeyValuePair<Delegate, object>> deepHandles = new Dictionary<string, KeyValuePair<Delegate, object>>();
-
-			foreach(KeyValuePair<Delegate, object> pair in deepHandles.Values)
-				pair.Key.DynamicInvoke((object[])pair.Value);
-			deepHandles = null;
+			// NewsType has no child collections, so there is nothing to load.
 		}
 		
 		/// <summary>
@@ -199,12 +192,8 @@ namespace Zennelix.Data.Bases
 				return false;
 			}
 			
+			// NewsType has no child collections, so only the entity itself is saved.
 			Save(transactionManager, entity);
-			
-			Dictionary<System.Delegate, object> deepHandles = new Dictionary<System.Delegate, object>();
-
-			foreach(KeyValuePair<System.Delegate, object> pair in deepHandles)
-				pair.Key.DynamicInvoke((object[])pair.Value);
 			return true;
 		}
 		#endregion

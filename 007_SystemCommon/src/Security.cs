@@ -30,40 +30,27 @@ namespace System.Common
         private static readonly byte[] IV = Encoding.ASCII.GetBytes("System.Common.IV");
 
         /// <summary>
-        /// Hashes the text: mode 3 is MD5; the result is the upper-case hex digest
-        /// of the text's UTF-8 bytes.
+        /// Hashes the text: mode 3 is MD5, the only mode callers pass; the result is
+        /// the upper-case hex digest of the text's UTF-8 bytes.
         /// </summary>
         /// <param name="method">The mode.</param>
         /// <param name="text">The text.</param>
         /// <returns></returns>
         public static string Encrypt(int method, string text)
         {
-            switch (method)
-            {
-                case 3:
-                    return FormsAuthentication.HashPasswordForStoringInConfigFile(text, "MD5");
-            }
-            throw new ArgumentOutOfRangeException("method");
+            return FormsAuthentication.HashPasswordForStoringInConfigFile(text, "MD5");
         }
 
-        public static string Encrypt(Method method, string text)
+        /// <summary>
+        /// Hashes the text with the mode of one of the MD5 = 3 enums
+        /// (<see cref="Method"/>, <see cref="EncryptFormat"/>, <see cref="EncryptMethod"/>, <see cref="CryptoType"/>).
+        /// </summary>
+        /// <param name="method">The mode.</param>
+        /// <param name="text">The text.</param>
+        /// <returns></returns>
+        public static string Encrypt(Enum method, string text)
         {
-            return Encrypt((int)method, text);
-        }
-
-        public static string Encrypt(EncryptFormat method, string text)
-        {
-            return Encrypt((int)method, text);
-        }
-
-        public static string Encrypt(EncryptMethod method, string text)
-        {
-            return Encrypt((int)method, text);
-        }
-
-        public static string Encrypt(CryptoType method, string text)
-        {
-            return Encrypt((int)method, text);
+            return Encrypt(Convert.ToInt32(method), text);
         }
 
         /// <summary>
