@@ -28,7 +28,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 		#region Connections and commands
 
 		/// <summary>Creates a new, closed connection to this database.</summary>
-		public DbConnection CreateConnection()
+		private DbConnection CreateConnection()
 		{
 			DbConnection connection = dbProviderFactory.CreateConnection();
 			connection.ConnectionString = connectionString;

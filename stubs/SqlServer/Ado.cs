@@ -65,9 +65,6 @@ namespace SqlServer
 		/// <summary>The declared T-SQL type of each column, per table (kept in the file's side table).</summary>
 		internal Schema Schema { get; private set; }
 
-		/// <summary>The transaction in progress, if any.</summary>
-		internal SqlServerTransaction Transaction { get; set; }
-
 		public override void Open()
 		{
 			if (sqlite != null)
@@ -82,21 +79,13 @@ namespace SqlServer
 		{
 			if (sqlite == null)
 				return;
-			if (Transaction != null)
-				Transaction.Rollback();
 			sqlite.Dispose();
 			sqlite = null;
 		}
 
 		public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
 
-		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
-		{
-			if (sqlite == null)
-				throw new InvalidOperationException("The connection is not open.");
-			Transaction = new SqlServerTransaction(this, sqlite.BeginTransaction(), isolationLevel);
-			return Transaction;
-		}
+		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { throw new NotSupportedException(); }
 
 		protected override DbCommand CreateDbCommand()
 		{
@@ -110,44 +99,6 @@ namespace SqlServer
 			if (disposing)
 				Close();
 			base.Dispose(disposing);
-		}
-	}
-
-	/// <summary>A transaction on one connection.</summary>
-	public sealed class SqlServerTransaction : DbTransaction
-	{
-		private SqlServerConnection connection;
-		private readonly IsolationLevel isolationLevel;
-
-		internal SqlServerTransaction(SqlServerConnection connection, SqliteTransaction sqlite, IsolationLevel isolationLevel)
-		{
-			this.connection = connection;
-			this.Sqlite = sqlite;
-			this.isolationLevel = isolationLevel;
-		}
-
-		internal SqliteTransaction Sqlite { get; private set; }
-
-		protected override DbConnection DbConnection { get { return connection; } }
-		public override IsolationLevel IsolationLevel { get { return isolationLevel; } }
-
-		public override void Commit()
-		{
-			Sqlite.Commit();
-			End();
-		}
-
-		public override void Rollback()
-		{
-			Sqlite.Rollback();
-			End();
-		}
-
-		private void End()
-		{
-			if (connection != null && connection.Transaction == this)
-				connection.Transaction = null;
-			connection = null;
 		}
 	}
 

@@ -163,12 +163,6 @@ namespace SqlServer
 					return Flow.Next;
 				case StatementKind.Break: return Flow.Break;
 				case StatementKind.Declare:
-					foreach (Declaration declaration in statement.Declarations)
-						if (declaration.Initial != null)
-						{
-							Variable variable = scope.Get(declaration.Name);
-							variable.Value = Types.Convert(Evaluate(declaration.Initial, scope), variable.Type);
-						}
 					return Flow.Next;
 				case StatementKind.Set:
 					Set(statement.Tokens, scope);
@@ -293,8 +287,6 @@ namespace SqlServer
 		private SqliteCommand Command(string sql, Scope scope)
 		{
 			SqliteCommand command = new SqliteCommand(sql, connection.Sqlite);
-			if (connection.Transaction != null)
-				command.Transaction = connection.Transaction.Sqlite;
 			foreach (string name in Translator.ParameterNames(sql))
 				command.Parameters.Add(new SqliteParameter(name, Types.ToSqlite(scope.Get(name).Value)));
 			return command;
@@ -340,7 +332,7 @@ namespace SqlServer
 				if (!reader.Read())
 					return DBNull.Value;
 				object value = reader.GetValue(0);
-				string type = Typing.TypeOf(expression, 0, expression.Count, null, scope, connection.Schema);
+				string type = Typing.TypeOf(expression, 0, expression.Count, scope, connection.Schema);
 				return type == null ? value : Types.Convert(value, type);
 			}
 		}

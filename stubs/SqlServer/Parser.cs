@@ -10,7 +10,6 @@ namespace SqlServer
 	{
 		public string Name;
 		public string Type;
-		public List<Token> Initial;
 	}
 
 	/// <summary>A parsed statement. Tokens: the SQL statement, the IF/WHILE condition, or what follows SET/PRINT/EXEC.</summary>
@@ -86,7 +85,7 @@ namespace SqlServer
 			{
 				pos++;
 				Statement statement = new Statement { Kind = token.Is("IF") ? StatementKind.If : StatementKind.While };
-				statement.Tokens = ReadExpression(false);
+				statement.Tokens = ReadExpression();
 				statement.Then = ParseStatement();
 				if (statement.Kind == StatementKind.If)
 				{
@@ -103,18 +102,18 @@ namespace SqlServer
 			}
 			if (token.Is("BREAK")) { pos++; return new Statement { Kind = StatementKind.Break }; }
 			if (token.Is("DECLARE")) return ParseDeclare();
-			if (token.Is("SET")) return Simple(StatementKind.Set, 1);
-			if (token.Is("PRINT")) return Simple(StatementKind.Print, 1);
-			if (token.Is("EXEC")) return Simple(StatementKind.Exec, 1);
+			if (token.Is("SET")) return Simple(StatementKind.Set);
+			if (token.Is("PRINT")) return Simple(StatementKind.Print);
+			if (token.Is("EXEC")) return Simple(StatementKind.Exec);
 			if (token.Is("SELECT") || token.Is("INSERT") || token.Is("UPDATE") || token.Is("DELETE") || token.Is("CREATE"))
 				return new Statement { Kind = StatementKind.Sql, Tokens = ReadSql() };
 			throw Error();
 		}
 
-		private Statement Simple(StatementKind kind, int skip)
+		private Statement Simple(StatementKind kind)
 		{
-			pos += skip;
-			return new Statement { Kind = kind, Tokens = ReadExpression(false) };
+			pos++;
+			return new Statement { Kind = kind, Tokens = ReadExpression() };
 		}
 
 		private Statement ParseDeclare()
@@ -127,14 +126,8 @@ namespace SqlServer
 				if (name == null || name.Kind != TokenKind.Variable)
 					throw Error();
 				pos++;
-				if (Peek() != null && Peek().Is("AS")) pos++;
 				Declaration declaration = new Declaration { Name = name.Text };
 				declaration.Type = ReadType(tokens, ref pos);
-				if (Peek() != null && Peek().IsSymbol("="))
-				{
-					pos++;
-					declaration.Initial = ReadExpression(true);
-				}
 				statement.Declarations.Add(declaration);
 				if (Peek() == null || !Peek().IsSymbol(","))
 					return statement;
@@ -162,9 +155,9 @@ namespace SqlServer
 
 		/// <summary>
 		/// Reads up to the start of the next statement (a statement keyword outside parentheses and CASE), ";" or
-		/// the end; with stopAtComma also up to a "," outside parentheses.
+		/// the end.
 		/// </summary>
-		private List<Token> ReadExpression(bool stopAtComma)
+		private List<Token> ReadExpression()
 		{
 			int start = pos;
 			int depth = 0, cases = 0;
@@ -177,7 +170,7 @@ namespace SqlServer
 				{
 					if (token.Is("CASE")) cases++;
 					else if (token.Is("END") && cases > 0) cases--;
-					else if (cases == 0 && (token.IsSymbol(";") || (stopAtComma && token.IsSymbol(",")) || IsStatementStart(pos)))
+					else if (cases == 0 && (token.IsSymbol(";") || IsStatementStart(pos)))
 						break;
 				}
 			}
@@ -190,12 +183,11 @@ namespace SqlServer
 			return token.Kind == TokenKind.Word && StatementStarts.Contains(token.Text);
 		}
 
-		/// <summary>Reads one SQL statement: up to the next statement keyword, keeping UNION SELECT, INSERT ... SELECT, UPDATE ... SET.</summary>
+		/// <summary>Reads one SQL statement: up to the next statement keyword, keeping UNION SELECT and UPDATE ... SET.</summary>
 		private List<Token> ReadSql()
 		{
 			int start = pos;
 			Token first = tokens[pos++];
-			bool allowSelect = first.Is("INSERT");
 			bool allowSet = first.Is("UPDATE");
 			int depth = 0, cases = 0;
 			for (; pos < tokens.Count; pos++)
@@ -208,12 +200,10 @@ namespace SqlServer
 				if (token.Is("END") && cases > 0) { cases--; continue; }
 				if (cases > 0) continue;
 				if (token.IsSymbol(";")) break;
-				if (token.Is("VALUES")) allowSelect = false;
 				if (!IsStatementStart(pos)) continue;
 				Token previous = tokens[pos - 1];
 				if (token.Is("SELECT") && previous.Is("UNION"))
 					continue;
-				if (token.Is("SELECT") && allowSelect) { allowSelect = false; continue; }
 				if (token.Is("SET") && allowSet) { allowSet = false; continue; }
 				break;
 			}

@@ -53,18 +53,6 @@ namespace SqlServer
 					space = true;
 					continue;
 				}
-				if (c == '/' && At(sql, i + 1) == '*')
-				{
-					int depth = 0;
-					do
-					{
-						if (sql[i] == '/' && At(sql, i + 1) == '*') { depth++; i += 2; }
-						else if (sql[i] == '*' && At(sql, i + 1) == '/') { depth--; i += 2; }
-						else i++;
-					} while (depth > 0 && i < sql.Length);
-					space = true;
-					continue;
-				}
 				Token token = new Token { SpaceBefore = space };
 				space = false;
 				int start = i;
@@ -94,19 +82,11 @@ namespace SqlServer
 				else if (char.IsDigit(c) || (c == '.' && char.IsDigit(At(sql, i + 1))))
 				{
 					token.Kind = TokenKind.Number;
-					if (c == '0' && (At(sql, i + 1) == 'x' || At(sql, i + 1) == 'X'))
+					while (i < sql.Length && (char.IsDigit(sql[i]) || sql[i] == '.')) i++;
+					if ((At(sql, i) == 'e' || At(sql, i) == 'E') && (char.IsDigit(At(sql, i + 1)) || ((At(sql, i + 1) == '-' || At(sql, i + 1) == '+') && char.IsDigit(At(sql, i + 2)))))
 					{
 						i += 2;
-						while (i < sql.Length && Uri.IsHexDigit(sql[i])) i++;
-					}
-					else
-					{
-						while (i < sql.Length && (char.IsDigit(sql[i]) || sql[i] == '.')) i++;
-						if ((At(sql, i) == 'e' || At(sql, i) == 'E') && (char.IsDigit(At(sql, i + 1)) || ((At(sql, i + 1) == '-' || At(sql, i + 1) == '+') && char.IsDigit(At(sql, i + 2)))))
-						{
-							i += 2;
-							while (i < sql.Length && char.IsDigit(sql[i])) i++;
-						}
+						while (i < sql.Length && char.IsDigit(sql[i])) i++;
 					}
 				}
 				else if (char.IsLetter(c) || c == '_' || c == '#')
@@ -118,7 +98,7 @@ namespace SqlServer
 				{
 					token.Kind = TokenKind.Symbol;
 					string two = i + 1 < sql.Length ? sql.Substring(i, 2) : "";
-					i += two == "<=" || two == ">=" || two == "<>" || two == "!=" || two == "!<" || two == "!>" || two == "||" ? 2 : 1;
+					i += two == "<=" || two == ">=" || two == "<>" || two == "!=" || two == "||" ? 2 : 1;
 				}
 				token.Text = sql.Substring(start, i - start);
 				tokens.Add(token);

@@ -1,7 +1,6 @@
 // Stand-in for SQL Server: turns one T-SQL statement into SQLite SQL. [names] -> "names", N'..' -> '..',
-// TOP n -> LIMIT n, ISNULL -> ifnull, GETDATE() -> local time text, LEN -> length(rtrim()), NEWID() -> new Guid text,
-// CAST/CONVERT -> SQLite CAST, SCOPE_IDENTITY() -> last_insert_rowid(), string + string -> ||, CREATE TABLE with
-// T-SQL types.
+// TOP n -> LIMIT n, ISNULL -> ifnull, GETDATE() -> local time text, NEWID() -> new Guid text, CAST -> SQLite CAST,
+// SCOPE_IDENTITY() -> last_insert_rowid(), string + string -> ||, CREATE TABLE with T-SQL types.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -33,8 +32,6 @@ namespace SqlServer
 			tokens = new List<Token>(tokens);
 			if (tokens[0].Is("UPDATE"))
 				StripSetQualifiers(tokens);
-			if (tokens[0].Is("DELETE") && tokens.Count > 1 && !tokens[1].Is("FROM"))
-				tokens.Insert(1, new Token { Kind = TokenKind.Word, Text = "FROM", SpaceBefore = true });
 			return Range(tokens, 0, tokens.Count, scope);
 		}
 
@@ -61,7 +58,7 @@ namespace SqlServer
 
 		private static bool IsSelectStart(List<Token> tokens, int i)
 		{
-			return i > 0 && (tokens[i - 1].Is("SELECT") || tokens[i - 1].Is("DISTINCT") || tokens[i - 1].Is("ALL"));
+			return i > 0 && tokens[i - 1].Is("SELECT");
 		}
 
 		/// <summary>Translates tokens [start, end); parentheses are translated recursively, so TOP applies to its own SELECT.</summary>
@@ -108,17 +105,8 @@ namespace SqlServer
 				string word = token.Text.ToLowerInvariant();
 				if (word == "top" && IsSelectStart(tokens, i) && next != null)
 				{
-					if (next.IsSymbol("("))
-					{
-						int match = Tokenizer.MatchParen(tokens, i + 1, end);
-						limit = Range(tokens, i + 2, match, scope);
-						i = match;
-					}
-					else
-					{
-						limit = Range(tokens, i + 1, i + 2, scope);
-						i++;
-					}
+					limit = Range(tokens, i + 1, i + 2, scope);
+					i++;
 					continue;
 				}
 				if (call)
@@ -156,8 +144,6 @@ namespace SqlServer
 					return NewGuid;
 				case "scope_identity":
 					return "last_insert_rowid()";
-				case "len":
-					return "length(rtrim(" + Range(tokens, start, end, scope) + "))";
 				case "cast":
 					{
 						int depth = 0, at = -1;
@@ -171,13 +157,6 @@ namespace SqlServer
 						string type = Parser.ReadType(tokens, ref index);
 						return "CAST(" + Range(tokens, start, at, scope) + " AS " + Types.SqliteCastType(type) + ")";
 					}
-				case "convert":
-					{
-						List<List<Token>> arguments = Parser.SplitCommas(tokens, start, end);
-						int index = 0;
-						string type = Parser.ReadType(arguments[0], ref index);
-						return "CAST(" + Range(arguments[1], 0, arguments[1].Count, scope) + " AS " + Types.SqliteCastType(type) + ")";
-					}
 				default:
 					return null;
 			}
@@ -185,7 +164,7 @@ namespace SqlServer
 
 		/// <summary>
 		/// The "+" tokens (outside parentheses, in [start, end)) that join strings: in a chain of operands with a string
-		/// literal, a text variable or a CAST/CONVERT to text, "+" is concatenation.
+		/// literal, a text variable or a CAST to text, "+" is concatenation.
 		/// </summary>
 		private static HashSet<int> Concatenations(List<Token> tokens, int start, int end, Scope scope)
 		{
@@ -227,8 +206,8 @@ namespace SqlServer
 				{
 					int close = Tokenizer.MatchParen(tokens, i + 1, end);
 					string word = token.Text.ToLowerInvariant();
-					if (word == "cast" || word == "convert")
-						stringy |= Types.IsText(Typing.TypeOf(tokens, i, close + 1, null, scope, null));
+					if (word == "cast")
+						stringy |= Types.IsText(Typing.TypeOf(tokens, i, close + 1, scope, null));
 					else if (word == "isnull")
 						stringy |= IsStringy(tokens, i + 2, close, scope);
 					i = close;
@@ -258,16 +237,12 @@ namespace SqlServer
 
 		#region SELECT @v = ...
 
-		/// <summary>The index just after SELECT [ALL|DISTINCT] [TOP n].</summary>
+		/// <summary>The index just after SELECT [TOP n].</summary>
 		public static int SelectListStart(List<Token> tokens, int select)
 		{
 			int i = select + 1;
-			if (i < tokens.Count && (tokens[i].Is("DISTINCT") || tokens[i].Is("ALL"))) i++;
 			if (i < tokens.Count && tokens[i].Is("TOP"))
-			{
-				i++;
-				i = i < tokens.Count && tokens[i].IsSymbol("(") ? Tokenizer.MatchParen(tokens, i, tokens.Count) + 1 : i + 1;
-			}
+				i += 2;
 			return i;
 		}
 

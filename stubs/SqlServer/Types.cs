@@ -48,18 +48,15 @@ namespace SqlServer
 			switch (dbType)
 			{
 				case DbType.Int32: return "int";
-				case DbType.Int16: return "smallint";
 				case DbType.Byte: return "tinyint";
 				case DbType.Int64: return "bigint";
 				case DbType.Boolean: return "bit";
 				case DbType.Currency: return "money";
-				case DbType.Decimal: return "decimal";
 				case DbType.Single: return "real";
 				case DbType.Double: return "float";
 				case DbType.Guid: return "uniqueidentifier";
-				case DbType.DateTime: case DbType.Date: case DbType.DateTime2: return "datetime";
-				case DbType.AnsiString: case DbType.AnsiStringFixedLength: return "varchar(max)";
-				case DbType.Binary: return "varbinary(max)";
+				case DbType.DateTime: return "datetime";
+				case DbType.AnsiString: return "varchar(max)";
 				default: return "nvarchar(max)";
 			}
 		}
@@ -82,8 +79,6 @@ namespace SqlServer
 		/// <summary>Converts a value to the CLR type of a T-SQL type (null and DBNull give DBNull).</summary>
 		public static object Convert(object value, string type)
 		{
-			if (value == null || value is DBNull)
-				return DBNull.Value;
 			return Convert(value, ClrType(type));
 		}
 

@@ -130,7 +130,7 @@ namespace SqlServer
 		{
 			Shape shape = new Shape { Tokens = tokens, Outer = outer };
 			int listStart = Translator.SelectListStart(tokens, start);
-			int listEnd = Translator.FindTopLevel(tokens, listStart, end, "FROM", "WHERE", "GROUP", "HAVING", "ORDER", "UNION", "INTO");
+			int listEnd = Translator.FindTopLevel(tokens, listStart, end, "FROM", "WHERE", "GROUP", "HAVING", "ORDER", "UNION");
 			int depth = 0, from = listStart;
 			for (int i = listStart; i <= listEnd; i++)
 			{
@@ -272,24 +272,19 @@ namespace SqlServer
 
 		#endregion
 
-		/// <summary>The T-SQL type of the expression tokens [start, end) of a SELECT (shape may be null), or null if unknown.</summary>
-		public static string TypeOf(List<Token> tokens, int start, int end, object shapeObject, Scope scope, Schema schema)
+		/// <summary>The T-SQL type of the expression tokens [start, end) outside a SELECT list, or null if unknown.</summary>
+		public static string TypeOf(List<Token> tokens, int start, int end, Scope scope, Schema schema)
 		{
-			return TypeOf(tokens, start, end, (Shape)shapeObject, scope, schema);
+			return TypeOf(tokens, start, end, null, scope, schema);
 		}
 
+		/// <summary>The T-SQL type of the expression tokens [start, end) of a SELECT (shape may be null), or null if unknown.</summary>
 		private static string TypeOf(List<Token> tokens, int start, int end, Shape shape, Scope scope, Schema schema)
 		{
 			while (end - start >= 2 && tokens[start].IsSymbol("(") && Tokenizer.MatchParen(tokens, start, end) == end - 1)
 			{
 				start++;
 				end--;
-				if (tokens[start].Is("SELECT"))
-				{
-					Shape inner = Parse(tokens, start, end, shape);
-					List<KeyValuePair<string, string>> columns = Columns(inner, scope, schema);
-					return columns.Count > 0 ? columns[0].Value : null;
-				}
 			}
 			if (end <= start)
 				return null;
@@ -300,7 +295,7 @@ namespace SqlServer
 				switch (first.Kind)
 				{
 					case TokenKind.Number:
-						if (first.Text.IndexOfAny(new[] { '.', 'e', 'E' }) >= 0) return first.Text.IndexOfAny(new[] { 'e', 'E' }) >= 0 ? "float" : "numeric";
+						if (first.Text.IndexOf('.') >= 0) return "numeric";
 						long number;
 						return long.TryParse(first.Text, out number) && number > int.MaxValue ? "bigint" : "int";
 					case TokenKind.String:
@@ -314,8 +309,6 @@ namespace SqlServer
 			}
 			if (count == 3 && first.IsName && tokens[start + 1].IsSymbol(".") && tokens[start + 2].IsName)
 				return Resolve(shape, first.Name, tokens[start + 2].Name, scope, schema);
-			if (count == 5 && first.IsName && tokens[start + 1].IsSymbol(".") && tokens[start + 3].IsSymbol(".") && tokens[start + 4].IsName)
-				return Resolve(shape, tokens[start + 2].Name, tokens[start + 4].Name, scope, schema);
 			if (first.Kind == TokenKind.Word && tokens[start + 1].IsSymbol("(") && Tokenizer.MatchParen(tokens, start + 1, end) == end - 1)
 				return FunctionType(first.Text.ToLowerInvariant(), tokens, start + 2, end - 1, shape, scope, schema);
 			if (first.Is("CASE"))
@@ -324,8 +317,6 @@ namespace SqlServer
 				int after = Translator.FindTopLevel(tokens, then + 1, end, "WHEN", "ELSE", "END");
 				return TypeOf(tokens, then + 1, after, shape, scope, schema);
 			}
-			if (first.IsSymbol("-") || first.IsSymbol("+"))
-				return TypeOf(tokens, start + 1, end, shape, scope, schema);
 			// Operands joined by arithmetic operators.
 			List<string> types = new List<string>();
 			int depth = 0, from = start;
@@ -365,7 +356,6 @@ namespace SqlServer
 			switch (name)
 			{
 				case "count": return "int";
-				case "row_number": return "bigint";
 				case "isnull":
 					foreach (List<Token> argument in arguments)
 					{
@@ -374,12 +364,8 @@ namespace SqlServer
 					}
 					return null;
 				case "max":
-					return arguments.Count == 0 ? null : TypeOf(arguments[0], 0, arguments[0].Count, shape, scope, schema);
 				case "sum":
-					{
-						string type = arguments.Count == 0 ? null : TypeOf(arguments[0], 0, arguments[0].Count, shape, scope, schema);
-						return type == "tinyint" || type == "smallint" || type == "bit" ? "int" : type;
-					}
+					return arguments.Count == 0 ? null : TypeOf(arguments[0], 0, arguments[0].Count, shape, scope, schema);
 				case "cast":
 					{
 						int at = Translator.FindTopLevel(tokens, start, end, "AS");
@@ -387,14 +373,8 @@ namespace SqlServer
 						int index = at + 1;
 						return Parser.ReadType(tokens, ref index);
 					}
-				case "convert":
-					{
-						int index = 0;
-						return Parser.ReadType(arguments[0], ref index);
-					}
 				case "getdate": return "datetime";
 				case "newid": return "uniqueidentifier";
-				case "len": return "int";
 				case "scope_identity": return "numeric";
 				default: return null;
 			}

@@ -67,30 +67,6 @@ public class Web800Service : WebService
 		}
 	}
 
-	/// <summary>Gives an 800 number another phone; 0 done, 1 wrong agent, number or phone.</summary>
-	[WebMethod]
-	public int AgentUpdateUserPSTNNumber(string agentUser, string agentPass, string userPhone, string pstnPhone)
-	{
-		lock (numbers)
-		{
-			if (!IsAgent(agentUser, agentPass) || !numbers.ContainsKey(userPhone ?? string.Empty) || !IsPhone(pstnPhone))
-				return 1;
-			numbers[userPhone] = pstnPhone;
-			return 0;
-		}
-	}
-
-	/// <summary>Calls the caller back and puts him through to the 800 number's phone.</summary>
-	[WebMethod]
-	public string AgentCreate800CallBack(string agentUser, string agentPass, string userPhone, string userPstnPhone)
-	{
-		string phone;
-		lock (numbers)
-			if (!numbers.TryGetValue(userPhone ?? string.Empty, out phone))
-				return "-1";
-		return Place(agentUser, agentPass, userPhone, userPstnPhone, phone, 0, 9999);
-	}
-
 	/// <summary>Calls the caller back and puts him through to the first of the phones that answers.</summary>
 	[WebMethod]
 	public string AgentCreate800TPhoneCallBack(string agentUser, string agentPass, string userPhone, string userPstnPhone, string pstn800Phones, int mode, int timeOut)
@@ -122,18 +98,6 @@ public class Web800Service : WebService
 		}
 	}
 
-	/// <summary>Sets the welcome file of an 800 number: 0 done, 1 wrong agent or number, 2 no file.</summary>
-	[WebMethod]
-	public int AgentCreate800WelcomeFile(string agentUser, string agentPass, string userPhone, string fileName)
-	{
-		lock (numbers)
-		{
-			if (!IsAgent(agentUser, agentPass) || !numbers.ContainsKey(userPhone ?? string.Empty))
-				return 1;
-			return string.IsNullOrEmpty(fileName) ? 2 : 0;
-		}
-	}
-
 	/// <summary>The record of one callback; "" none; "-1" wrong agent or number.</summary>
 	[WebMethod]
 	public string AgentQuery800CallBack(string agentUser, string agentPass, string userPhone, string sequenceNumber)
@@ -147,23 +111,6 @@ public class Web800Service : WebService
 				return string.Empty;
 			return Record(call);
 		}
-	}
-
-	/// <summary>The records of an 800 number's callbacks placed between two dates.</summary>
-	[WebMethod]
-	public object[] AgentQuery800PeriodCallBack(string agentUser, string agentPass, string userPhone, string startDate, string endDate)
-	{
-		List<object> records = new List<object>();
-		lock (numbers)
-		{
-			if (!IsAgent(agentUser, agentPass) || !numbers.ContainsKey(userPhone ?? string.Empty))
-				return records.ToArray();
-			DateTime start = DateTime.Parse(startDate), end = DateTime.Parse(endDate);
-			foreach (CallBack call in callBacks.Values)
-				if (call.UserPhone == userPhone && call.StartTime >= start && call.StartTime <= end)
-					records.Add(Record(call));
-		}
-		return records.ToArray();
 	}
 
 	private static string Record(CallBack call)

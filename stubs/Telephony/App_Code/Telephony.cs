@@ -1,5 +1,5 @@
-// Stand-in for the telephony platform's HTTP interface that CallSystem calls (GET /interface/adduser, deluser,
-// recharge, querybalance, outbound). It keeps the accounts and their balances in memory and answers
+// Stand-in for the telephony platform's HTTP interface that CallSystem calls (GET /interface/adduser, recharge,
+// outbound). It keeps the accounts and their balances in memory and answers
 // <message><name/><requestID/><result>SUCCEED or the error text</result></message>. After an outbound call it
 // places the call (the callee answers and the talk lasts TalkSeconds, at most the talk time asked for)
 // and sends the call result and the billing record (CDR) back to the calling site's Pages/CallResult.ashx and
@@ -37,7 +37,6 @@ public class Telephony : IHttpHandler
 		string command = request.Path.Substring(request.Path.LastIndexOf('/') + 1).ToLowerInvariant();
 		string requestID = request["requestID"];
 		string result;
-		string extra = string.Empty;
 		lock (accounts)
 		{
 			string account = request["account"];
@@ -57,15 +56,6 @@ public class Telephony : IHttpHandler
 						result = "SUCCEED";
 					}
 					break;
-				case "deluser":
-					if (model == null)
-						result = "帐号不存在";
-					else
-					{
-						accounts.Remove(account);
-						result = "SUCCEED";
-					}
-					break;
 				case "recharge":
 					if (model == null)
 						result = "帐号不存在";
@@ -77,17 +67,6 @@ public class Telephony : IHttpHandler
 					{
 						model.Balance = balance;
 						result = "SUCCEED";
-					}
-					break;
-				case "querybalance":
-					if (model == null)
-						result = "帐号不存在";
-					else if (model.Password != request["password"])
-						result = "密码错误";
-					else
-					{
-						result = "SUCCEED";
-						extra = "<balance>" + model.Balance.ToString("0.00", CultureInfo.InvariantCulture) + "</balance>";
 					}
 					break;
 				case "outbound":
@@ -110,7 +89,7 @@ public class Telephony : IHttpHandler
 		}
 		context.Response.ContentType = "text/xml";
 		context.Response.Write("<?xml version=\"1.0\" encoding=\"utf-8\"?><message><name>" + command + "</name><requestID>" + SecurityElement.Escape(requestID)
-			+ "</requestID><result>" + result + "</result>" + extra + "</message>");
+			+ "</requestID><result>" + result + "</result></message>");
 	}
 
 	/// <summary>
