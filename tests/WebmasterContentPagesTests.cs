@@ -131,9 +131,10 @@ namespace Zennelix.Tests
 			string page = Find("webmaster/service/rank.aspx", name);
 			Assert.Contains("<td>" + rank + "</td><td>3.50</td>", Row(page, name));
 			string edit = WebUtility.HtmlDecode(Regex.Match(Row(page, name), "href=\"(addRank\\.aspx\\?ServiceRankCategoryID=\\d+)\"").Groups[1].Value);
-			Assert.Equal("保存成功!", SiteFixture.Alert(PostBack("webmaster/service/" + edit, "tbPrice=4.25", "Button3=保存")));
+			Assert.Equal("保存成功!", SiteFixture.Alert(PostBack("webmaster/service/" + edit, "tbPrice=4.25", "tbStartTime=2026-01-02", "tbEndTime=2027-03-04", "Button3=保存")));
 			page = Find("webmaster/service/rank.aspx", name);
 			Assert.Contains("<td>4.25</td>", Row(page, name));
+			Assert.Contains("value=\"2027-03-04\"", Get("webmaster/service/" + edit));
 			Assert.Contains(">已停用<", Row(page, name));
 
 			Assert.Equal("操作成功!", SiteFixture.Alert(Submit("webmaster/service/rank.aspx", page, "__EVENTTARGET=" + Links(page, name)[0])));

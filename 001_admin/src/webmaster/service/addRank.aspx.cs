@@ -51,6 +51,10 @@ public partial class webmaster_service_addrank : System.Web.Pages.PageBase
             {
                 update = true;
             }
+            else
+            {
+                s = new ServiceRankCategory();
+            }
         }
 
         if (!update) {
@@ -66,9 +70,18 @@ public partial class webmaster_service_addrank : System.Web.Pages.PageBase
         s.Price = decimal.Parse(tbPrice.Text);
         s.Rank = int.Parse(tbRank.Text);
         s.Description = tbDescription.Text;
-        s.CreateDateTime = System.DateTime.Now;
-        s.StartTime = System.DateTime.Now;
-        s.EndTime = System.DateTime.Now.AddMonths(1);
+        if (!update)
+        {
+            s.CreateDateTime = System.DateTime.Now;
+            s.StartTime = System.DateTime.Now;
+            s.EndTime = System.DateTime.Now.AddMonths(1);
+        }
+        else
+        {
+            DateTime shown;
+            if (DateTime.TryParse(tbStartTime.Text, out shown)) s.StartTime = shown;
+            if (DateTime.TryParse(tbEndTime.Text, out shown)) s.EndTime = shown;
+        }
 
 
         if (!update)
