@@ -105,6 +105,11 @@ public partial class findpass : PageBase
     protected void Button5_Click(object sender, EventArgs e)
     {
         Entities.User user = Business.UserSystem.GetUserByUserName(tbUserName.Text.Trim());
+        if (user == null || user.SecurityAnswer != tbAnswer.Text)
+        {
+            Alert("问题答案不正确!");
+            return;
+        }
         user.Password = Common.Security.Encrypt(3, tbPassword.Text.Trim());
         if (Data.DataRepository.UserProvider.Update(user))
         {
