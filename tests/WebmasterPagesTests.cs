@@ -230,7 +230,7 @@ namespace Zennelix.Tests
 		{
 			CookieContainer admin = site.WebmasterSignIn();
 			string a = SiteFixture.Unique("9"), b = SiteFixture.Unique("9");
-			PostBack("webmaster/member/import.aspx", admin, "TextBox1=" + a + "\timp-a\tpa\r\n" + b + "\timp-b\tpb\r\n", "Button3=导入");
+			PostBack("webmaster/member/import.aspx", admin, "TextBox1=" + a + "\timp-a\tpa\r\n\r\n" + b + "\timp-b\tpb\r\n", "Button3=导入");
 			using (DbConnection connection = new SqlServerConnection("Data Source=" + Path.Combine(site.Folder, "zennelix.db")))
 			{
 				connection.Open();

@@ -23,6 +23,8 @@ public partial class webmaster_member_importIUser : System.Web.Pages.PageBase
         foreach (string ts in arr)
         {
             item = ts.Split("\t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            if (item.Length < 3)
+                continue;
             IUser iUser = new IUser();
             iUser.PKID = Guid.NewGuid();
             iUser.UserID = null;
