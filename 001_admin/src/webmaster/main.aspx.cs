@@ -65,7 +65,7 @@ public class webmaster_main : System.Web.Pages.PageBase
         {
             sets.Url = this.tbUrl.Text;
             sets.AgentUser = this.tbAngerUser.Text;
-            sets.Proportion = double.Parse(this.tbProportion.Text);
+            sets.Proportion = string.IsNullOrEmpty(this.tbProportion.Text) ? (double?)null : double.Parse(this.tbProportion.Text);
             sets.AgentPass = this.tbAngerPass.Text;
             sets.BasicPrice = decimal.Parse(this.tbBasicPrice.Text);
             sets.SystemUserID = user.UserID;
