@@ -63,6 +63,7 @@ namespace Zennelix.Tests
 			CookieContainer member = site.MemberSignIn();
 			string title = SiteFixture.Unique("mp");
 			Assert.Equal("服务费不能低于0.5元/分钟", SiteFixture.Alert(Release(member, title, "0.3")));
+			Assert.Equal("服务费格式不正确!", SiteFixture.Alert(Release(member, title, "1,5x")));
 			Assert.Equal("服务发布成功", SiteFixture.Alert(Release(member, title, "1.5")));
 			Assert.Contains("<td>" + title + "</td>", FindPage("member/service/list.aspx", member, title));
 			Delete(member, title);

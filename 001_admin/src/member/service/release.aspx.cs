@@ -213,6 +213,12 @@ public class member_service_release : System.Web.Pages.PageBase
         if (ServiceID != 0)
         {           
             service = DataRepository.ServiceProvider.GetByServiceID(ServiceID);
+
+            if (service != null && service.UserID != LoginUser.UserID)
+            {
+                Alert("无权修改此服务!");
+                return;
+            }
         }
         
         if(service == null)
@@ -238,7 +244,15 @@ public class member_service_release : System.Web.Pages.PageBase
         }
 
         service.PhoneNumber = tbPhoneNumber.Text;
-        service.Price = decimal.Parse(tbPrice.Text);
+        decimal price;
+
+        if (!decimal.TryParse(tbPrice.Text, out price))
+        {
+            Alert("服务费格式不正确!");
+            return;
+        }
+
+        service.Price = price;
         service.CreateTime = DateTime.Now;
 
         if (service.Price < 0.5M)
