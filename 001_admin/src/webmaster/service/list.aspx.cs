@@ -97,6 +97,7 @@ public partial class webmaster_service_list : System.Web.UI.Page
             dplCategory.Items.Clear();
             dplCategory.Items.Insert(0, new ListItem("全部类别", ""));
         }
+        DataGrid1.CurrentPageIndex = 0;
         BindList();
     }
     #endregion
