@@ -44,13 +44,13 @@ public class view : System.Web.Pages.PageBase
 
         User user = DataRepository.UserProvider.GetByUserID(service.UserID);
         this.lbUserName.Text = user.UserName;
-        this.lbTitle.Text = service.Title;
+        this.lbTitle.Text = HttpUtility.HtmlEncode(service.Title);
         ServiceCategory category = DataRepository.ServiceCategoryProvider.GetByCategoryID(service.CategoryID);
         if (category != null)
         {
             this.lbCategoryName.Text = category.CategoryName;
         }        
-        this.lbDescription.Text = service.Description;
+        this.lbDescription.Text = HttpUtility.HtmlEncode(service.Description);
         this.lbPrice.Text = service.Price.ToString("N2") + "元/分钟";
         this.lbHits.Text = service.Hits.ToString()+"人";
         this.Image1.ImageUrl = service.ServiceImage;
