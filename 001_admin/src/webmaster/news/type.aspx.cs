@@ -173,6 +173,8 @@ public class webmaster_news_type : PageBase
                 if (DataRepository.NewsTypeProvider.Delete(typeId))
                 {
                     Alert("删除成功");
+                    if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
+                        DataGrid1.CurrentPageIndex--;
                     this.BindList(0);
                 }
                 else
