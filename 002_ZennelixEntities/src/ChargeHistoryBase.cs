@@ -758,9 +758,12 @@ namespace Zennelix.Entities
 		{
 			((IEditableObject)this).CancelEdit();
 			// CancelEdit runs first so an open binding edit is closed; the values it restored are
-			// then replaced by a copy of the last accepted snapshot.
-			entityData = null;
-			entityData = this._originalData.Clone() as ChargeHistoryEntityData;
+			// then replaced by a copy of the last accepted snapshot, if one has been taken.
+			if (this._originalData != null)
+			{
+				entityData = null;
+				entityData = this._originalData.Clone() as ChargeHistoryEntityData;
+			}
 		}
 		#endregion
 		
