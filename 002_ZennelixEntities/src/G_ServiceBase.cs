@@ -737,13 +737,16 @@ namespace Zennelix.Entities
 
         /// <summary>
         /// Closes any open binding edit first, then resets all fields to the snapshot kept by
-        /// AcceptChanges. _originalData is set only by AcceptChanges, so that call must come first.
+        /// AcceptChanges. _originalData is set only by AcceptChanges; before that call the fields are kept.
         /// </summary>
         public override void CancelChanges()
 		{
 			((System.ComponentModel.IEditableObject)this).CancelEdit();
-			entityData = null;
-			entityData = _originalData.Clone() as ServiceEntityData;
+			if (_originalData != null)
+			{
+				entityData = null;
+				entityData = _originalData.Clone() as ServiceEntityData;
+			}
 		}
 
         #region AcceptChanges
