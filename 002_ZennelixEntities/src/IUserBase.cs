@@ -627,10 +627,13 @@ namespace Zennelix.Entities
 		public override void CancelChanges()
 		{
 			((IEditableObject)this).CancelEdit();
-			// Ends any open edit first, then restores the last accepted snapshot. This needs a
-			// prior AcceptChanges, or _originalData is null.
-			this.entityData = null;
-			this.entityData = _originalData.Clone() as IUserEntityData;					
+			// Ends any open edit first, then restores the last accepted snapshot. Without a
+			// prior AcceptChanges there is no snapshot, and the current data is kept.
+			if(_originalData != null)
+			{
+				this.entityData = null;
+				this.entityData = _originalData.Clone() as IUserEntityData;
+			}
 		}		
 		
 		/// <summary>
