@@ -645,7 +645,9 @@ namespace Zennelix.Entities
 		{
 			((IEditableObject)this).CancelEdit();
 			// CancelEdit first undoes any open edit, then all values are reset to the accepted
-			// snapshot; _originalData must have been set by AcceptChanges before this runs.
+			// snapshot, when AcceptChanges has set one.
+			if (this._originalData == null)
+				return;
 			this.entityData = null;
 			this.entityData = this._originalData.Clone() as NewsEntityData;
 		}
