@@ -596,10 +596,13 @@ namespace Zennelix.Entities
 			obj.CancelEdit();
 			// CancelEdit runs first so an open binding edit is closed before the accepted values
 			// are restored.
-			entityData = null;
-			// _originalData is only set in AcceptChanges, so AcceptChanges must have run at least
-			// once before this; IsPropertyChanged and HasDataChanged need the same.
-			entityData = _originalData.Clone() as NewsTypeEntityData;
+			// _originalData is only set in AcceptChanges; until it has run, the current values are
+			// kept. IsPropertyChanged and HasDataChanged need AcceptChanges to have run once.
+			if (_originalData != null)
+			{
+				entityData = null;
+				entityData = _originalData.Clone() as NewsTypeEntityData;
+			}
 		}
 
 		/// <summary>
