@@ -23,7 +23,10 @@ namespace Zennelix.Entities
 		/// <summary>
 		/// Initializes a new instance of the <see cref="T:NewsTypeComparer"/> class.
 		/// </summary>
-		public NewsTypeComparer() {}
+		public NewsTypeComparer()
+		{
+			this.whichComparison = (NewsTypeColumn)Enum.GetValues(typeof(NewsTypeColumn)).GetValue(0);
+		}
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="T:NewsTypeComparer"/> class
