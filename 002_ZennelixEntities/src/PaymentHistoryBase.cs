@@ -811,9 +811,12 @@ namespace Zennelix.Entities
 			(this as IEditableObject).CancelEdit();
 			
 			// Reset Entity
-			entityData = null;
-			// Needs AcceptChanges to have run at least once; before that _originalData is null.
-			entityData = _originalData.Clone() as PaymentHistoryEntityData;
+			// Without a baseline from AcceptChanges, _originalData is null and the current data is kept.
+			if (_originalData != null)
+			{
+				entityData = null;
+				entityData = _originalData.Clone() as PaymentHistoryEntityData;
+			}
 		}
         #endregion
 
