@@ -631,14 +631,17 @@ namespace Zennelix.Entities
 		/// </summary>
 		public override void CancelChanges()
 		{
-			// Closes any open edit first, restoring its backup, and then replaces the values with
-			// a copy of the accepted snapshot. No change events are raised, and EntityState is not
-			// touched here.
+			// Closes any open edit first, restoring its backup, and then, if a snapshot has been
+			// accepted, replaces the values with a copy of it. No change events are raised, and
+			// EntityState is not touched here.
 			IEditableObject imp = this as IEditableObject;
 			imp.CancelEdit();
-			this.entityData = null;
-			// A copy is used so that later edits leave the snapshot intact for the next cancel.
-			this.entityData = _originalData.Clone() as ServiceCategoryEntityData;
+			if (_originalData != null)
+			{
+				this.entityData = null;
+				// A copy is used so that later edits leave the snapshot intact for the next cancel.
+				this.entityData = _originalData.Clone() as ServiceCategoryEntityData;
+			}
 		}
 		
 		#endregion
