@@ -16,7 +16,9 @@ namespace Zennelix.Entities
 		/// Initializes a new instance of the <see cref="ServiceComparer"/> class.
 		///</summary>
 		public ServiceComparer()
-		{}
+		{
+			this.whichComparison = (ServiceColumn)System.Enum.GetValues(typeof(ServiceColumn)).GetValue(0);
+		}
 		
 		///<summary>
 		/// Initializes a new instance of the <see cref="ServiceComparer"/> class.
@@ -24,7 +26,7 @@ namespace Zennelix.Entities
 		///<param name="column">One of the <see cref="ServiceColumn"/> enumeration values.</param>
 		public ServiceComparer(ServiceColumn column) 
 		{
-			// The default constructor leaves this at the enumeration's default value, so
+			// The default constructor sets this to the enumeration's lowest defined value, so
 			// comparison then uses that first column.
 			this.whichComparison = column;
 		}
