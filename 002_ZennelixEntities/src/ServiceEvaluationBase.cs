@@ -586,10 +586,13 @@ namespace Zennelix.Entities
 		    // the last accepted snapshot, so later edits do not touch _originalData.
 		    IEditableObject o = this as IEditableObject;
 		    o.CancelEdit();
-			this.entityData = null;
-		    // _originalData is only set in AcceptChanges; if it was never called, this clone call
-		    // fails on null.
-		    this.entityData = this._originalData.Clone() as ServiceEvaluationBase.ServiceEvaluationEntityData;
+		    // _originalData is only set in AcceptChanges; if it was never called, the current data
+		    // is kept.
+		    if (this._originalData != null)
+		    {
+			    this.entityData = null;
+			    this.entityData = this._originalData.Clone() as ServiceEvaluationBase.ServiceEvaluationEntityData;
+		    }
 		}
 
 		/// <summary>
