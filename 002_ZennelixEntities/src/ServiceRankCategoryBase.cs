@@ -606,10 +606,13 @@ namespace Zennelix.Entities
 		   ((IEditableObject)this).CancelEdit();
 		   
 		   // we have to clone since primitive types are passed by value
-		   this.entityData = null;
-		   // Restores a clone so later edits do not change the saved original; this throws if
-		   // AcceptChanges has never run and _originalData is still null.
-		   this.entityData = this._originalData.Clone() as ServiceRankCategoryEntityData;
+		   if (this._originalData != null)
+		   {
+			   this.entityData = null;
+			   // Restores a clone so later edits do not change the saved original; nothing is
+			   // restored if AcceptChanges has never run and _originalData is still null.
+			   this.entityData = this._originalData.Clone() as ServiceRankCategoryEntityData;
+		   }
 		}
 
 		/// <summary>
