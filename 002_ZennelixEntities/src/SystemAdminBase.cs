@@ -557,10 +557,13 @@ namespace Zennelix.Entities
 			IEditableObject _tmp =  this as IEditableObject;
 			_tmp.CancelEdit();
 
-			entityData = null;
-			// This restores the snapshot taken at the last AcceptChanges. It runs after
-			// CancelEdit, so any pending edit backup is discarded first.
-			entityData = (_originalData.Clone() as SystemAdminEntityData);
+			if (_originalData != null)
+			{
+				entityData = null;
+				// This restores the snapshot taken at the last AcceptChanges. It runs after
+				// CancelEdit, so any pending edit backup is discarded first.
+				entityData = (_originalData.Clone() as SystemAdminEntityData);
+			}
 
 		}
 		
