@@ -813,11 +813,14 @@ namespace Zennelix.Entities
 			// binding is removed from its parent collection before the accepted values are
 			// restored.
 			_obj.CancelEdit();
-			this.entityData = null;
-			// The working data becomes a fresh clone of the accepted snapshot rather than the
-			// snapshot itself, so later property edits cannot alter what a second CancelChanges
-			// would restore.
-			this.entityData = _originalData.Clone() as SystemSettingsEntityData;
+			if (this._originalData != null)
+			{
+				this.entityData = null;
+				// The working data becomes a fresh clone of the accepted snapshot rather than the
+				// snapshot itself, so later property edits cannot alter what a second CancelChanges
+				// would restore.
+				this.entityData = _originalData.Clone() as SystemSettingsEntityData;
+			}
 		}
 
 		/// <summary>
