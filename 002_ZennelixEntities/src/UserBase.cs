@@ -969,12 +969,15 @@ namespace Zennelix.Entities
 			
 			// Since we have a deep copy, we might as well regenerate it
 			// for speed and consistency.
-			entityData = null;
-			// The current data is rebuilt from the snapshot taken at the last AcceptChanges.
-			// _originalData must already have been set by AcceptChanges; otherwise this
-			// dereferences null. The snapshot is cloned rather than shared, so later edits cannot
-			// alter the original values.
-			entityData = _originalData.Clone() as UserEntityData;
+			if (_originalData != null)
+			{
+				entityData = null;
+				// The current data is rebuilt from the snapshot taken at the last AcceptChanges.
+				// If AcceptChanges has never run, there is no snapshot and the current data is
+				// kept. The snapshot is cloned rather than shared, so later edits cannot
+				// alter the original values.
+				entityData = _originalData.Clone() as UserEntityData;
+			}
 		}
 		
 		/// <summary>
