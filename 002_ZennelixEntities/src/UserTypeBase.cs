@@ -559,12 +559,15 @@ namespace Zennelix.Entities
 		{
 			IEditableObject obj = this;
 			obj.CancelEdit();
-			this.entityData = null;
-			// Restores from the baseline taken by the last AcceptChanges. _originalData starts
-			// null and only AcceptChanges sets it, so calling this on an entity never accepted
-			// throws a NullReferenceException. CancelEdit runs first so an open binding
-			// transaction is closed before the data is replaced.
-			this.entityData = this._originalData.Clone() as UserTypeBase.UserTypeEntityData;
+			if (this._originalData != null)
+			{
+				this.entityData = null;
+				// Restores from the baseline taken by the last AcceptChanges. _originalData starts
+				// null and only AcceptChanges sets it, so on an entity never accepted the current
+				// data is kept. CancelEdit runs first so an open binding
+				// transaction is closed before the data is replaced.
+				this.entityData = this._originalData.Clone() as UserTypeBase.UserTypeEntityData;
+			}
 		}
 		
 		/// <summary>
