@@ -955,10 +955,13 @@ namespace Zennelix.Entities
 			// Reverts to the snapshot from the last AcceptChanges, so it needs AcceptChanges to
 			// have run at least once; an open binding edit is cancelled first so its backup does
 			// not overwrite the restored values.
-			this.entityData = null;
-			// Cloned again so that editing after the revert leaves the saved baseline intact for a
-			// second CancelChanges.
-			this.entityData = _originalData.Clone() as CallHistoryEntityData;
+			if (this._originalData != null)
+			{
+				this.entityData = null;
+				// Cloned again so that editing after the revert leaves the saved baseline intact for a
+				// second CancelChanges.
+				this.entityData = _originalData.Clone() as CallHistoryEntityData;
+			}
 		}
 		
 		/// <summary>
