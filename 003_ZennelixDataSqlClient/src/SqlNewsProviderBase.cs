@@ -671,7 +671,14 @@ namespace Zennelix.Data.SqlClient
 			}
 			
 			// write the data in the "dataTable"
-			bulkCopy.WriteToServer(table);
+			try
+			{
+				bulkCopy.WriteToServer(table);
+			}
+			finally
+			{
+				bulkCopy.Close();
+			}
 			// reset
 			foreach(News entity in entities)
 			{
