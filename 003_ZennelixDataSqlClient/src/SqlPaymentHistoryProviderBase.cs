@@ -703,7 +703,14 @@ namespace Zennelix.Data.SqlClient
 			
 			// The whole table goes in one WriteToServer call; if it throws, no entity below is
 			// marked as accepted.
-			copy.WriteToServer(table);
+			try
+			{
+				copy.WriteToServer(table);
+			}
+			finally
+			{
+				copy.Close();
+			}
 			
 			// AcceptChanges runs only after a successful write, and only for the same Added
 			// entities that were copied.
