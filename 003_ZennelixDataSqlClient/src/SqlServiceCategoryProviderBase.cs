@@ -160,6 +160,8 @@ namespace Zennelix.Data.SqlClient
 		public override TList<ServiceCategory> Find(TransactionManager transactionManager, string whereClause, int start, int pageLength, out int count)
 		{
 			count = -1;
+			if (whereClause == null)
+				whereClause = string.Empty;
 			// A semicolon anywhere in the clause ends the search at once: an empty list comes back
 			// and count stays -1, and no command is built.
 			if (whereClause.IndexOf(";") > -1)
@@ -190,7 +192,7 @@ namespace Zennelix.Data.SqlClient
 			// The whole clause is lower-cased, values included. For example, "CategoryName =
 			// 'Cards' AND ParentID = 3" gives the items "categoryname = 'cards'" and "parentid =
 			// 3". These pass the values "cards" and "3" to the procedure.
-			string[] items = whereClause.ToLower().Split('|');
+			string[] items = whereClause.Length == 0 ? new string[0] : whereClause.ToLower().Split('|');
 			foreach (string item in items)
 			{
 				// A column name counts only when followed by a space or "=", so a longer name with
@@ -555,9 +557,9 @@ namespace Zennelix.Data.SqlClient
 			DataRow dataRow;
 			foreach(ServiceCategory entity in entities)
 			{
-				// Only entities in the Changed state are copied, and other states are skipped
+				// Only entities in the Added state are copied, and other states are skipped
 				// without notice.
-				if (entity.EntityState == EntityState.Changed)
+				if (entity.EntityState == EntityState.Added)
 				{
 					dataRow = dataTable.NewRow();
 					
@@ -577,10 +579,10 @@ namespace Zennelix.Data.SqlClient
 			bulkCopy.WriteToServer(dataTable);
 			
 			// Entity state is accepted only after the write returns, so an exception from the
-			// server leaves every entity still marked Changed and able to be sent again.
+			// server leaves every entity still marked Added and able to be sent again.
 			foreach(ServiceCategory entity in entities)
 			{
-				if (entity.EntityState == EntityState.Changed)
+				if (entity.EntityState == EntityState.Added)
 				{
 					entity.AcceptChanges();
 				}
