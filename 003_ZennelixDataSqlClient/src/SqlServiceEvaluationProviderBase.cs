@@ -518,6 +518,8 @@ namespace Zennelix.Data.SqlClient
                 bulkCopy = new SD.SqlClient.SqlBulkCopy(_connectionString, SD.SqlClient.SqlBulkCopyOptions.CheckConstraints);
             }
 
+            try
+            {
             // The timeout is in seconds, so 360 gives six minutes before the copy is abandoned.
             bulkCopy.BulkCopyTimeout = 360;
             bulkCopy.DestinationTableName = "ServiceEvaluation";
@@ -570,6 +572,11 @@ namespace Zennelix.Data.SqlClient
 
             // An empty table still goes through WriteToServer and writes no rows.
             bulkCopy.WriteToServer(dt);
+            }
+            finally
+            {
+                bulkCopy.Close();
+            }
 
             // Entities are marked unchanged only after the whole copy has returned; if
             // WriteToServer throws, every entity keeps its Added state.
