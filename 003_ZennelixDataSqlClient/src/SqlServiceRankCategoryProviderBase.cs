@@ -599,7 +599,14 @@ namespace Zennelix.Data.SqlClient
 			
 			// If WriteToServer throws, the loop below never runs, and every entity keeps its Added
 			// state.
-			bulkCopy.WriteToServer(tbl);
+			try
+			{
+				bulkCopy.WriteToServer(tbl);
+			}
+			finally
+			{
+				bulkCopy.Close();
+			}
 			
 			//Call AcceptChanges() on every item otherwise a future update will fail			
 			foreach (Zennelix.Entities.ServiceRankCategory entity in entities)
