@@ -563,7 +563,14 @@ namespace Zennelix.Data.SqlClient
                 }
             }
             //Finally write to the database
-            bulkCopy.WriteToServer(dt);
+            try
+            {
+                bulkCopy.WriteToServer(dt);
+            }
+            finally
+            {
+                bulkCopy.Close();
+            }
             
             // AcceptChanges
             foreach (ServiceRank entity in entities)
