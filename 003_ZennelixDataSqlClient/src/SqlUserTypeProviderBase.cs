@@ -601,7 +601,14 @@ namespace Zennelix.Data.SqlClient
 			bulkCopy.ColumnMappings.Add("IsDefault", "IsDefault");
 			bulkCopy.ColumnMappings.Add("CreateTime", "CreateTime");
 			// If entities has no Added items, an empty table is sent.
-			bulkCopy.WriteToServer(dataTable);
+			try
+			{
+				bulkCopy.WriteToServer(dataTable);
+			}
+			finally
+			{
+				bulkCopy.Close();
+			}
 			
 			// States are reset only after WriteToServer returns. If the copy throws, every entity
 			// is still Added and can be retried.
