@@ -778,7 +778,14 @@ namespace Zennelix.Data.SqlClient
 
             // If the write throws, the loop below never runs, so the entities stay in the Added
             // state and can be retried.
-            bc.WriteToServer(dt);
+            try
+            {
+                bc.WriteToServer(dt);
+            }
+            finally
+            {
+                bc.Close();
+            }
 
             // AcceptChanges is applied only after the whole copy succeeded, marking each newly
             // written entity as unchanged.
