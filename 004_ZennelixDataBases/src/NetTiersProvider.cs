@@ -31,11 +31,14 @@ namespace Zennelix.Data.Bases
 		/// </summary>
 		private int defaultCommandTimeout = 30;
 		/// <summary>
-		/// ThreadStatic gives each thread its own load policy. Setting CurrentLoadPolicy affects
+		/// Load policy from configuration, used by every thread that has not set its own.
+		/// </summary>
+		private LoadPolicy loadPolicy = LoadPolicy.DiscardChanges;
+		/// <summary>
+		/// Each thread's own load policy. Setting CurrentLoadPolicy affects
 		/// only the calling thread.
 		/// </summary>
-		[ThreadStatic]
-		private LoadPolicy loadPolicy = LoadPolicy.DiscardChanges;
+		private readonly System.Threading.ThreadLocal<LoadPolicy?> threadLoadPolicy = new System.Threading.ThreadLocal<LoadPolicy?>();
 		/// <summary>
 		/// Static, so Initialize calls on every provider instance serialize on the same lock.
 		/// </summary>
@@ -435,9 +438,9 @@ namespace Zennelix.Data.Bases
 		/// </summary>
 		public virtual LoadPolicy CurrentLoadPolicy
 		{
-			get { return this.loadPolicy;}
-			// Writes only the calling thread's copy because the field is ThreadStatic.
-			set { this.loadPolicy = value;}
+			get { return this.threadLoadPolicy.Value ?? this.loadPolicy;}
+			// Writes only the calling thread's copy because the value is thread-local.
+			set { this.threadLoadPolicy.Value = value;}
 		}
 
 		#endregion
