@@ -174,7 +174,7 @@ namespace System.Web.Pages
                 "__Alert__",
 
                 "System.Event.PageLoad(function(){" +
-                String.Format("alert('{0}','{1}');", message, title) +
+                String.Format("alert('{0}','{1}');", HttpUtility.JavaScriptStringEncode(message), HttpUtility.JavaScriptStringEncode(title)) +
                "});",
                 true);
 
@@ -205,9 +205,9 @@ namespace System.Web.Pages
                 "__AlertAndRedirect__",
 
                  "System.Event.PageLoad(function(){"+
-                "alertAndRedirect('" + message + "','" +
-                this.ResolveClientUrl(url)
-                + "','" + title + "');" +
+                "alertAndRedirect('" + HttpUtility.JavaScriptStringEncode(message) + "','" +
+                HttpUtility.JavaScriptStringEncode(this.ResolveClientUrl(url))
+                + "','" + HttpUtility.JavaScriptStringEncode(title) + "');" +
                "})", true);
         }
         /// <summary>
