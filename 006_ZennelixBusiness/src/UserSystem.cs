@@ -356,6 +356,7 @@ namespace Zennelix.Business
                                     declare @message varchar(100)
 
                                     set @UserID = {0}
+                                    select @Balance=Balance from [User] where UserID=@UserID
                                     set @success = 1
                                     set @message = 'ok'
                                     select @SettingID=PKID from SystemSettings where IsDefault=1
@@ -382,7 +383,7 @@ namespace Zennelix.Business
                                                         while @index <= @EndID
                                                         begin 
                                                             -- print @index
-                                                            if not exists(select IUserID from IUser where SystemSettingID=@SettingID and cast(IUserID as bigint)=@index and UserID=@UserID) 
+                                                            if not exists(select IUserID from IUser where SystemSettingID=@SettingID and cast(IUserID as bigint)=@index and UserID is not null) 
                                                             begin
                                                                 set @IUserID = @index
                                                                 break
@@ -432,6 +433,7 @@ namespace Zennelix.Business
 				                                    else 
 				                                    begin 
 					                                    update IUser set UserID=@UserID where SystemSettingID=@SettingID and cast(IUserID as bigint)=@index
+					                                    select @pkid=PKID from IUser where SystemSettingID=@SettingID and cast(IUserID as bigint)=@index
 				                                    end			
                                                 end
                                             end
