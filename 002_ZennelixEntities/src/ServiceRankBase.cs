@@ -584,9 +584,12 @@ namespace Zennelix.Entities
 		public override void CancelChanges()
 		{
 			((IEditableObject)this).CancelEdit();
-			entityData = null;
-			// A clone is used so that later edits cannot alter the snapshot.
-			entityData = _originalData.Clone() as ServiceRankEntityData;
+			if (_originalData != null)
+			{
+				entityData = null;
+				// A clone is used so that later edits cannot alter the snapshot.
+				entityData = _originalData.Clone() as ServiceRankEntityData;
+			}
 		}
 		
 		/// <summary>
