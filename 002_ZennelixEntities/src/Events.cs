@@ -52,7 +52,10 @@ namespace Zennelix.Entities
             set { this.whichComparison = value;}
         }
 
-        public PaymentHistoryComparer(){}
+        public PaymentHistoryComparer()
+        {
+            this.whichComparison = (PaymentHistoryColumn)System.Enum.GetValues(typeof(PaymentHistoryColumn)).GetValue(0);
+        }
 
         public PaymentHistoryComparer(PaymentHistoryColumn column)
         {

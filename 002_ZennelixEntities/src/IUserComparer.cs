@@ -21,6 +21,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public IUserComparer()
 		{
+			this.whichComparison = (IUserColumn)System.Enum.GetValues(typeof(IUserColumn)).GetValue(0);
 		}
 		
 		/// <summary>
@@ -66,7 +67,7 @@ namespace Zennelix.Entities
 		public int Compare(IUser a, IUser b)
 		{
 			// Sorts by reflection on the property whose name equals the enum value's name. Without
-			// the column argument, the enum's default value is used.
+			// the column argument, the enum's first member is used.
 			EntityPropertyComparer comparer = new EntityPropertyComparer(this.whichComparison.ToString());
 			return comparer.Compare(a,b);			
 		}

@@ -24,7 +24,10 @@ namespace Zennelix.Entities
 		/// <summary>
 		/// Initializes a new instance of the <see cref="T:ServiceCategoryComparer"/> class.
 		/// </summary>
-		public ServiceCategoryComparer() {}
+		public ServiceCategoryComparer()
+		{
+			this.whichComparison = (ServiceCategoryColumn)System.Enum.GetValues(typeof(ServiceCategoryColumn)).GetValue(0);
+		}
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="T:ServiceCategoryComparer"/> class

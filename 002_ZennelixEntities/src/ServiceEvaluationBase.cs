@@ -934,8 +934,7 @@ namespace Zennelix.Entities
 	public class ServiceEvaluationComparer : System.Collections.Generic.IComparer<ServiceEvaluation>
 	{
 	    /// <summary>
-	    /// Without the column constructor this holds the enum's default value, which is the member
-	    /// whose value is zero.
+	    /// Without the column constructor this holds the enum's first member.
 	    /// </summary>
 	    ServiceEvaluationColumn whichComparison;
 	    
@@ -944,7 +943,10 @@ namespace Zennelix.Entities
 		/// <summary>
 		/// Default constructor.
 		/// </summary>
-		public ServiceEvaluationComparer(){}
+		public ServiceEvaluationComparer()
+		{
+			this.whichComparison = (ServiceEvaluationColumn)System.Enum.GetValues(typeof(ServiceEvaluationColumn)).GetValue(0);
+		}
 		
 		/// <summary>
 		/// Initialize the comparer with a specific column to compare on.

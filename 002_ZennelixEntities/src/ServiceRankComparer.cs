@@ -26,6 +26,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public ServiceRankComparer()
 		{
+			this.whichComparison = (ServiceRankColumn)System.Enum.GetValues(typeof(ServiceRankColumn)).GetValue(0);
 		}
 		#endregion
 		

@@ -991,7 +991,10 @@ public class SystemAdminComparer : System.Collections.Generic.IComparer<SystemAd
 	/// <summary>
 	/// Initializes a new instance of the <see cref="SystemAdminComparer"/> class.
 	/// </summary>
-		public SystemAdminComparer() {}
+		public SystemAdminComparer()
+		{
+			this.whichComparison = (SystemAdminColumn)System.Enum.GetValues(typeof(SystemAdminColumn)).GetValue(0);
+		}
 	
 	/// <summary>
 	/// Initializes a new instance of the <see cref="SystemAdminComparer"/> class.
@@ -1033,7 +1036,7 @@ public class SystemAdminComparer : System.Collections.Generic.IComparer<SystemAd
 	public int Compare(SystemAdmin a, SystemAdmin b)
 	{
 	// The enum member's name is used as the property name. With the parameterless constructor, the
-	// comparison uses the enum's default member.
+	// comparison uses the enum's first member.
 	EntityPropertyComparer propertyComparer = new EntityPropertyComparer(whichComparison.ToString());
 		return propertyComparer.Compare(a, b);
 	}

@@ -30,6 +30,7 @@ namespace Zennelix.Entities
 		///</summary>		
 		public UserComparer()
 		{
+			this.whichComparison = (UserColumn)System.Enum.GetValues(typeof(UserColumn)).GetValue(0);
 		}
 
 		/// <summary>
