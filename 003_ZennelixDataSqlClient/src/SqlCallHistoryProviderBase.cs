@@ -586,7 +586,14 @@ namespace Zennelix.Data.SqlClient
 				dt.Rows.Add(row);
 			}
 			
-			bulkCopy.WriteToServer(dt);
+			try
+			{
+				bulkCopy.WriteToServer(dt);
+			}
+			finally
+			{
+				bulkCopy.Close();
+			}
 			
 			#endregion
 

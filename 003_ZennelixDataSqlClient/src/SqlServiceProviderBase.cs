@@ -723,7 +723,14 @@ namespace Zennelix.Data.SqlClient
 
 			// All rows are sent in one WriteToServer call. If it throws, no entity has been
 			// accepted yet.
-			bulkCopy.WriteToServer(dataTable);
+			try
+			{
+				bulkCopy.WriteToServer(dataTable);
+			}
+			finally
+			{
+				bulkCopy.Close();
+			}
 
 			// Changes are accepted only after the write returns, so a failed copy leaves the
 			// entities in the Added state and the call can be repeated.

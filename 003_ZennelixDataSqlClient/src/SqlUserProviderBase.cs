@@ -884,7 +884,14 @@ namespace Zennelix.Data.SqlClient
 			
 			// The whole table is sent in one call. If it throws, the loop below never runs and no
 			// entity has its changes accepted.
-			bulkCopy.WriteToServer(dataTable);
+			try
+			{
+				bulkCopy.WriteToServer(dataTable);
+			}
+			finally
+			{
+				bulkCopy.Close();
+			}
 			
 			// Changes are accepted only after a successful write, so a failed copy leaves the
 			// entities in the Added state for a retry.
