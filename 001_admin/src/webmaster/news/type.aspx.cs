@@ -156,6 +156,7 @@ public class webmaster_news_type : PageBase
     }
     protected void dplTypeList2_SelectedIndexChanged(object sender, EventArgs e)
     {
+        DataGrid1.CurrentPageIndex = 0;
         this.BindList(int.Parse(dplTypeList2.SelectedValue));
     }
     protected void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)

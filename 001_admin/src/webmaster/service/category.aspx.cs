@@ -69,6 +69,7 @@ public partial class webmaster_service_category : System.Web.UI.Page
     }
     protected void dplCategory_SelectedIndexChanged(object sender, EventArgs e)
     {
+        DataGrid1.CurrentPageIndex = 0;
         BindList();
     }
 }

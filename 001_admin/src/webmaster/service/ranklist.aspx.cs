@@ -140,6 +140,7 @@ public class webmaster_service_ranklist : System.Web.Pages.PageBase
 
     protected void dplCategory_SelectedIndexChanged(object sender, EventArgs e)
     {
+        this.DataGrid1.CurrentPageIndex = 0;
         BindList();
     }
 
