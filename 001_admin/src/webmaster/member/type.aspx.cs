@@ -136,6 +136,8 @@ public class webmaster_member_type : PageBase
                 if (DataRepository.UserTypeProvider.Delete(int.Parse(e.CommandArgument.ToString())))
                 {
                     Alert("删除成功");
+                    if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
+                        DataGrid1.CurrentPageIndex--;
                     this.BindList();
                 }
                 else

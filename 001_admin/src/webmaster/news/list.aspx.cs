@@ -52,6 +52,8 @@ public partial class webmaster_news_list : System.Web.Pages.PageBase
                 if (DataRepository.NewsProvider.Delete(new Guid(e.CommandArgument.ToString())))
                 {
                     Alert("删除成功!");
+                    if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
+                        DataGrid1.CurrentPageIndex--;
                     BindList();
                 }
                 else

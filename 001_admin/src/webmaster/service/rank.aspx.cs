@@ -40,6 +40,8 @@ public partial class webmaster_service_rank : PageBase
                 if (DataRepository.ServiceRankCategoryProvider.Delete(rankId))
                 {
                     this.Alert("删除成功");
+                    if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
+                        DataGrid1.CurrentPageIndex--;
                     this.BindList();
                 }
                 break;
