@@ -1,12 +1,17 @@
-#region Using directives
-
-
-#endregion
+using System;
 
 namespace Zennelix.Entities
 {
 	/// <summary>
-	/// Represents a ServiceCategory entity event.
+	/// Provides data for the ColumnChanging and ColumnChanged events of <see cref="ServiceCategoryBase"/>.
 	/// </summary>
-	public delegate void ServiceCategoryEventHandler(object sender, ServiceCategoryEventArgs e);
+	public class ServiceCategoryEventArgs : EventArgs
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="ServiceCategoryEventArgs"></see> class.
+		/// </summary>
+		public ServiceCategoryEventArgs(ServiceCategoryColumn column, object value)
+		{
+		}
+	}
 }

@@ -1,12 +1,17 @@
-#region Using directives
-
-
-#endregion
+using System;
 
 namespace Zennelix.Entities
 {
 	/// <summary>
-	/// Represents a ServiceEvaluation entity event.
+	/// Provides data for the ColumnChanging and ColumnChanged events of <see cref="ServiceEvaluationBase"/>.
 	/// </summary>
-	public delegate void ServiceEvaluationEventHandler(object sender, ServiceEvaluationEventArgs e);
+	public class ServiceEvaluationEventArgs : EventArgs
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="ServiceEvaluationEventArgs"></see> class.
+		/// </summary>
+		public ServiceEvaluationEventArgs(ServiceEvaluationColumn column, object value)
+		{
+		}
+	}
 }

@@ -1,12 +1,17 @@
-#region Using directives
-
-
-#endregion
+using System;
 
 namespace Zennelix.Entities
 {
 	/// <summary>
-	/// Represents a ServiceRankCategory entity event.
+	/// Provides data for the ColumnChanging and ColumnChanged events of <see cref="ServiceRankCategoryBase"/>.
 	/// </summary>
-	public delegate void ServiceRankCategoryEventHandler(object sender, ServiceRankCategoryEventArgs e);
+	public class ServiceRankCategoryEventArgs : EventArgs
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="ServiceRankCategoryEventArgs"></see> class.
+		/// </summary>
+		public ServiceRankCategoryEventArgs(ServiceRankCategoryColumn column, object value)
+		{
+		}
+	}
 }

@@ -1,12 +1,17 @@
-#region Using directives
-
-
-#endregion
+using System;
 
 namespace Zennelix.Entities
 {
 	/// <summary>
-	/// Represents a SystemAdmin entity event.
+	/// Provides data for the ColumnChanging and ColumnChanged events of <see cref="SystemAdminBase"/>.
 	/// </summary>
-	public delegate void SystemAdminEventHandler(object sender, SystemAdminEventArgs e);
+	public class SystemAdminEventArgs : EventArgs
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="SystemAdminEventArgs"></see> class.
+		/// </summary>
+		public SystemAdminEventArgs(SystemAdminColumn column, object value)
+		{
+		}
+	}
 }

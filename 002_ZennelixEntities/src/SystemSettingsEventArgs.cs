@@ -1,12 +1,17 @@
-#region Using directives
-
-
-#endregion
+using System;
 
 namespace Zennelix.Entities
 {
 	/// <summary>
-	/// Represents a SystemSettings entity event.
+	/// Provides data for the ColumnChanging and ColumnChanged events of <see cref="SystemSettingsBase"/>.
 	/// </summary>
-	public delegate void SystemSettingsEventHandler(object sender, SystemSettingsEventArgs e);
+	public class SystemSettingsEventArgs : EventArgs
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="SystemSettingsEventArgs"></see> class.
+		/// </summary>
+		public SystemSettingsEventArgs(SystemSettingsColumn column, object value)
+		{
+		}
+	}
 }
