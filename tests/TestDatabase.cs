@@ -25,7 +25,7 @@ namespace Zennelix.Tests
 			if (File.Exists(FileName))
 				File.Delete(FileName);
 
-			string script = Path.Combine(SiteFixture.FindRoot(), "003_ZennelixDataSqlClient", "Zennelix.sql");
+			string script = Path.Combine(SiteFixture.FindRoot(), "Zennelix.Data.SqlClient", "Zennelix.sql");
 			string runner = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServer.exe");
 			ProcessStartInfo info = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\"", runner, FileName, script));
 			info.UseShellExecute = false;
