@@ -110,7 +110,7 @@ public partial class findpass : PageBase
             Alert("问题答案不正确!");
             return;
         }
-        user.Password = Common.Security.Encrypt(3, tbPassword.Text.Trim());
+        user.Password = Common.Security.Encrypt(Common.Security.Method.MD5, tbPassword.Text.Trim());
         if (Data.DataRepository.UserProvider.Update(user))
         {
             AlertAndRedirect("已经为您重设密码，请牢记您的新密码!","~/member/default.aspx");

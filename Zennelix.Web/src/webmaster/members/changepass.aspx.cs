@@ -43,7 +43,7 @@ public class webmaster_members_changepass : PageBase
         User user = DataRepository.UserProvider.GetByUserID(UserID);
         // The trimmed text is stored only in the form produced by Security.Encrypt with mode 3, so
         // leading and trailing spaces never reach the password.
-        user.Password = System.Common.Security.Encrypt(3, tbPassword.Text.Trim());
+        user.Password = System.Common.Security.Encrypt(System.Common.Security.Method.MD5, tbPassword.Text.Trim());
         if (DataRepository.UserProvider.Update(user))
         {
             AlertAndRedirect("修改成功!", "list.aspx" );
