@@ -8,8 +8,8 @@
     <table id="TABLE4" runat="server">
         <tr><td colspan="2"><asp:Label ID="Label1" runat="server" Text="系统设置"></asp:Label></td></tr>
         <tr><td>平台地址</td><td><asp:TextBox ID="tbUrl" runat="server"></asp:TextBox></td></tr>
-        <tr><td>代理用户</td><td><asp:TextBox ID="tbAngerUser" runat="server"></asp:TextBox></td></tr>
-        <tr><td>代理密码</td><td><asp:TextBox ID="tbAngerPass" runat="server"></asp:TextBox></td></tr>
+        <tr><td>代理用户</td><td><asp:TextBox ID="tbAgentUser" runat="server"></asp:TextBox></td></tr>
+        <tr><td>代理密码</td><td><asp:TextBox ID="tbAgentPass" runat="server"></asp:TextBox></td></tr>
         <tr><td>基本价格</td><td><asp:TextBox ID="tbBasicPrice" runat="server"></asp:TextBox>
             <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="tbBasicPrice" ErrorMessage="*"></asp:RequiredFieldValidator>
             <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="tbBasicPrice" Operator="DataTypeCheck" Type="Currency" ErrorMessage="请输入金额"></asp:CompareValidator></td></tr>

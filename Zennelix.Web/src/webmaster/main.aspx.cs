@@ -18,8 +18,8 @@ public class webmaster_main : System.Web.Pages.PageBase
     protected HtmlTable TABLE4;
     protected Label Label1;
     protected TextBox tbUrl;
-    protected TextBox tbAngerUser;
-    protected TextBox tbAngerPass;
+    protected TextBox tbAgentUser;
+    protected TextBox tbAgentPass;
     protected TextBox tbBasicPrice;
     protected TextBox tbSystemUser;
     protected LinkButton lbBill;
@@ -42,8 +42,8 @@ public class webmaster_main : System.Web.Pages.PageBase
             this.tbUrl.Text = sets.Url;
             if (sets.Proportion.HasValue)
                 this.tbProportion.Text = sets.Proportion.Value.ToString();
-            this.tbAngerUser.Text = sets.AgentUser;
-            this.tbAngerPass.Text = sets.AgentPass;
+            this.tbAgentUser.Text = sets.AgentUser;
+            this.tbAgentPass.Text = sets.AgentPass;
             this.tbBasicPrice.Text = sets.BasicPrice.ToString();
             User user = DataRepository.UserProvider.GetByUserID(sets.SystemUserID);
             if (user != null)
@@ -64,9 +64,9 @@ public class webmaster_main : System.Web.Pages.PageBase
         if (sets != null)
         {
             sets.Url = this.tbUrl.Text;
-            sets.AgentUser = this.tbAngerUser.Text;
+            sets.AgentUser = this.tbAgentUser.Text;
             sets.Proportion = string.IsNullOrEmpty(this.tbProportion.Text) ? (double?)null : double.Parse(this.tbProportion.Text);
-            sets.AgentPass = this.tbAngerPass.Text;
+            sets.AgentPass = this.tbAgentPass.Text;
             sets.BasicPrice = decimal.Parse(this.tbBasicPrice.Text);
             sets.SystemUserID = user.UserID;
             if (DataRepository.SystemSettingsProvider.Update(sets))
