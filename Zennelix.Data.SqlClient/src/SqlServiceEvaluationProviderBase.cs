@@ -518,8 +518,6 @@ namespace Zennelix.Data.SqlClient
                 bulkCopy = new SD.SqlClient.SqlBulkCopy(_connectionString, SD.SqlClient.SqlBulkCopyOptions.CheckConstraints);
             }
 
-            try
-            {
             // The timeout is in seconds, so 360 gives six minutes before the copy is abandoned.
             bulkCopy.BulkCopyTimeout = 360;
             bulkCopy.DestinationTableName = "ServiceEvaluation";
@@ -571,7 +569,9 @@ namespace Zennelix.Data.SqlClient
 
 
             // An empty table still goes through WriteToServer and writes no rows.
-            bulkCopy.WriteToServer(dt);
+            try
+            {
+                bulkCopy.WriteToServer(dt);
             }
             finally
             {

@@ -21,7 +21,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public CallHistoryComparer()
 		{
-			this.whichComparison = (CallHistoryColumn)System.Enum.GetValues(typeof(CallHistoryColumn)).GetValue(0);
+			this.whichComparison = CallHistoryColumn.PKID;
 		}
 		
 		/// <summary>

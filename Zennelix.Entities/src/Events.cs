@@ -54,7 +54,7 @@ namespace Zennelix.Entities
 
         public PaymentHistoryComparer()
         {
-            this.whichComparison = (PaymentHistoryColumn)System.Enum.GetValues(typeof(PaymentHistoryColumn)).GetValue(0);
+            this.whichComparison = PaymentHistoryColumn.PaymentID;
         }
 
         public PaymentHistoryComparer(PaymentHistoryColumn column)

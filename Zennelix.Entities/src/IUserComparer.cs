@@ -21,7 +21,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public IUserComparer()
 		{
-			this.whichComparison = (IUserColumn)System.Enum.GetValues(typeof(IUserColumn)).GetValue(0);
+			this.whichComparison = IUserColumn.PKID;
 		}
 		
 		/// <summary>

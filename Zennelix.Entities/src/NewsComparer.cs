@@ -29,7 +29,7 @@ namespace Zennelix.Entities
 		///</summary>		
 		public NewsComparer()
 		{
-			this.whichComparison = (NewsColumn)System.Enum.GetValues(typeof(NewsColumn)).GetValue(0);
+			this.whichComparison = NewsColumn.NewsID;
 		}
 
 		/// <summary>

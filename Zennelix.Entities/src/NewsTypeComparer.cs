@@ -25,7 +25,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public NewsTypeComparer()
 		{
-			this.whichComparison = (NewsTypeColumn)Enum.GetValues(typeof(NewsTypeColumn)).GetValue(0);
+			this.whichComparison = NewsTypeColumn.TypeId;
 		}
 
 		/// <summary>

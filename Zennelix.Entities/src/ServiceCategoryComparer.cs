@@ -26,7 +26,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public ServiceCategoryComparer()
 		{
-			this.whichComparison = (ServiceCategoryColumn)System.Enum.GetValues(typeof(ServiceCategoryColumn)).GetValue(0);
+			this.whichComparison = ServiceCategoryColumn.CategoryID;
 		}
 
 		/// <summary>

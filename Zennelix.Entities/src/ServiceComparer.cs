@@ -17,7 +17,7 @@ namespace Zennelix.Entities
 		///</summary>
 		public ServiceComparer()
 		{
-			this.whichComparison = (ServiceColumn)System.Enum.GetValues(typeof(ServiceColumn)).GetValue(0);
+			this.whichComparison = ServiceColumn.ServiceID;
 		}
 		
 		///<summary>

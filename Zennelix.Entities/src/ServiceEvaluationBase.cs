@@ -945,7 +945,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public ServiceEvaluationComparer()
 		{
-			this.whichComparison = (ServiceEvaluationColumn)System.Enum.GetValues(typeof(ServiceEvaluationColumn)).GetValue(0);
+			this.whichComparison = ServiceEvaluationColumn.PKID;
 		}
 		
 		/// <summary>

@@ -26,7 +26,7 @@ namespace Zennelix.Entities
 		/// </summary>
 		public ServiceRankComparer()
 		{
-			this.whichComparison = (ServiceRankColumn)System.Enum.GetValues(typeof(ServiceRankColumn)).GetValue(0);
+			this.whichComparison = ServiceRankColumn.ServiceRankID;
 		}
 		#endregion
 		

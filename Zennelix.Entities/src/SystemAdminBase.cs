@@ -993,7 +993,7 @@ public class SystemAdminComparer : System.Collections.Generic.IComparer<SystemAd
 	/// </summary>
 		public SystemAdminComparer()
 		{
-			this.whichComparison = (SystemAdminColumn)System.Enum.GetValues(typeof(SystemAdminColumn)).GetValue(0);
+			this.whichComparison = SystemAdminColumn.AdminID;
 		}
 	
 	/// <summary>

@@ -30,7 +30,7 @@ namespace Zennelix.Entities
 		///</summary>		
 		public UserComparer()
 		{
-			this.whichComparison = (UserColumn)System.Enum.GetValues(typeof(UserColumn)).GetValue(0);
+			this.whichComparison = UserColumn.UserID;
 		}
 
 		/// <summary>

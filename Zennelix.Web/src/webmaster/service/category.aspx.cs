@@ -57,9 +57,8 @@ public partial class webmaster_service_category : System.Web.UI.Page
         {
             case "del":
                 DataRepository.ServiceCategoryProvider.Delete(serviceCategoryID);
-                if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
-                    DataGrid1.CurrentPageIndex--;
                 BindCategory();
+                DataGrid1.CurrentPageIndex = 0;
                 BindList();
                 break;
         }
