@@ -148,13 +148,19 @@ namespace Zennelix.Tests
 		/// <summary>As Submit, as multipart/form-data with a small GIF in the file input fileId.</summary>
 		public string Upload(string path, CookieContainer cookies, string page, string fileId, params string[] fields)
 		{
+			return UploadAs("s.gif", path, cookies, page, fileId, fields);
+		}
+
+		/// <summary>As Upload, with the GIF sent under the file name fileName.</summary>
+		public string UploadAs(string fileName, string path, CookieContainer cookies, string page, string fileId, params string[] fields)
+		{
 			page = page ?? Get(path, cookies);
 			string boundary = Guid.NewGuid().ToString("N");
 			MemoryStream data = new MemoryStream();
 			Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); data.Write(b, 0, b.Length); };
 			foreach (KeyValuePair<string, string> field in Form(page, fields))
 				write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
-			write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Name(page, fileId) + "\"; filename=\"s.gif\"\r\nContent-Type: image/gif\r\n\r\n");
+			write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Name(page, fileId) + "\"; filename=\"" + fileName + "\"\r\nContent-Type: image/gif\r\n\r\n");
 			byte[] gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
 			data.Write(gif, 0, gif.Length);
 			write("\r\n--" + boundary + "--\r\n");

@@ -147,7 +147,8 @@ namespace Zennelix.Tests
 		/// <summary>
 		/// service/list.aspx lists a service the seeded member published, also under its big class; service/edit.aspx
 		/// shows the service's own sub-category (also after it moved to another big class), saves the changes (into a
-		/// sub-category of another big class, offered once that big class is chosen) and refuses an unknown service.
+		/// sub-category of another big class, offered once that big class is chosen), refuses a new image that is not
+		/// an image type and an unknown service.
 		/// </summary>
 		[Fact]
 		public void ServicesListAndEdit()
@@ -169,6 +170,7 @@ namespace Zennelix.Tests
 			Assert.Equal("操作成功", SiteFixture.Alert(Submit(edit, page, "dplSmallClass=" + child, "tbTitle=" + title + "-2", "tbPrice=2.75", "Button3=保存")));
 			Assert.Contains("<td>2.75</td>", Row(Find("webmaster/service/list.aspx", title + "-2"), title + "-2"));
 			Assert.Contains("<option selected=\"selected\" value=\"" + child + "\">", Get(edit));
+			Assert.Equal("只能上传图片文件!", SiteFixture.Alert(site.UploadAs("s.aspx", edit, admin, Get(edit), "FileUpload1", "Button3=保存")));
 			Assert.StartsWith("非法访问", Get("webmaster/service/edit.aspx?ServiceID=0"));
 		}
 

@@ -13,6 +13,7 @@ using System.Web.Pages;
 using Zennelix.Business;
 using System.Common;
 using System.IO;
+using System.Drawing.Imaging;
 using Zennelix;
 
 public partial class webmaster_service_edit : PageBase
@@ -94,6 +95,11 @@ public partial class webmaster_service_edit : PageBase
                 {
                     service.ServiceImage = rd.ReturnValue.ToString();
                 }
+                else
+                {
+                    this.Alert(rd.Message);
+                    return;
+                }
             }
         }
         if (!string.IsNullOrEmpty(dplSmallClass.SelectedValue))
@@ -148,7 +154,17 @@ public partial class webmaster_service_edit : PageBase
         ResultData result = new ResultData();
         string dirVP = "~/FileUpload/Images/";
         string dirPath = Server.MapPath(dirVP);
-        string newFileName = DateTime.Now.ToString("yyyyMMddHHmmss") + StringUtils.RndString(5) + Path.GetExtension(fileUpload.FileName);
+        string extension = Path.GetExtension(fileUpload.FileName);
+        bool isImage = string.IsNullOrEmpty(extension);
+        foreach (ImageCodecInfo codec in ImageCodecInfo.GetImageDecoders())
+        {
+            isImage |= Array.Exists(codec.FilenameExtension.Split(';'), pattern => string.Equals(Path.GetExtension(pattern.Trim()), extension, StringComparison.OrdinalIgnoreCase));
+        }
+        if (!isImage)
+        {
+            return new ResultData(false, "只能上传图片文件!");
+        }
+        string newFileName = DateTime.Now.ToString("yyyyMMddHHmmss") + StringUtils.RndString(5) + extension;
         try
         {
             if (!Directory.Exists(dirPath))
