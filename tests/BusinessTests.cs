@@ -79,6 +79,34 @@ namespace Zennelix.Tests
 		}
 
 		/// <summary>
+		/// The rating counts of view.aspx (GetServiceEvalutation) and of the service lists (GetServices): more than
+		/// 255 ratings of one score, and ratings of 3 and 1 without a 5, each count under its own score, in one row.
+		/// </summary>
+		[Fact]
+		public void RatingCounts()
+		{
+			Service service = new Service();
+			service.Title = "rated";
+			service.ServiceImage = string.Empty;
+			service.PhoneNumber = "01088888888";
+			service.CreateTime = DateTime.Now;
+			Assert.True(DataRepository.ServiceProvider.Insert(service));
+			for (int i = 0; i < 256; i++)
+				ServiceSystem.Evaluate(service.ServiceID + 1, null, 5, "r");
+			foreach (byte score in new byte[] { 3, 1, 1 })
+				ServiceSystem.Evaluate(service.ServiceID, null, score, "r");
+
+			int good, middle, bad;
+			ServiceSystem.GetServiceEvalutation(service.ServiceID + 1, out good, out middle, out bad);
+			Assert.Equal(256, good);
+			ServiceSystem.GetServiceEvalutation(service.ServiceID, out good, out middle, out bad);
+			Assert.Equal(new[] { 0, 1, 2 }, new[] { good, middle, bad });
+			System.Data.DataTable services = ServiceSystem.GetServices("[Service].ServiceID=" + service.ServiceID);
+			Assert.Equal(1, services.Rows.Count);
+			Assert.Equal(new object[] { 0, 1, 2 }, new[] { services.Rows[0]["Score5"], services.Rows[0]["Score3"], services.Rows[0]["Score1"] });
+		}
+
+		/// <summary>
 		/// Numbers sent to Web800: an 11-digit mobile gets a leading 0; dashes and spaces go.
 		/// </summary>
 		[Fact]

@@ -58,8 +58,8 @@ namespace Zennelix.Business
 	                                ServiceRank3.Price as ServiceRankPrice,
 	                                isnull(ServiceRank3.IsRank,0) as IsRank,
 	                                isnull(Evaluation.Score5,0) as Score5,
-	                                isnull(Evaluation.Score3,0) as Score1,
-	                                isnull(Evaluation.Score1,0) as Score3,
+	                                isnull(Evaluation.Score3,0) as Score3,
+	                                isnull(Evaluation.Score1,0) as Score1,
 	                                isnull(Evaluation.Score5,0) + isnull(Evaluation.Score3,0) + isnull(Evaluation.Score1,0)
                                 from(
                                     select ServiceRank1.*,1 as IsRank from(
@@ -119,7 +119,7 @@ namespace Zennelix.Business
 		                                where 		
 			                                Score = 1
 		                                group by ServiceID
-	                                )Evaluation1 on Evaluation5.ServiceID = Evaluation1.ServiceID
+	                                )Evaluation1 on isnull(Evaluation5.ServiceID,Evaluation3.ServiceID) = Evaluation1.ServiceID
                                 )Evaluation on Evaluation.ServiceID = [Service].ServiceID
                                 {0}
                                 order by IsRank desc,Rank asc,[Service].CreateTime desc";
@@ -414,7 +414,7 @@ namespace Zennelix.Business
             return new ResultData(false, "评价失败");
         }
 
-        public static void GetServiceEvalutation(int serviceId, out byte score5, out byte score3, out byte score1)
+        public static void GetServiceEvalutation(int serviceId, out int score5, out int score3, out int score1)
         {
             string sql = string.Format(@"select * from (
 	                                            select 
@@ -451,19 +451,19 @@ namespace Zennelix.Business
 		                                            where 		
 			                                            Score = 1
 		                                            group by ServiceID
-	                                            )Evaluation1 on Evaluation5.ServiceID = Evaluation1.ServiceID
+	                                            )Evaluation1 on isnull(Evaluation5.ServiceID,Evaluation3.ServiceID) = Evaluation1.ServiceID
                                             )Evaluation
                                             where 
 	                                            ServiceID = {0}", serviceId.ToString());
             DataSet ds = DataRepository.Provider.ExecuteDataSet(CommandType.Text, sql);
-            byte s5, s3, s1;
+            int s5, s3, s1;
             s5 = s3 = s1 = 0;
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 DataRow dr = ds.Tables[0].Rows[0];
-                s5 = byte.Parse(dr["Score5"].ToString());
-                s3 = byte.Parse(dr["Score3"].ToString());
-                s1 = byte.Parse(dr["Score1"].ToString());
+                s5 = int.Parse(dr["Score5"].ToString());
+                s3 = int.Parse(dr["Score3"].ToString());
+                s1 = int.Parse(dr["Score1"].ToString());
             }
             score5 = s5;
             score3 = s3;

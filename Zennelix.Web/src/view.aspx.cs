@@ -54,7 +54,7 @@ public class view : System.Web.Pages.PageBase
         this.lbPrice.Text = service.Price.ToString("N2") + "元/分钟";
         this.lbHits.Text = service.Hits.ToString()+"人";
         this.Image1.ImageUrl = service.ServiceImage;
-        byte goodCount, midCount, badCount;
+        int goodCount, midCount, badCount;
         ServiceSystem.GetServiceEvalutation(this.ServiceID, out goodCount, out midCount, out badCount);
         this.lbRate1.Text = string.Format("好评({0})", goodCount.ToString());
         this.lbRate2.Text = string.Format("中评({0})", midCount.ToString());
