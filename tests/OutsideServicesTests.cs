@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -29,7 +31,8 @@ namespace Zennelix.Tests
 
 		/// <summary>
 		/// A top-up goes to the gateway and comes back unpaid: the return page says so in gb2312, nothing is credited.
-		/// A paid return with a wrong signature is refused; the rightly signed one credits the amount.
+		/// A paid return with a wrong signature is refused; the rightly signed one credits the amount and opens the
+		/// member's account on the telephony platform.
 		/// </summary>
 		[Fact]
 		public void TopUp()
@@ -52,6 +55,29 @@ namespace Zennelix.Tests
 			Assert.Equal(before, site.Balance());
 			Pay(order, MerchantKey);
 			Assert.Equal(before + 12.50m, site.Balance());
+
+			// A second member's paid top-up of 1000 (sent as 1000.00) opens a telephony account of his own.
+			string name = SiteFixture.Unique("os"), body, location;
+			Sql("INSERT INTO [User] ([UserType], [UserName], [Password], [PasswordSalt], [Balance], [Mark], [LoginTimes], [LastLoginDateTime], [LoginState], "
+				+ "[Authentication], [Enabled]) VALUES (1, '" + name + "', '54b53072540eeeb8f8e9343e71f28176', '', 0, 0, 0, GETDATE(), 0, 1, 1)");
+			CookieContainer second = new CookieContainer();
+			site.PostBack("Default.aspx", second, out body, out location, "tbUserName=" + name, "tbPassword=system", "ImageButton1=");
+			order = Order(second, "1000");
+			Assert.Equal("1000.00", order["v_amount"]);
+			Pay(order, MerchantKey);
+			Assert.Equal(2, Convert.ToInt32(Sql("SELECT count(DISTINCT [ServiceNumber]) FROM [User] WHERE [ServiceNumber] <> '' AND [UserName] IN ('system', '" + name + "')")));
+		}
+
+		/// <summary>Runs a statement on the site's database; returns the first value it selects.</summary>
+		private object Sql(string text)
+		{
+			using (SqlServer.SqlServerConnection connection = new SqlServer.SqlServerConnection("Data Source=" + Path.Combine(site.Folder, "zennelix.db")))
+			{
+				connection.Open();
+				DbCommand command = connection.CreateCommand();
+				command.CommandText = text;
+				return command.ExecuteScalar();
+			}
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 
 using Zennelix.Entities;
@@ -34,13 +35,13 @@ namespace Zennelix.Business
             User model = DataRepository.UserProvider.GetByUserID(userId);
             if (string.IsNullOrEmpty(model.ServiceNumber))
             {
-                model.ServiceNumber = "862100000001";
+                model.ServiceNumber = "8621" + userId.ToString("00000000");
                 DataRepository.UserProvider.Update(model);
                 string url = InterfaceUrl + "/interface/adduser?requestID={RequestID}&account={ServiceNumber}&password={Password}&balance={Balance}&venderID={VenderID}&accountType={AccountType}&servType={ServiceType}&dialPlan={DiaPlan}";
                 url = url.Replace("{RequestID}", RequestID);
                 url = url.Replace("{ServiceNumber}", model.ServiceNumber);
                 url = url.Replace("{Password}", model.Password);
-                url = url.Replace("{Balance}", model.Balance.ToString("N2"));
+                url = url.Replace("{Balance}", model.Balance.ToString("0.00", CultureInfo.InvariantCulture));
                 url = url.Replace("{VenderID}", "vender1");
                 url = url.Replace("{AccountType}", "1");
                 url = url.Replace("{ServiceType}", "22");
@@ -121,7 +122,7 @@ namespace Zennelix.Business
                 model = DataRepository.UserProvider.GetByUserID(userId);
             }
             string url = InterfaceUrl + "/interface/recharge?requestID={0}&account={1}&balance={2}&password={3}&type={4}";
-            url = string.Format(url, RequestID, model.ServiceNumber, model.Balance.ToString("N2"), model.Password, "0");
+            url = string.Format(url, RequestID, model.ServiceNumber, model.Balance.ToString("0.00", CultureInfo.InvariantCulture), model.Password, "0");
             XmlDocument doc = Send(url);
             XmlNode node = doc != null ? doc.SelectSingleNode("/message/result") : null;
 
@@ -149,13 +150,14 @@ namespace Zennelix.Business
         public static ResultData QueryBalance(int userId)
         {
             User model = DataRepository.UserProvider.GetByUserID(userId);
-            if (!string.IsNullOrEmpty(model.ServiceNumber))
+            if (string.IsNullOrEmpty(model.ServiceNumber))
             {
                 ResultData rd = CreateUser(userId);
                 if (!rd.IsSuccess)
                 {
                     return rd;
                 }
+                model = DataRepository.UserProvider.GetByUserID(userId);
             }
             string url = InterfaceUrl + "/interface/querybalance?requestID={0}&account={1}&password={2}&type={3}";
             url = string.Format(url, RequestID, model.ServiceNumber, model.Password, "0");

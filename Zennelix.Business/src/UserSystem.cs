@@ -258,7 +258,7 @@ namespace Zennelix.Business
                     var data = 'v_mid={0}&v_oid={1}&v_amount={2}&v_moneytype=CNY&v_url={3}&v_md5info={4}';            
                     System.PostData(url,data,'post','_self');
                 ";
-                string v_amount = amount.ToString("N2");
+                string v_amount = amount.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                 string v_oid = string.Format("{0}-{1}-{2}", DateTime.Now.ToString("yyyyMMdd"), "YOUR_MERCHANT_ID", history.PKID.ToString("N"));
                 string v_moneytype = "CNY";
                 string v_url = UrlUtils.ConvertUrl("~/Pages/ChargeResult.ashx?" + returnUrl);

@@ -93,7 +93,7 @@ public class Telephony : IHttpHandler
 	}
 
 	/// <summary>
-	/// Reads a balance as CallSystem sends it (two decimals, possibly with group separators).
+	/// Reads a balance as CallSystem sends it (two decimals).
 	/// </summary>
 	private static bool TryParseAmount(string text, out decimal amount)
 	{
