@@ -168,11 +168,9 @@ public class webmaster_news_type : PageBase
                 break;
             case "del":
                 int typeId = int.Parse(e.CommandArgument.ToString());
-                // News rows of the category are deleted first and are not restored if the category
-                // delete then fails.
-                DataRepository.Provider.ExecuteNonQuery(CommandType.Text, "delete from News where TypeID=" + typeId);
                 if (DataRepository.NewsTypeProvider.Delete(typeId))
                 {
+                    DataRepository.Provider.ExecuteNonQuery(CommandType.Text, "delete from News where TypeID=" + typeId);
                     Alert("删除成功");
                     if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
                         DataGrid1.CurrentPageIndex--;
