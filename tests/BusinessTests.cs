@@ -1,5 +1,6 @@
 using System;
 using System.Common;
+using System.Data;
 using Xunit;
 using Zennelix.Business;
 using Zennelix.Data;
@@ -101,7 +102,7 @@ namespace Zennelix.Tests
 			Assert.Equal(256, good);
 			ServiceSystem.GetServiceEvalutation(service.ServiceID, out good, out middle, out bad);
 			Assert.Equal(new[] { 0, 1, 2 }, new[] { good, middle, bad });
-			System.Data.DataTable services = ServiceSystem.GetServices("[Service].ServiceID=" + service.ServiceID);
+			DataTable services = ServiceSystem.GetServices("[Service].ServiceID=" + service.ServiceID);
 			Assert.Equal(1, services.Rows.Count);
 			Assert.Equal(new object[] { 0, 1, 2 }, new[] { services.Rows[0]["Score5"], services.Rows[0]["Score3"], services.Rows[0]["Score1"] });
 		}

@@ -143,7 +143,7 @@ public class member_service_release : System.Web.Pages.PageBase
         BindCategory(dplSmallClass, int.Parse(dplBigClass.SelectedValue));
     }
 
-    private static bool IsImageExtension(string extension)
+    public static bool IsImageExtension(string extension)
     {
         if (string.IsNullOrEmpty(extension))
         {

@@ -13,7 +13,6 @@ using System.Web.Pages;
 using Zennelix.Business;
 using System.Common;
 using System.IO;
-using System.Drawing.Imaging;
 using Zennelix;
 
 public partial class webmaster_service_edit : PageBase
@@ -155,12 +154,7 @@ public partial class webmaster_service_edit : PageBase
         string dirVP = "~/FileUpload/Images/";
         string dirPath = Server.MapPath(dirVP);
         string extension = Path.GetExtension(fileUpload.FileName);
-        bool isImage = string.IsNullOrEmpty(extension);
-        foreach (ImageCodecInfo codec in ImageCodecInfo.GetImageDecoders())
-        {
-            isImage |= Array.Exists(codec.FilenameExtension.Split(';'), pattern => string.Equals(Path.GetExtension(pattern.Trim()), extension, StringComparison.OrdinalIgnoreCase));
-        }
-        if (!isImage)
+        if (!member_service_release.IsImageExtension(extension))
         {
             return new ResultData(false, "只能上传图片文件!");
         }
